@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Data;
+using System.Threading;
+using System.Windows.Forms;
+using Spirit.Utils.Common;
+using System.Text.RegularExpressions;
+
+namespace Spirit.Funcs.CharactersRearrange
+{
+	public class FrmRun : Form
+	{
+        public DataTable NewDataTable { set; get; }
+		ConfigInfo _configInfo;
+		Thread _thread;
+		DataTable _oldDataTable;
+		IContainer components = null;
+		ProgressBar progressBar1;
+
+		public FrmRun(DataTable dataTable,ConfigInfo configInfo)
+		{
+			InitializeComponent();
+			_configInfo = configInfo;
+			_oldDataTable = dataTable;
+		}
+
+        void Work()
+        {
+
+            try
+            {
+                NewDataTable = _oldDataTable.Clone();
+
+                foreach (DataRow dr in _oldDataTable.Rows)
+                {
+                    NewDataTable.ImportRow(dr);
+                }
+               
+                this.Cursor = Cursors.Default;
+                this.progressBar1.Value = 0;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = NewDataTable.Rows.Count;
+
+                General.GetColumnName(NewDataTable);
+                Regex CutStr = new Regex(@"(?<={).*?(?=})");
+
+                MatchCollection Ms = CutStr.Matches(_configInfo.Pattern);
+
+                var nl = new List<RearrangementInfo>();
+
+                foreach (Match M in Ms)
+                {
+                    nl.Add(new RearrangementInfo() { Pattern = M.Value, NewValue = "" });
+                }
+
+                string fileName = General.GetColumnName(_oldDataTable);
+
+                foreach (DataRow dr in NewDataTable.Rows)
+                {
+                    string originalValue = (string)dr[fileName];
+                    string extension = "";
+                    string valueToProcess = originalValue;
+
+                    // 如果是文件名列，需要分离扩展名
+                    if (fileName == General.NewFileName)
+                    {
+                        valueToProcess = Path.GetFileNameWithoutExtension(originalValue);
+                        extension = Path.GetExtension(originalValue);
+                    }
+
+                    // 处理模式替换
+                    foreach (var ts in nl)
+                    {
+                        ts.NewValue = GetRearrangementPatternValue(ts.Pattern, valueToProcess);
+                    }
+
+                    // 构建新值
+                    string newValue = _configInfo.Pattern;
+                    foreach (var ts in nl)
+                    {
+                        newValue = newValue.Replace(ts.Pattern, ts.NewValue);
+                    }
+
+                    // 如果有扩展名，重新拼接
+                    dr[fileName] = newValue + extension;
+                }
+
+                DialogResult = DialogResult.OK;
+                return;
+            }
+            catch(ThreadAbortException ex )
+            {
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// 正则表达式-第几个匹配(从1开始)
+        /// </summary>
+        /// <param name="strPattern"></param>
+        /// <param name="strSrc"></param>
+        /// <param name="intPos"></param>
+        /// <returns></returns>
+        string GetMatchValue(string strPattern, string strSrc, int intPos)
+        {
+            Regex r = new Regex(strPattern, RegexOptions.Singleline);
+            MatchCollection Ms = r.Matches(strSrc);
+            if (Ms.Count >= intPos)
+            {
+                return Ms[intPos-1].Value;
+            }
+
+            return "";
+        }
+
+
+        string GetRearrangementPatternValue(string s, string strFileNameWithoutExtension)
+        {
+            Regex CutStr = new Regex(@"(?<=<)(.*?)(?=>)");
+            Match Ca = CutStr.Match(s);
+            string b = Ca.Groups["0"].Value;
+            string a = Ca.Groups["1"].Value;
+            if (a == "")
+			{
+                a = "1";
+
+            }
+
+            string v = "";
+            string fileName = Path.GetFileNameWithoutExtension(strFileNameWithoutExtension);
+
+            switch (b)
+            {
+                case "": v = GetMatchValue(@"[^0-9]+", fileName, int.Parse(a)); break;
+                case "d": v = GetMatchValue(@"[0-9]+", fileName, int.Parse(a)); break;
+                case "w": v = GetMatchValue(@"[A-Za-z]+", fileName, int.Parse(a)); break;
+                case "H": v = GetMatchValue(@"[^一-龥]+", fileName, int.Parse(a)); break;
+                case "h": v = GetMatchValue(@"[一-龥]+", fileName, int.Parse(a)); break;
+            }
+
+            return v;
+        }
+
+        void FrmRun_Load(object sender, EventArgs e)
+        {
+            this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
+            _thread = new Thread(Work);
+            _thread.Start();
+        }
+
+        void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_thread != null && _thread.IsAlive)
+            {
+                _thread.Abort();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        void InitializeComponent()
+        {
+            this.progressBar1 = new ProgressBar();
+            this.SuspendLayout();
+            this.progressBar1.Location = new Point(28, 36);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new Size(382, 23);
+            this.progressBar1.TabIndex = 0;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(442, 105);
+            this.Controls.Add(this.progressBar1);
+            this.Font = new Font("", 10F);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmRun";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "";
+            this.Load += new EventHandler(this.FrmRun_Load);
+            this.ResumeLayout(false);
+        }
+	}
+}

@@ -1,0 +1,89 @@
+using Spirit.Utils.Common;
+using System.Data;
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Spirit.Utils.Common
+{
+	internal class DataListViewHelper
+	{
+		public static void ResetNewNames(ListView listView, DataTable dataTable)
+		{
+			string columnName = General.GetColumnName(dataTable);
+			if (columnName == General.NewFileName)
+			{
+				foreach (DataRow dataRow in dataTable.Rows)
+				{
+					dataRow[columnName] = dataRow["RN_SourceName"];
+				}
+			}
+			else
+			{
+				foreach (DataRow dataRow2 in dataTable.Rows)
+				{
+					dataRow2[columnName] = dataRow2["RN_SourceName2"];
+				}
+			}
+			listView.Invalidate();
+		}
+
+		public static void ClearList(ListView listView, DataTable dataTable, ToolStripStatusLabel TSL_MainTotal)
+		{
+			dataTable.Rows.Clear();
+			listView.VirtualListSize = 0;
+			listView.Invalidate();
+			TSL_MainTotal.Text = "共 0 个文件(夹)";
+		}
+
+		public static void SortByColumn(ListView listView, ColumnClickEventArgs e, ref DataTable dataTable)
+		{
+			if (listView.Items.Count == 0)
+			{
+				return;
+			}
+			ColumnHeader columnHeader = listView.Columns[e.Column];
+			string text = (columnHeader.Tag == null) ? "" : ((string)columnHeader.Tag);
+			if (text == "" || text == "DESC")
+			{
+				text = "ASC";
+			}
+			else
+			{
+				text = "DESC";
+			}
+			columnHeader.Tag = text;
+			string name = columnHeader.Name;
+			DataTable dataTable2 = dataTable.Clone();
+			foreach (DataRow row in dataTable.Select("", name + " " + text))
+			{
+				dataTable2.ImportRow(row);
+			}
+			dataTable2.AcceptChanges();
+			dataTable = dataTable2;
+			listView.VirtualListSize = dataTable.Rows.Count;
+			listView.Invalidate();
+		}
+
+		public static void OpenFileLocation(ListView listView)
+		{
+			if (listView.SelectedIndices.Count == 0)
+			{
+				return;
+			}
+			DataRow dataRow = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
+			Process.Start("explorer.exe", "/select,\"" + (string)dataRow["RN_FilePath"] + "\"");
+		}
+
+		public static void AbortThreads(Thread[] threads)
+		{
+			foreach (Thread thread in threads)
+			{
+				if (thread != null && thread.IsAlive)
+				{
+					thread.Abort();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace Spirit.Funcs.RenameByExcelFile.BAT
+{
+    /// <summary>
+    /// 配置信息
+    /// </summary>
+    public class ConfigInfo
+    {
+        public bool WithFullPath { get; set; }
+
+        public ConfigInfo()
+        {
+            WithFullPath = true;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Windows.Forms;
+using SpiritPlugins;
+using System.Data;
+using Spirit.Funcs.ContactUs;
+
+namespace Spirit.Funcs.PluginsCustomize
+{
+    /// <summary>
+    /// 自定义插件主程序
+    /// </summary>
+    public class Lord : FuncsLord
+    {
+        #region 构造函数
+        public Lord()
+        {
+            string defaultValue = "";
+            ButtonText = defaultValue;
+            MenuItemText = defaultValue;
+            ImageKey = defaultValue;
+            ShortCut = "Alt + C";
+            RenameModel = RenameModel.Both;
+            IsTool = true;
+        }
+        #endregion
+
+        #region 函数
+
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            FrmMain frm = new FrmMain();
+            frm.ShowDialog();
+            return;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace Spirit.Tools.NamesImporting.FromText.Folders
+{
+    public class ConfigInfo
+    {
+        public string FileName { get; set; }
+
+        public bool UTF8 { get; set; }
+
+        public bool GBK { get; set; }
+
+        public bool GB2312 { get; set; }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.IO;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+
+namespace Spirit.Funcs.RenameByExcelFile
+{
+    public class ExcelImport
+    {
+        public static DataTable GetDataTable(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path)) { throw new Exception(@"指定的文件" + Path.GetFileName(path) + @"不存在!"); }
+            string fileFullName = Path.GetFileName(path);
+            using (FileStream fs = File.OpenRead(path))
+            {
+                IWorkbook wook = null;
+                if (fileFullName.IndexOf(@".xlsx") > 0)
+                {
+                    wook = new XSSFWorkbook(fs);
+                }
+                else if (fileFullName.IndexOf(@".xls") > 0)
+                {
+                    wook = new HSSFWorkbook(fs);
+                }
+
+                ISheet sheet = wook.GetSheetAt(0);
+                sheet.ForceFormulaRecalculation = true;
+
+                DataTable returnValue = new DataTable();
+
+                IRow headerRow = sheet.GetRow(0);//标题行 
+                int cellCount = headerRow.LastCellNum;
+                returnValue.Columns.Add("新文件名");
+                returnValue.Columns.Add("文件完整路径");
+                returnValue.Columns.Add("查找值");
+                int newCol = -1;
+                int pathCol = -1;
+                int findValue = -1;
+                for (int j = headerRow.FirstCellNum; j < cellCount; j++)
+                {
+                    string v = headerRow.GetCell(j).StringCellValue.Trim();
+                    if (v == "新文件名")
+                    {
+                        newCol = j;
+                    }
+                    else if (v == "文件完整路径")
+                    {
+                        pathCol = j;
+                    }
+                    else if (v == "查找值")
+                    {
+                        findValue = j;
+                    }
+                }
+
+                if (newCol < 0)
+                {
+                    throw new Exception("表格中缺少“新文件名”列!");
+                }
+
+
+                if (pathCol < 0)
+                {
+                    throw new Exception("表格中缺少“文件完整路径”列!");
+                }
+
+                for (int i = 1; i <= sheet.LastRowNum; i++)
+                {
+                    IRow row = sheet.GetRow(i);
+                    DataRow dataRow = returnValue.NewRow();
+                    string newFileName = GetRowString(row, newCol);
+                    string oldPath = GetRowString(row, pathCol);
+                    string newFindValue = GetRowString(row, findValue);
+                    if (newFileName != "" && oldPath != "")
+                    {
+                        dataRow["新文件名"] = newFileName;
+                        dataRow["文件完整路径"] = oldPath;
+                        dataRow["查找值"] = newFindValue;
+                        returnValue.Rows.Add(dataRow);
+                    }
+                }
+
+                wook = null;
+                sheet = null;
+                return returnValue;
+            }
+        }
+
+        static string GetRowString(IRow row, int i)
+        {
+            if (i < 0 || row == null) { return ""; }
+            string newFileName = "";
+            if (row.GetCell(i) != null)
+            {
+                if (row.GetCell(i).CellType == CellType.Formula)
+                {
+                    row.GetCell(i).SetCellType(CellType.String);
+                    newFileName = row.GetCell(i).StringCellValue;
+                }
+                else
+                {
+                    newFileName = row.GetCell(i).ToString();
+                }
+            }
+            return newFileName;
+
+        }
+    }
+}

@@ -1,0 +1,203 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Spirit.Funcs.RenameByExcelFile.Folders
+{
+    public class FrmExport : Form
+    {
+        DataTable _dataTable;
+
+        IContainer components;
+        Button btnSave;
+        Button button2;
+        GroupBox groupBox1;
+        CheckBox checkBoxWithPath;
+
+        public FrmExport(DataTable dataTable)
+        {
+            _dataTable = dataTable;
+            InitializeComponent();
+            Load += FrmExport_Load;
+        }
+
+        void FrmExport_Load(object sender, EventArgs e)
+        {
+            AcceptButton = btnSave;
+            CancelButton = button2;
+            btnSave.Click += BtnSave_Click;
+            button2.Click += Button2_Click;
+
+            InitializeLanguage();
+        }
+
+        void InitializeLanguage()
+        {
+        }
+
+        bool IsValueOk()
+        {
+            return true;
+        }
+
+        //导出
+        static void CreateReport(string filePath, DataTable dataTable, bool withPath)
+        {
+            DataTable dt = new DataTable();
+
+            DataColumn dcTitle = new DataColumn("新文件名");
+            dt.Columns.Add(dcTitle);
+
+            DataColumn dcContent = new DataColumn("文件完整路径");
+            dt.Columns.Add(dcContent);
+
+            foreach (DataRow r in dataTable.Rows)
+            {
+                DataRow dr = dt.NewRow();
+
+                string oldFullPath = (string) r[6];
+                if (withPath)
+                {
+                    dr["新文件名"] = oldFullPath;
+                }
+                else
+                {
+                    dr["新文件名"] = Path.GetFileName(oldFullPath);
+                }
+
+                dr["文件完整路径"] = Path.GetFileName(oldFullPath);
+                dt.Rows.Add(dr);
+            }
+
+            ExcelExport.CreateExcel(dt, filePath);
+        }
+
+        void BtnSave_Click(object sender, EventArgs e)
+        {
+            if (!IsValueOk())
+            {
+                return;
+            }
+
+            SaveFileDialog saveFileDialog = new SaveFileDialog
+                {
+                    Title = 文件名精灵.LabelSave,
+                    Filter = @"Excel|*.xls"
+                };
+
+            saveFileDialog.DefaultExt = @".xlsx";
+
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+            try
+            {
+                foreach (Control control in Controls)
+                {
+                    control.Enabled = false;
+                }
+
+                Cursor = Cursors.WaitCursor;
+                CreateReport(saveFileDialog.FileName, _dataTable, checkBoxWithPath.Checked);
+                // ReSharper disable LocalizableElement
+                    MessageBox.Show(@"
+已成功导出到指定的文件中！
+现在您可以打开文件来修改数据了。",
+                        "提示",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Asterisk);
+                // ReSharper restore LocalizableElement
+
+                DialogResult = DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(
+                    ex.Message, "提示",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Exclamation);
+            }
+            finally
+            {
+                foreach (Control control in Controls)
+                {
+                    control.Enabled = true;
+                }
+
+                Cursor = Cursors.Default;
+            }
+        }
+
+        void Button2_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        void InitializeComponent()
+        {
+            btnSave = new Button();
+            button2 = new Button();
+            groupBox1 = new GroupBox();
+            checkBoxWithPath = new CheckBox();
+            groupBox1.SuspendLayout();
+            SuspendLayout();
+
+            btnSave.Location = new Point(209, 149);
+            btnSave.Name = "btnSave";
+            btnSave.Size = new Size(75, 23);
+            btnSave.TabIndex = 77;
+            btnSave.Text = "确定";
+            btnSave.UseVisualStyleBackColor = true;
+
+            button2.Location = new Point(290, 149);
+            button2.Name = "button2";
+            button2.Size = new Size(75, 23);
+            button2.TabIndex = 78;
+            button2.Text = "取消";
+            button2.UseVisualStyleBackColor = true;
+
+            groupBox1.Controls.Add(checkBoxWithPath);
+            groupBox1.Location = new Point(12, 24);
+            groupBox1.Name = "groupBox1";
+            groupBox1.Size = new Size(353, 100);
+            groupBox1.TabIndex = 79;
+            groupBox1.TabStop = false;
+            groupBox1.Text = "选项";
+
+            checkBoxWithPath.AutoSize = true;
+            checkBoxWithPath.Location = new Point(33, 46);
+            checkBoxWithPath.Name = "checkBoxWithPath";
+            checkBoxWithPath.Size = new Size(156, 16);
+            checkBoxWithPath.TabIndex = 73;
+            checkBoxWithPath.Text = "导出文件的完整路径";
+            checkBoxWithPath.UseVisualStyleBackColor = true;
+
+            AutoScaleDimensions = new SizeF(6f, 12f);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(377, 184);
+            Controls.Add(groupBox1);
+            Controls.Add(button2);
+            Controls.Add(btnSave);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "FrmExport";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "导出到Excel";
+            groupBox1.ResumeLayout(false);
+            groupBox1.PerformLayout();
+            ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Spirit.Funcs.RenameByFileName;
+
+public class ConfigInfo
+{
+    public string Folder1 { get; set; }
+    public string Folder2 { get; set; }
+    public string Folder3 { get; set; }
+    public string LogFileName { get; set; }
+
+    public ConfigInfo()
+    {
+        Folder1 = "领取";
+        Folder2 = "转让";
+        Folder3 = "抽背";
+        LogFileName = "";
+    }
+}

@@ -1,0 +1,21 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace Spirit.Funcs.RenameByFileName;
+
+public class Lord : FuncsLord
+{
+    public Lord()
+    {
+        ButtonText = MenuItemText = ImageKey = "";
+        ShortCut = "F11";
+
+        RenameModel = RenameModel.Both;
+    }
+
+    protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+    {
+        FrmMain frmMain = new FrmMain(dataTable);
+        frmMain.ShowDialog();
+    }
+}

@@ -1,0 +1,38 @@
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Spirit;
+using Spirit.Forms;
+using Spirit.Funcs;
+
+namespace Spirit.Funcs.SwitchSoftware
+{
+	public class Lord : FuncsLord
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Lord()
+		{
+			string caption = StringTable.Get(5872);
+			ButtonText = caption;
+			MenuItemText = caption;
+			ImageKey = caption;
+			ShortCut = StringTable.Get(19100);
+			IsTool = true;
+			RenameModel = RenameModel.Both;
+			Suffix = string.Empty;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+		{
+			if (Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable) == RenameType.Folder)
+			{
+				FrmRenameFolders.Instance.Show();
+			}
+			else
+			{
+				FrmRenameFiles.Instance.Show();
+			}
+		}
+	}
+}

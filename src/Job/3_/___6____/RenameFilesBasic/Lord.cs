@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Data;
+using Spirit;
+using Spirit.Forms;
+using Spirit.Funcs;
+
+namespace Spirit.Funcs.StartupSetting
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            string caption = StringTable.Get(19106);
+            ButtonText = caption;
+            MenuItemText = caption;
+            ImageKey = caption;
+            ShortCut = StringTable.Get(19126);
+            IsTool = true;
+            this.RenameModel = RenameModel.Both;
+            Suffix = string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            FrmMain frmMain = new FrmMain();
+            frmMain.ShowDialog();
+        }
+    }
+}

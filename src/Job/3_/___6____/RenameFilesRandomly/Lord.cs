@@ -1,0 +1,32 @@
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Spirit;
+using Spirit.Funcs;
+using Spirit.Tools.RandomSort;
+
+namespace Spirit.Funcs.SortByRandom
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            string caption = StringTable.Get(6550);
+            ButtonText = caption;
+            MenuItemText = StringTable.Get(19440);
+            ImageKey = caption;
+            ShortCut = StringTable.Get(19466);
+            IsTool = true;
+            RenameModel = RenameModel.Both;
+            DataRequired = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            FrmMain frmMain = new FrmMain();
+            frmMain.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Spirit.Funcs;
+
+namespace Spirit.Funcs.Separator
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            string caption = string.Empty;
+            ButtonText = caption;
+            MenuItemText = caption;
+            ImageKey = caption;
+            ShortCut = caption;
+            IsTool = true;
+            RenameModel = RenameModel.Both;
+            Suffix = string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+        }
+    }
+}

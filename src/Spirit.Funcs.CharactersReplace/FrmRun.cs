@@ -1,0 +1,173 @@
+using Spirit.Utils.Common;
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using System.ComponentModel;
+
+
+namespace Spirit.Funcs.CharactersReplace
+{
+    public class FrmRun : Form
+    {
+
+        //替换操作的线程对象：
+        Thread thRun;
+
+        //数据源：
+        DataTable m_dtDataSource;
+
+        //配置信息：
+        ConfigInfo m_Config;
+
+        //操作后的数据源：
+        DataTable m_NewDataTable;
+        private IContainer components;
+
+        private ProgressBar cPgbPro;
+
+
+        /// <summary>
+        /// 返回操作后的数据源
+        /// </summary>
+        public DataTable NewDataTable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this.m_NewDataTable; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { this.m_NewDataTable = value; }
+        }
+
+        /// <summary>
+        /// 数据源
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public FrmRun(DataTable dataTable, ConfigInfo configInfo)
+        {
+            m_Config = configInfo;
+            this.m_dtDataSource = dataTable;
+
+            InitializeComponent();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DoRun()
+        {
+            try
+            {
+                NewDataTable = m_dtDataSource.Clone();
+                foreach (DataRow row in this.m_dtDataSource.Rows)
+                {
+                    NewDataTable.ImportRow(row);
+                }
+
+                this.Cursor = Cursors.Default;
+                cPgbPro.Value = 0;
+                cPgbPro.Minimum = 0;
+                cPgbPro.Maximum = NewDataTable.Rows.Count;
+
+
+                string columnName = General.GetColumnName(NewDataTable);
+                string find = m_Config.Find;
+                string replace = m_Config.Replace;
+
+                foreach (DataRow row in NewDataTable.Rows)
+                {
+                    string name = (string)row[columnName];
+                    string pureName = name;
+                    string extension = "";
+                    if (columnName == General.NewFileName)
+                    {
+                        pureName = Path.GetFileNameWithoutExtension(name);   // name不包含扩展名
+                        extension = Path.GetExtension(name);   // 扩展名
+                    }
+
+                    string pureName2 = ""; ;
+                    if (m_Config.Case == true && m_Config.Regex == true)
+                        pureName2 = Regex.Replace(pureName, find, replace);
+                    else if (m_Config.Case == false && m_Config.Regex == true)                    
+                        pureName2 = Regex.Replace(pureName, find, replace, RegexOptions.IgnoreCase);                    
+                    else if (m_Config.Case == true && m_Config.Regex == false)
+                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace);
+                    else
+                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace, RegexOptions.IgnoreCase);
+
+                    row[columnName] = General.Trim(pureName2 + extension);
+                }
+
+                DialogResult = DialogResult.OK;
+            }
+            catch (ThreadAbortException) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "文件名精灵", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FrmRun_Load(object sender, EventArgs e)
+        {
+            this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
+
+            this.thRun = new Thread(new ThreadStart(DoRun));
+            this.thRun.Start();            
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.thRun != null && this.thRun.IsAlive)
+                this.thRun.Abort();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region  界面设计
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            this.cPgbPro = new ProgressBar();
+            SuspendLayout();
+            // 
+            // cPgbPro
+            // 
+            this.cPgbPro.Location = new Point(28, 36);
+            this.cPgbPro.Name = "CPgbPro";
+            this.cPgbPro.Size = new Size(382, 23);
+            this.cPgbPro.TabIndex = 0;
+            // 
+            // FrmRun
+            // 
+            AutoScaleDimensions = new SizeF(7F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(442, 105);
+            Controls.Add(this.cPgbPro);
+            Font = new Font("Microsoft Sans Serif", 10F);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "FrmRun";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "";
+            Load += new System.EventHandler(FrmRun_Load);
+            ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,53 @@
+using Spirit.Utils.Common;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Data;
+
+
+namespace Spirit.Funcs.CharactersReplace
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            var strEmpty = string.Empty;
+
+            ButtonText = strEmpty;
+            MenuItemText = strEmpty;
+            ImageKey = strEmpty;
+            ShortCut = Keys.Control | Keys.H;
+
+            IsTool = false;
+            RenameModel = RenameModel.Both;
+
+            Suffix = "替换";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            if (General.IsEmptyListView(listView))
+                return;
+
+            ConfigInfo cfg = CfgsHelper.Get<ConfigInfo>(new ConfigInfo());
+            FrmCfg frm = new FrmCfg(cfg);
+            if (frm.ShowDialog() != DialogResult.OK)
+                return;
+            cfg = frm.Config;
+            CfgsHelper.Save(cfg);
+
+
+            FrmRun runFrm = new FrmRun(dataTable, cfg);
+            if (runFrm.ShowDialog() != DialogResult.OK)
+                return;
+            dataTable = runFrm.NewDataTable;
+
+
+
+            listView.Refresh();
+            listView.Invalidate(true);
+            listView.Focus();
+        }
+    }
+}

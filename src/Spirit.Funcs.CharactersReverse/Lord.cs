@@ -1,0 +1,63 @@
+using Spirit.Utils.Common;
+using System.Windows.Forms;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.IO;
+using System;
+
+
+namespace Spirit.Funcs.CharactersReverse
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            var strEmpty = string.Empty;
+
+            ButtonText = strEmpty;
+            MenuItemText = "字符串反转";
+            ImageKey = strEmpty;
+            ShortCut = Keys.Control | Keys.R;
+
+            IsTool = true;
+            RenameModel = RenameModel.Both;
+
+            Suffix = string.Empty; 
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            //更改的列名
+            string columnName = General.GetColumnName(dataTable);
+            if (columnName == General.NewFileName)
+            {
+                foreach (DataRow row in dataTable.Rows)
+                {
+                    string name = (string)row[columnName];
+                    string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(name);
+                    fileNameWithoutExtension = General.ReverseString(fileNameWithoutExtension).Trim();
+                    string extension = Path.GetExtension(name);
+
+                    row[columnName] = General.Trim(fileNameWithoutExtension + extension);
+                }
+            }
+            else
+            {
+                //将字符串倒序
+                foreach (DataRow row in dataTable.Rows)
+                {
+                    string oldValue = (string)row[columnName];
+                    row[columnName] = General.Trim(General.ReverseString(oldValue).Trim());
+                }
+            }
+
+            listView.Refresh();
+            listView.Invalidate(true);
+            listView.Focus();
+        }
+    }
+
+
+}

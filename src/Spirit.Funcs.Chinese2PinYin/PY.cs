@@ -1,0 +1,173 @@
+using Microsoft.International.Converters.PinYinConverter;
+using Spirit.Utils.Common;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+
+namespace Spirit.Funcs.Chinese2PinYin
+{
+    public class PY
+    {
+        private bool separateWithSpace;
+
+        /// <summary>
+        /// 提取所有汉字拼音的首字母（英文）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ToFirstPinyin(string msg, bool islower = true)
+        {
+
+
+            string result = string.Empty;
+            //去除所有非汉字内容（字母\数字\符号）
+            msg = Regex.Replace(msg, @"[^\u4E00-\u9FA5]", string.Empty).Trim();
+            foreach (var item in msg)
+            {
+                ChineseChar chineseChar = new ChineseChar(item);
+                if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
+                {
+                    string pinyin = chineseChar.Pinyins[0].ToString();
+                    if (islower == true)
+                        pinyin = pinyin.ToLower();
+                    result += pinyin.Substring(0, 1);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 提取所有汉字的拼音（不带声调）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ToPinyin(string msg, bool islower = true)
+        {
+            string result = string.Empty;
+            foreach (var item in msg)
+            {
+                ChineseChar chineseChar = new ChineseChar(item);
+                if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
+                {
+                    string pinyin = chineseChar.Pinyins[0].ToString();
+                    if (islower == true)
+                        pinyin = pinyin.ToLower();
+                    result += pinyin.Substring(0, pinyin.Length - 1);//返回的拼音带声调数字
+                }
+            }
+            return result;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PY(bool separateWithSpace)
+        {
+
+            this.separateWithSpace = separateWithSpace;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string ToAllLower(string str)
+        {
+            str = removeSpace(str);
+            str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
+            return str.ToLower();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string ToAllUpper(string str)
+        {
+            str = removeSpace(str);
+            str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
+            return str.ToUpper();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string removeSpace(string e)
+        {
+            if (this.separateWithSpace)
+            {
+                e = Regex.Replace(e, @"([\u3400-\u4dbf])([\u4e00-\u9fff])", @"$1#$2");
+                e = Regex.Replace(e, @"([\u3400-\u4dbf])([\u4e00-\u9fff])", @"$1#$2");
+            }
+            return e;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string ToCamelStyle(string str)
+        {
+            str = removeSpace(str);
+            str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithFirstSpellWithoutLASTTONE));
+            return str;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string ToFirstUpper(string str)
+        {
+            str = removeSpace(str);
+            str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(myFirstUpper));
+            return str;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string ToFirstLower(string str)
+        {
+            str = removeSpace(str);
+            str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(myFirstLower));
+            return str;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string myFirstUpper(Match match)
+        {
+            ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
+            string first = "";
+            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            {
+                first = f.Pinyins[0].ToString();
+            }
+            return first[0].ToString().ToUpper();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string myFirstLower(Match match)
+        {
+            ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
+            string first = "";
+            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            {
+                first = f.Pinyins[0].ToString();
+            }
+            return first[0].ToString().ToLower();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string dealWithFirstSpellWithoutLASTTONE(Match e)
+        {
+            ChineseChar f = new ChineseChar(e.Value.ToCharArray()[0]);
+            string t = "";
+            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            {
+                string g = f.Pinyins[0].ToString().ToUpper();
+                t += g.Substring(0, g.Length - 1);//返回的拼音带声调数字
+            }
+            t = t.ToLower();
+            if (t.Length == 1)
+            {
+                t = t.ToUpper();
+            }
+            else
+            {
+                t = t[0].ToString().ToUpper() + t.Substring(1);
+            }
+            return t;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string dealWithAllFirstSpell(Match e)
+        {
+            ChineseChar i = new ChineseChar(e.Value.ToCharArray()[0]);
+            string a = "";
+            if (i.Pinyins.Count > 0 && i.Pinyins[0].Length > 0)
+            {
+                string d = i.Pinyins[0].ToString();
+                a += d.Substring(0, d.Length - 1);//返回的拼音带声调数字
+            }
+            return a;
+        }
+
+
+
+
+    }
+}

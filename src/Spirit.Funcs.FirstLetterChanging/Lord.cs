@@ -1,0 +1,119 @@
+using Spirit.Images;
+using Spirit.Utils.Common;
+using System;
+using System.Data;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace Spirit.Funcs.FirstLetterChanging
+{
+    public class Lord : FuncsLord
+    {
+        private ListView currentListView;
+
+        private DataTable currentDataTable;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            string string_ = StringTable.Get(6772);
+            this.ButtonText = string_;
+            this.MenuItemText = string_;
+            this.ImageKey = string_;
+            this.ShortCut = StringTable.Get(40418);
+            this.RenameModel = RenameModel.Both;
+            this.Suffix = string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override ToolStripItem GetMenuItem()
+        {
+            if (string.IsNullOrEmpty(this.MenuItemText))
+            {
+                return new ToolStripSeparator();
+            }
+            ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem
+            {
+                Tag = this,
+                Text = StringTable.Get(6772),
+                Image = ImagesFactory.GetImage(this.ImageKey)
+            };
+            ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
+            toolStripMenuItem2.Text = StringTable.Get(42630);
+            toolStripMenuItem2.Click += this.UpperCase_Click;
+            ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem();
+            toolStripMenuItem3.Text = StringTable.Get(42654);
+            toolStripMenuItem3.Click += this.LowerCase_Click;
+            toolStripMenuItem.DropDownItems.Add(toolStripMenuItem2);
+            toolStripMenuItem.DropDownItems.Add(toolStripMenuItem3);
+            return toolStripMenuItem;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void MenuItemDropDownOpening(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            this.currentListView = listView;
+            this.currentDataTable = dataTable;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            this.currentListView = listView;
+            this.currentDataTable = dataTable;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ChangeFirstLetter(bool upper = true)
+        {
+            string columnName = General.GetColumnName(this.currentDataTable);
+            foreach (DataRow dataRow in this.currentDataTable.Rows)
+            {
+                string text = (string)dataRow[columnName];
+                string text2 = text;
+                string text3 = "";
+                if (columnName == General.NewFileName)
+                {
+                    text2 = Path.GetFileNameWithoutExtension(text);
+                    text3 = Path.GetExtension(text);
+                }
+                string text4 = "";
+                for (int i = 0; i < text2.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        if (upper)
+                        {
+                            text4 += text2[i].ToString().ToUpper();
+                        }
+                        else
+                        {
+                            text4 += text2[i].ToString().ToLower();
+                        }
+                    }
+                    else
+                    {
+                        text4 += text2[i].ToString();
+                    }
+                }
+                dataRow[columnName] = General.Trim(text4 + text3);
+            }
+            this.currentListView.Refresh();
+            this.currentListView.Invalidate(true);
+            this.currentListView.Focus();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpperCase_Click(object sender, EventArgs e)
+        {
+            this.ChangeFirstLetter(true);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LowerCase_Click(object sender, EventArgs e)
+        {
+            this.ChangeFirstLetter(false);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace Spirit.Funcs.ListClearing
+{
+    public class Lord : FuncsLord
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            string string_ = StringTable.Get(6332);
+            this.ButtonText = string_;
+            this.MenuItemText = string_;
+            this.ImageKey = string_;
+            this.ShortCut = StringTable.Get(19434);
+            this.IsTool = true;
+            this.RenameModel = RenameModel.Both;
+            this.Suffix = string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            dataTable.Rows.Clear();
+            listView.VirtualListSize = 0;
+            listView.Invalidate();
+            labelStatus.Text = string.Format(StringTable.Get(42612), listView.Items.Count);
+            listView.Refresh();
+            listView.Invalidate(true);
+            listView.Focus();
+        }
+    }
+}

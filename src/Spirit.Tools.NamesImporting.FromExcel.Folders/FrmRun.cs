@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Threading;
+using System.Data;
+using Spirit.Tools.NamesImporting.FromExcel.Files;
+
+namespace Spirit.Tools.NamesImporting.FromExcel.Folders
+{
+	/// <summary>
+	/// 名字导入器名字导入
+	/// </summary>
+	public partial class FrmRun : Form
+	{
+		DataTable dataTable;
+
+		ConfigInfo config;
+
+		Thread importThread;
+
+		DataTable newDataTable;
+		/// <summary>
+		/// 新数据
+		/// </summary>
+		public DataTable NewDataTable
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return newDataTable;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				newDataTable = value;
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public FrmRun(DataTable dataTable, ConfigInfo configInfo)
+		{
+			config = configInfo;
+			this.dataTable = dataTable;
+			InitializeComponent();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		void ImportNames()
+		{
+			try
+			{
+				Cursor = Cursors.WaitCursor;
+				Cursor = Cursors.WaitCursor;
+				foreach (object control in Controls)
+				{
+					((Control)control).Enabled = false;
+				}
+				Cursor = Cursors.WaitCursor;
+				DataTable table = ExcelImport.GetDataTable(config.FileName, config.ColumnIndex);
+				List<string> list = new List<string>();
+				foreach (object row in table.Rows)
+				{
+					string text = (string)((DataRow)row)["QUXUZ7BJMF"];
+					if (!(text == ""))
+					{
+						list.Add(text);
+					}
+				}
+				NamesImportingHelper.Import(list, ref dataTable);
+				DialogResult = DialogResult.OK;
+			}
+			catch (ThreadAbortException)
+			{
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			finally
+			{
+				Cursor = Cursors.Default;
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		void FrmRun_Load(object sender, EventArgs e)
+		{
+			FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
+			importThread = new Thread(ImportNames);
+			importThread.Start();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (importThread != null && importThread.IsAlive)
+			{
+				importThread.Abort();
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Spirit.Utils.Common
+{
+    /// <summary>
+    /// ImageList 帮助
+    /// </summary>
+    public class IconImageProvider
+    {
+        private ImageList _imageList;
+        private Dictionary<string, int> _imageIndices;
+
+        public IconImageProvider(ImageList imageList)
+        {
+            _imageIndices = new Dictionary<string, int>();
+            _imageList = imageList;
+        }
+
+        public int GetIconImageIndex(string fileName)
+        {
+            string shortent = System.IO.Path.GetFileName(fileName).ToLower().Trim();
+            string ext = System.IO.Path.GetExtension(fileName).ToLower().Trim();
+            int imgIndex = -1;
+            if (_imageIndices.TryGetValue(shortent, out imgIndex))
+            {
+                return imgIndex;
+            }
+            if (_imageList != null)
+            {
+                _imageList.Images.Add(FileIconHelper.GetIcon(fileName, false));
+                imgIndex = _imageList.Images.Count - 1;
+            }
+
+            _imageIndices.Add(shortent, imgIndex);
+            return imgIndex;
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System.Data;
+using Spirit.Model;
+
+namespace Spirit.Utils.Common
+{
+    /// <summary>
+    /// 重命名帮助
+    /// </summary>
+    public class RenameHelper
+    {
+        private RenameHelper() { }
+
+        static RenameHelper()
+        {
+            FilesTableName = "Files";
+            FoldersTableName = "Folders";
+        }
+
+        public static string FilesTableName { get; set; }
+
+        public static string FoldersTableName { get; set; }
+
+        /// <summary>
+        /// 返回RenameType
+        /// </summary>
+        /// <param name="dataTable">预览表格</param>
+        /// <returns></returns>
+        public static RenameType GetRenameType(DataTable dataTable)
+        {
+            if (dataTable.TableName == FilesTableName)
+            {
+                return RenameType.File;
+            }
+            return RenameType.Folder;
+        }
+
+        /// <summary>
+        /// 返回预览结果列的字段名
+        /// </summary>
+        /// <param name="renameType">重命名类型</param>
+        /// <returns>预览结果列的字段名</returns>
+        public static string GetPreviewColumnName(RenameType renameType)
+        {
+            switch (renameType)
+            {
+                case RenameType.File: return "预览文件名";
+                default: return "预览文件夹名";
+            }
+        }
+
+        /// <summary>
+        /// 返回原始名称列的字段名
+        /// </summary>
+        /// <param name="renameType">重命名类型</param>
+        /// <returns>原始名称列的字段名</returns>
+        public static string GetOriginalColumnName(RenameType renameType)
+        {
+            switch (renameType)
+            {
+                case RenameType.File: return "文件名";
+                default: return "文件夹名";
+            }
+        }
+
+        /// <summary>
+        /// 返回预览结果列的字段名
+        /// </summary>
+        /// <param name="dataTable">预览表格</param>
+        /// <returns>预览结果列的字段名</returns>
+        public static string GetPreviewColumnName(DataTable dataTable)
+        {
+            RenameType _type = GetRenameType(dataTable);
+            return GetPreviewColumnName(_type);
+        }
+
+        /// <summary>
+        /// 返回原始名称列的字段名
+        /// </summary>
+        /// <param name="dataTable">预览表格</param>
+        /// <returns>原始名称列的字段名</returns>
+        public static string GetOriginalColumnName(DataTable dataTable)
+        {
+            RenameType _type = GetRenameType(dataTable);
+            return GetOriginalColumnName(_type);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Data;
+
+namespace Spirit.Tools.NamesExporting.Folders
+{
+    public class FolderNameHelper
+    {
+        public static List<string> BuildNames(DataTable dataTable, NamesExportingType folderNameType)
+        {
+            var list = new List<string>();
+            foreach (DataRow dr in dataTable.Rows)
+            {
+                string fullFileName = (string)dr["文件全路径"];
+                string folderName = (string)dr["文件夹名称"];
+                string adaptedPath = "";
+                switch (folderNameType)
+                {
+                    case NamesExportingType.FolderName:
+                        adaptedPath = folderName;
+                        break;
+                    case NamesExportingType.FolderFullPath:
+                        adaptedPath = fullFileName;
+                        break;
+                }
+                list.Add(adaptedPath);
+            }
+            return list;
+        }
+    }
+}

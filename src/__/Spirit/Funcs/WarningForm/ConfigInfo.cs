@@ -1,0 +1,17 @@
+using Spirit.Utils.Files;
+
+namespace Spirit.Funcs.WarningForm
+{
+    public class ConfigInfo
+    {
+        public ConfigInfo()
+        {
+        }
+
+        public bool NoShowingNextTime
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.Threading;
+using System.Data;
+using Spirit.Utils.Common;
+
+namespace Spirit.Funcs.DateTimeSetting
+{
+    public partial class FrmRun : Form
+    {
+        private Thread _thread;
+        private  DataTable _processeddata;
+        private ConfigInfo _configInfo;
+        private DataTable _dataTable;
+        public DataTable NewDataTable { get { return _dataTable; } set { _dataTable = value; } }
+
+        public FrmRun(DataTable dataTable, ConfigInfo configInfo)
+        {
+            InitializeComponent();
+            this._configInfo = configInfo;
+            _processeddata = dataTable;
+        }
+
+        private void rename()
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+
+                switch (RenameHelper.GetRenameType(_processeddata))
+                {
+                    case RenameType.File:
+                        foreach (DataRow dr in _processeddata.Rows)
+                        {
+                            string filepath = dr[FieldName.Path].ToString();
+                            if (_configInfo.CreationTimeEnabled) File.SetCreationTime(filepath, _configInfo.CreationTime);
+                            if (_configInfo.LastWriteTimeEnabled) File.SetLastWriteTime(filepath, _configInfo.LastWriteTime);
+                            if (_configInfo.LastAccessTimeEnabled) File.SetLastAccessTime(filepath, _configInfo.LastAccessTime);
+                        }
+                        break;
+                    default:
+                        foreach (DataRow dr in _processeddata.Rows)
+                        {
+                            string path = dr[FieldName.Path].ToString();
+                            if (_configInfo.CreationTimeEnabled) Directory.SetCreationTime(path, _configInfo.CreationTime);
+                            if (_configInfo.LastWriteTimeEnabled) Directory.SetLastWriteTime(path, _configInfo.LastWriteTime);
+                            if (_configInfo.LastAccessTimeEnabled) Directory.SetLastAccessTime(path, _configInfo.LastAccessTime);
+                        }
+                        break;
+                }
+
+                this.DialogResult = DialogResult.OK;
+            }
+            catch (ThreadAbortException) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "工作异常", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        private void FrmRun_Load(object sender, EventArgs e)
+        {
+            this.FormClosing += FrmWaiting_FormClosing;
+            _thread = new Thread(rename);
+            _thread.Start();
+        }
+
+        private void FrmWaiting_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_thread != null && _thread.IsAlive)
+                _thread.Abort();
+        }
+
+    }
+}

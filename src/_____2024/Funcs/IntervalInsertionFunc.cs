@@ -1,0 +1,386 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Linq;
+using System.Windows.Forms;
+using System.Threading;
+using Spirit.Utils.Common;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace Spirit.Funcs.IntervalInsertion
+{
+    public class FrmRun : Form
+    {
+        Thread thread;
+        DataTable originalDataTable;
+        ConfigInfo configInfo;
+        DataTable newDataTable;
+        public DataTable NewDataTable { get { return newDataTable; } set { newDataTable = value; } }
+        private IContainer components;
+        private ProgressBar bfrProgress;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public FrmRun(DataTable dataTable, ConfigInfo configInfo)
+        {
+            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
+            this.configInfo = configInfo;
+            originalDataTable = dataTable;
+            InitializeComponent();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void DoOperation()
+        {
+            try
+            {
+                this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                NewDataTable = originalDataTable.Clone();
+                foreach (DataRow dr in originalDataTable.Rows)
+                {
+                    NewDataTable.ImportRow(dr);
+                }
+                List<string> sameNames = new List<string>();
+                foreach (DataRow dr in NewDataTable.Rows)
+                {
+                    string strTmp = ((string)dr[(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(2410))]);
+                    sameNames.Add(strTmp.Trim().ToLower());
+                }
+                string columnName = General.GetColumnName(originalDataTable);
+                foreach (DataRow dr in NewDataTable.Rows)
+                {
+                    string strTmp = (string)dr[columnName];
+                    string strFileName = strTmp;
+                    string ext = "";
+                    if (columnName == General.NewFileName)
+                    {
+                        strFileName = Path.GetFileNameWithoutExtension(strTmp);
+                        ext = Path.GetExtension(strTmp);
+                    }
+                    StringBuilder sb = new StringBuilder();
+                    int cnt = 0;
+                    for (int i = 0; i < strFileName.Length; i++)
+                    {
+                        sb.Append(strFileName[i]);
+                        cnt = cnt + 1;
+                        if (cnt == configInfo.Interval && i != strFileName.Length - 1)
+                        {
+                            sb.Append(configInfo.Insert);
+                            cnt = 0;
+                        }
+                    }
+                    strFileName = sb.ToString();
+                    dr[columnName] = General.Trim(strFileName + ext);
+                }
+                DialogResult = System.Windows.Forms.DialogResult.OK;
+            }
+            catch (ThreadAbortException)
+            {
+                //do nothing
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// 绘制即将开始
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnShown(Object sender, EventArgs e)
+        {
+            //注册关闭事件
+            FormClosing += new FormClosingEventHandler(OnFormClosing);
+            thread = new Thread(new ThreadStart(DoOperation));
+            thread.Start();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnFormClosing(Object sender, FormClosingEventArgs e)
+        {
+            if (thread != null && thread.IsAlive)
+            {
+                thread.Abort();
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            bfrProgress = new ProgressBar();
+            SuspendLayout();
+            // 
+            // bfrProgress
+            // 
+            bfrProgress.Location = new Point(28, 36);
+            bfrProgress.Name = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(34916);
+            bfrProgress.Size = new Size(382, 23);
+            bfrProgress.TabIndex = 0;
+            //
+            // AutoScaleDimensions
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(442, 105);
+            Controls.Add(bfrProgress);
+            Font = new Font(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4652), 10F);
+
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4660);
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "";
+            Load += new EventHandler(OnShown);
+            ResumeLayout(false);
+
+        }
+    }
+
+    public class Lord : FuncsLord
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
+            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6742);
+            ButtonText = s;
+            MenuItemText = s;
+            ImageKey = s;
+            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36488);
+            RenameModel = RenameModel.Both;
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            if (General.IsEmptyListView(listView))
+            {
+                return;
+            }
+            ConfigInfo configInfo = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
+            FrmCfg frmCfg = new FrmCfg(configInfo);
+            if (frmCfg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            configInfo = frmCfg.Config;
+
+            CfgsHelper.Save(configInfo, null);
+            FrmRun frmRun = new FrmRun(dataTable, configInfo);
+            if (frmRun.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            dataTable = frmRun.NewDataTable;
+        }
+    }
+
+    public class ConfigInfo
+    {
+        int interval;
+
+        public int Interval
+        {
+            get { return interval; }
+            set { interval = value; }
+        }
+        string insert;
+
+        public string Insert
+        {
+            get { return insert; }
+            set { insert = value; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ConfigInfo()
+        {
+            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
+            Interval = 4;
+            Insert = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(20202);
+        }
+    }
+
+    public class FrmCfg : Form
+    {
+        ConfigInfo configInfo;
+        private IContainer components;
+        Label lblCase;
+        TextBox txbInsert;
+
+        TextBox txbInterval;
+        Label lblInterval;
+        Button btnOK;
+        Button btnCancel;
+        Label label1;
+        public ConfigInfo Config
+        {
+            get { return configInfo; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public FrmCfg(ConfigInfo configInfo)
+        {
+            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
+            this.configInfo = configInfo;
+            InitializeComponent();
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+            txbInterval.Text = this.configInfo.Interval.ToString();
+            txbInsert.Text = this.configInfo.Insert;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnCancelClick(object sender, EventArgs e)
+        {
+            DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnOKClick(object sender, EventArgs e)
+        {
+            int interval;
+            ConfigInfo configInfo = new ConfigInfo();
+            if (!int.TryParse(txbInterval.Text.Trim(), out interval) || interval <= 0)
+            {
+                MessageBox.Show(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36584), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            configInfo.Interval = interval;
+            configInfo.Insert = txbInsert.Text;
+            if (configInfo.Insert == "")
+            {
+                MessageBox.Show(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36618), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            this.configInfo = configInfo;
+            DialogResult = System.Windows.Forms.DialogResult.OK;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            lblCase = new Label();
+            txbInsert = new TextBox();
+            txbInterval = new TextBox();
+            lblInterval = new Label();
+            btnOK = new Button();
+            btnCancel = new Button();
+            label1 = new Label();
+            SuspendLayout();
+
+            lblCase.AutoSize = true;
+            lblCase.Location = new Point(108, 29);
+            lblCase.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(70));
+            lblCase.Size = new Size(29, 12);
+            lblCase.TabIndex = 0;
+            lblCase.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36656));
+            // 
+            // txbInsert
+            // 
+            txbInsert.Location = new Point(42, 59);
+            txbInsert.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36664));
+            txbInsert.Size = new Size(289, 21);
+            txbInsert.TabIndex = 1;
+            // 
+            // txbInterval
+            // 
+            txbInterval.Location = new Point(42, 25);
+            txbInterval.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36686));
+            txbInterval.Size = new Size(63, 21);
+            txbInterval.TabIndex = 0;
+            // 
+            // lblInterval
+            // 
+            lblInterval.AutoSize = true;
+            lblInterval.Location = new Point(10, 29);
+            lblInterval.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3258));
+            lblInterval.Size = new Size(29, 12);
+            lblInterval.TabIndex = 2;
+            lblInterval.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36712));
+            // 
+            // btnOK
+            // 
+            btnOK.Location = new Point(175, 103);
+            btnOK.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4152));
+            btnOK.Size = new Size(75, 23);
+            btnOK.TabIndex = 2;
+            btnOK.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4166));
+            btnOK.UseVisualStyleBackColor = true;
+            btnOK.Click += new EventHandler(OnOKClick);
+            // 
+            // btnCancel
+            // 
+            btnCancel.Location = new Point(256, 103);
+            btnCancel.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4484));
+            btnCancel.Size = new Size(75, 23);
+            btnCancel.TabIndex = 3;
+            btnCancel.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4506));
+            btnCancel.UseVisualStyleBackColor = true;
+            btnCancel.Click += new EventHandler(OnCancelClick);
+            // 
+            // label1
+            // 
+            label1.AutoSize = true;
+            label1.Location = new Point(10, 63);
+            label1.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3336));
+            label1.Size = new Size(29, 12);
+            label1.TabIndex = 4;
+            label1.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36720));
+            // 
+            // AutoScaleDimensions
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(342, 135);
+            Controls.Add(label1);
+            Controls.Add(btnCancel);
+            Controls.Add(btnOK);
+            Controls.Add(txbInterval);
+            Controls.Add(lblInterval);
+            Controls.Add(txbInsert);
+            Controls.Add(lblCase);
+
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3882));
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6742));
+            ResumeLayout(false);
+            PerformLayout();
+
+        }
+    }
+}

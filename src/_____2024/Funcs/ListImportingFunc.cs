@@ -1,0 +1,68 @@
+using System;
+using System.Windows.Forms;
+using System.Data;
+using System.IO;
+using System.Security.AccessControl;
+using Spirit.Utils.Common;
+using Newtonsoft.Json;
+using System.Text;
+
+namespace Spirit.Funcs.ListImporting
+{
+    public class Lord : FuncsLord
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public Lord()
+        {
+            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
+            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(7016);
+            ButtonText = s;
+            MenuItemText = s;
+            ImageKey = s;
+            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36488);
+            IsTool = true;
+            RenameModel = RenameModel.Both;
+            Suffix = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14566);
+            DataRequired = false;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            try
+            {
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                if (RenameHelper.GetRenameType(dataTable) == RenameType.Single)
+                {
+                    openFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36494);
+                }
+                else
+                {
+                    openFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36528);
+                }
+                if (openFileDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                listView.FindForm().Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                string strJson = File.ReadAllText(openFileDialog.FileName, Encoding.UTF8);
+                var savedTableName = dataTable.TableName;
+                dataTable = JsonConvert.DeserializeObject<DataTable>(strJson);
+                dataTable.TableName = savedTableName;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                listView.FindForm().Cursor = System.Windows.Forms.Cursors.Default;
+                listView.Refresh();
+                listView.Invalidate(true);
+                listView.Focus();
+                listView.VirtualListSize = dataTable.Rows.Count;
+                labelStatus.Text = dataTable.Rows.Count.ToString() + cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14168);
+            }
+        }
+    }
+}

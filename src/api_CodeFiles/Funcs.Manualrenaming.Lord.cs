@@ -1,0 +1,92 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Spirit.Utils.Common;
+
+namespace Spirit.Funcs.ManualRenaming
+{
+    public class Lord : FuncsLord
+    {
+        public Lord()
+        {
+            string val = string.Empty;
+
+            ButtonText = val;
+            MenuItemText = val;
+            ImageKey = val;
+            ShortCut = "Ctrl+X";
+
+            IsTool = false;
+            SelectedRequired = true;
+            RenameModel = RenameModel.Both;
+        }
+
+        public static void KeyboardEnterClick(DataRow dr)
+        {
+            string oldname = (string)(dr[General.FileName]);
+            var configInfo = CfgsHelper.Get(new Spirit.Funcs.DoubleClickSetting.ConfigInfo());
+            if (configInfo.Open)
+            {
+                if (General.GetColumnName(dr.Table) == General.NewFileName)
+                {
+                    System.Diagnostics.Process.Start(oldname);
+                }
+                else
+                {
+                    System.Diagnostics.Process.Start("explorer", "/select," + (string)(dr[General.FileName]));
+                }               
+                return;
+            }
+
+            MouseDoubleClick(dr);            
+        }
+
+        public static void MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                ListViewItem item = (sender as ListView).GetItemAt(e.X, e.Y);
+                if (item == null) return;
+
+                KeyboardEnterClick(item.Tag as DataRow);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                
+            }                   
+        }
+
+        protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            if (listView.SelectedIndices.Count == 0) return;
+
+            MouseDoubleClick(listView.Items[listView.SelectedIndices[0]].Tag as DataRow);
+            listView.Invalidate();
+        }
+
+        private static void MouseDoubleClick(DataRow dr)
+        {                       
+            FrmEditFile frm;
+            if (General.GetColumnName(dr.Table) == General.NewFileName)
+            {
+                frm = new FrmEditFile(
+                    (string)(dr[General.FileName])
+                    , (string)(dr[General.FilePath])
+                    , (string)(dr[General.NewFileName])
+                     , (string)(dr[General.Original]));
+                if (frm.ShowDialog() == DialogResult.OK)
+                    dr[General.NewFileName] = General.Trim(frm.NewFileName);
+            }
+            else
+            {
+                FrmEditFolder frm2 = new FrmEditFolder(
+                    (string)(dr[General.FileName])
+                    , (string)(dr[General.FolderPath])
+                    , (string)(dr[General.NewFolder])
+                     , (string)(dr[General.Original]));
+                if (frm2.ShowDialog() == DialogResult.OK)
+                    dr[General.NewFolder] = General.Trim(frm2.NewFilename);
+            }
+        }
+    }
+}
