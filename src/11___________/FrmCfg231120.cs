@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using static Spirit.Funcs.FuncsHelper;
 
 namespace Spirit.Funcs.CharactersRearrange
 {

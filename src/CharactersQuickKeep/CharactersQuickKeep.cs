@@ -9,9 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 
-using IRenameCynetix;
 using Spirit.Funcs;
-using Spirit.Parsers;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.CharactersQuickKeep

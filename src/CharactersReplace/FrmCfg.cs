@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static Spirit.Funcs.FuncsHelper;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.CharactersReplace

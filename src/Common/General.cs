@@ -16,8 +16,13 @@ namespace Spirit.Utils.Common
     public class General
     {
         public static string ConfigSeparator = "★";
-        public static string NewFolderName = "新文件夹名";
-        public static string NewFileName = "新文件名";
+        public static string NewFolderName = "ColumnFileNameTrim";
+        public static string NewFileName = "ColumnFileNameTrim";
+        public static string FileName = "ColumnPathFile";
+        public static string FilePath = "ColumnPathFile";
+        public static string FolderPath = "ColumnPathFile";
+        public static string NewFolder = "ColumnFileNameTrim";
+        public static string Original = "ColumnFileName";
 
         /// <summary>
         /// 在字符串首尾去空格
@@ -114,10 +119,10 @@ namespace Spirit.Utils.Common
         public static int GetPathDepth(string path)
         {
             int iPathDepth = 0;
-            path = path.TrimEnd(new char[] { '\\' });
+            path = path.TrimEnd(new char[] { Path.DirectorySeparatorChar });
             foreach (char item in path)
             {
-                if (item == '\\')
+                if (item == Path.DirectorySeparatorChar)
                 {
                     iPathDepth += 1;
                 }

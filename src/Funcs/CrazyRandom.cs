@@ -11,8 +11,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
-using Spirit.Core;
 using Spirit.Model;
 using Spirit.Utils.Common;
 using Spirit.Utils.Common.Defines;

@@ -16,7 +16,7 @@ namespace Spirit.Funcs.CharactersReplace
             ButtonText = strEmpty;
             MenuItemText = strEmpty;
             ImageKey = strEmpty;
-            ShortCut = Keys.Control | Keys.H;
+            ShortCut = "Ctrl+H";
 
             IsTool = false;
             RenameModel = RenameModel.Both;

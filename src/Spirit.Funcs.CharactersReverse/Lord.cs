@@ -18,7 +18,7 @@ namespace Spirit.Funcs.CharactersReverse
             ButtonText = strEmpty;
             MenuItemText = "字符串反转";
             ImageKey = strEmpty;
-            ShortCut = Keys.Control | Keys.R;
+            ShortCut = "Ctrl+R";
 
             IsTool = true;
             RenameModel = RenameModel.Both;

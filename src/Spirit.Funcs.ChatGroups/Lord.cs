@@ -16,7 +16,7 @@ namespace Spirit.Funcs.ChatGroups
             ButtonText = strEmpty;
             MenuItemText = strEmpty;
             ImageKey = strEmpty;
-            ShortCut = Keys.Control | Keys.J;
+            ShortCut = "Ctrl+J";
 
             IsTool = true;
             RenameModel = RenameModel.Both;

@@ -19,6 +19,8 @@ namespace Spirit.Forms
 {
     public class FrmRename : Form
     {
+        public static string Rename_Success = "已重命名";
+
         protected RenameType _renameType;
         protected DataTable _dataTable;
         protected Thread _thread_update_check;
@@ -59,7 +61,7 @@ namespace Spirit.Forms
         {
             this.Shown += (ss, ee) =>
             {
-                FirstUsingTip.Lord.Show();
+                Funcs.FirstUsingTip.Lord.Show();
             };
 
             upgradeChecking();
@@ -288,19 +290,19 @@ namespace Spirit.Forms
             {
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "File",
+                    Name = "ColumnFileName",
                     Text = "文件名",
                     Width = 300
                 });
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "Rename_File",
+                    Name = "ColumnFileNameTrim",
                     Text = "重命名文件名",
                     Width = 300
                 });
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "file_Extension",
+                    Name = "ColumnState",
                     Text = "扩展名",
                     Width = 300
                 });
@@ -309,19 +311,19 @@ namespace Spirit.Forms
             {
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "Folder",
+                    Name = "ColumnFileName",
                     Text = "文件名",
                     Width = 300
                 });
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "Rename_Folder",
+                    Name = "ColumnFileNameTrim",
                     Text = "重命名文件名",
                     Width = 300
                 });
                 this.listView.Columns.Add(new ColumnHeader()
                 {
-                    Name = "file_Extension",
+                    Name = "ColumnState",
                     Text = "扩展名",
                     Width = 300
                 });
@@ -334,7 +336,7 @@ namespace Spirit.Forms
             this.listView.ColumnClick += new ColumnClickEventHandler(OnColumnClick);
             this.listView.MouseDoubleClick += (ss, ee) =>
             {
-                ManualRenaming.Lord.MouseDoubleClick(ss, ee);
+                Funcs.ManualRenaming.Lord.MouseDoubleClick(ss, ee);
             };
             this.listView.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(OnRetrieveVirtualItem);
             this.listView.DragEnter += (ss, ee) =>
@@ -384,7 +386,7 @@ namespace Spirit.Forms
             if (k.KeyCode == Keys.Return && this.listView.SelectedIndices.Count > 0)
             {
                 int index = this.listView.SelectedIndices[0];
-                ManualRenaming.Lord.KeyboardEnterClick((DataRow)this.listView.Items[index].Tag);
+                Funcs.ManualRenaming.Lord.KeyboardEnterClick((DataRow)this.listView.Items[index].Tag);
             }
         }
 
@@ -392,10 +394,10 @@ namespace Spirit.Forms
         {
             try
             {
-                if (!ThanksForUsing.Lord.Showed)
+                if (!Funcs.ThanksForUsing.Lord.Showed)
                 {
-                    ThanksForUsing.Lord.Showed = true;
-                    ThanksForUsing.Lord.Show();
+                    Funcs.ThanksForUsing.Lord.Showed = true;
+                    Funcs.ThanksForUsing.Lord.Show();
                 }
                 if (_thread_update_check != null && _thread_update_check.IsAlive)
                 {
@@ -410,7 +412,7 @@ namespace Spirit.Forms
 
         private void OnColumnClick(object e, ColumnClickEventArgs k)
         {
-            ListViewColumnSorter.Sort(this.listView, k, ref this._dataTable);
+            DataListViewHelper.SortByColumn(this.listView, k, ref this._dataTable);
         }
 
         private void listView1_DragDrop(object e, DragEventArgs k)

@@ -1,7 +1,6 @@
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Newtonsoft.Json;
-using Spirit.Config;
 using Spirit.Utils.DragDrop;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Utils = Spirit.Utils.File.FileUtils;
 
 namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
 {

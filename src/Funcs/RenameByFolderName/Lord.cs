@@ -1,6 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
-using Spirit.Utils;
+using Common = Spirit.Utils.Common;
 
 namespace Spirit.Funcs.RenameByFolderName;
 

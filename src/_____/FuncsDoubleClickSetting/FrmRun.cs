@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Data;
+using Spirit.Model;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.DateTimeSetting

@@ -1,4 +1,3 @@
-using IRenameEcdove;
 using Spirit.Utils.Common;
 using System;
 using System.Drawing;

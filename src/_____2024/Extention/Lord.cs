@@ -1,4 +1,3 @@
-using IRenameEcdove;
 using Spirit.Funcs.Extention;
 using Spirit.Utils.Common;
 using System.Data;

@@ -1,4 +1,3 @@
-using IRenameEcdove;
 using Newtonsoft.Json;
 using Spirit.Utils.Common;
 using System;

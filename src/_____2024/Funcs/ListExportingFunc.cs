@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using Spirit.Model;
 using Spirit.Utils.Common;
 using Newtonsoft.Json;
 using System.IO;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Security.AccessControl;
+using Spirit.Model;
 using Spirit.Utils.Common;
 using Newtonsoft.Json;
 using System.Text;

@@ -12,8 +12,8 @@ namespace Spirit.Utils.Common
 
         static RenameHelper()
         {
-            FilesTableName = "Files";
-            FoldersTableName = "Folders";
+            FilesTableName = "RenameData";
+            FoldersTableName = "RenameFolder";
         }
 
         public static string FilesTableName { get; set; }
@@ -43,8 +43,8 @@ namespace Spirit.Utils.Common
         {
             switch (renameType)
             {
-                case RenameType.File: return "预览文件名";
-                default: return "预览文件夹名";
+                case RenameType.File: return "ColumnFileNameTrim";
+                default: return "ColumnFileNameTrim";
             }
         }
 
@@ -57,8 +57,8 @@ namespace Spirit.Utils.Common
         {
             switch (renameType)
             {
-                case RenameType.File: return "文件名";
-                default: return "文件夹名";
+                case RenameType.File: return "ColumnFileName";
+                default: return "ColumnFileName";
             }
         }
 

@@ -1,4 +1,3 @@
-using Spirit.Base.Interfaces;
 
 namespace Spirit.Funcs.Chinese2PinYin
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Spirit.Base.Interfaces;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.Chinese2PinYin

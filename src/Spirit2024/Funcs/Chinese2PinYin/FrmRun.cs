@@ -6,9 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using IRename;
 
-using Spirit.Base.Interfaces;
 using Spirit.Utils.Common;
 using Spirit.Funcs;
 
@@ -190,7 +188,7 @@ namespace Spirit.Funcs.Chinese2PinYin
         }
         #endregion
 
-        private System.Windows.Forms.IContainer components;
+        private System.ComponentModel.IContainer components;
         
         
     }

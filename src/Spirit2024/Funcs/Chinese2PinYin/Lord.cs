@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using System.Data;
 
-using IRename;
 
-using Spirit.WinForms;
-using Spirit.Base.Interfaces;
 using Spirit.Utils.Common;
 
 using Spirit.Funcs;

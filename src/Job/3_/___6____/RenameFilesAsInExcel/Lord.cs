@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Spirit;
 using Spirit.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 
 namespace Spirit.Funcs.SwitchSoftware
 {

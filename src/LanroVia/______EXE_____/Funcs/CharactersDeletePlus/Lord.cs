@@ -1,4 +1,3 @@
-using Spirit.Funcs.NeedTest;
 using Spirit.Utils.Common;
 using Spirit.Funcs.CharactersDelete;
 

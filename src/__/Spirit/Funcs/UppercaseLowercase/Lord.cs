@@ -35,8 +35,8 @@ namespace Spirit.Funcs.UppercaseLowercase
                 return;
             }
 
-            RenameModel renameModel = RenameHelper.GetRenameType(dataTable);
-            if (renameModel == RenameModel.File)
+            Spirit.Model.RenameType renameModel = RenameHelper.GetRenameType(dataTable);
+            if (renameModel == Spirit.Model.RenameType.File)
             {
                 var cfg = CfgsHelper.Get(new Files.ConfigInfo());
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using Spirit.Model;
 using Spirit.Utils.Common;
 
 namespace Spirit.Tools.NamesImporting

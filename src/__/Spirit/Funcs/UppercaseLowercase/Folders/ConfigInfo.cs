@@ -1,4 +1,3 @@
-using Spirit.Utils.Files;
 
 namespace Spirit.Funcs.UppercaseLowercase.Folders
 {

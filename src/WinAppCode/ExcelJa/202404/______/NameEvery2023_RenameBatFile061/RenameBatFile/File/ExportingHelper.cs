@@ -1,4 +1,3 @@
-using SpiritHelpers.DataImporting.Excel;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;

@@ -1,5 +1,3 @@
-using SpiritHelpers.DataImporting.Excel;
-using SpiritHelpers.DataImporting.Excel.Files;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

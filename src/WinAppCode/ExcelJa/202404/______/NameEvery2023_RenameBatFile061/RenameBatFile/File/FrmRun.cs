@@ -1,6 +1,5 @@
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
-using SpiritHelpers.DataImporting.Excel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

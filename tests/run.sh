@@ -1,0 +1,19 @@
+#!/bin/sh
+# Builds the program and its tests, runs them under Xvfb with Mono; the last line says "N passed, N failed".
+set -e
+cd "$(dirname "$0")/.."
+dotnet build tests/Spirit.Tests -v q -nologo
+out=tests/Spirit.Tests/bin/Debug/net48
+export PATH="$PWD/stubs/bin:$PATH" SPIRIT_SHELL_LOG="$PWD/$out/shell.log"
+set +e
+xvfb-run -a mono "$out/xunit.console.exe" "$out/Spirit.Tests.dll" -noshadow | tee "$out/result.txt"
+code=$?
+set -e
+python3 - "$out/result.txt" "$code" <<'PY'
+import re, sys
+text = open(sys.argv[1], encoding="utf-8", errors="replace").read()
+m = re.search(r"Total: (\d+), Errors: (\d+), Failed: (\d+), Skipped: (\d+)", text)
+total, errors, failed = (int(m.group(i)) for i in (1, 2, 3)) if m else (0, 1, 0)
+print(f"{total - failed - errors} passed, {failed + errors} failed")
+sys.exit(0 if m and failed + errors == 0 and sys.argv[2] == "0" else 1)
+PY
