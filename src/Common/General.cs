@@ -131,13 +131,28 @@ namespace Spirit.Utils.Common
         }
 
         /// <summary>
+        /// 用系统默认程序打开文件、文件夹或网址（Linux 上的 Mono 不经外壳打开，交给 xdg-open）
+        /// </summary>
+        public static void ShellOpen(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + path + "\"");
+            }
+            else
+            {
+                Process.Start(path);
+            }
+        }
+
+        /// <summary>
         /// 打开主页
         /// </summary>
         public static void OpenHomePage()
         {
             try
             {
-                Process.Start("http://software.example");
+                ShellOpen("http://software.example");
             }
             catch
             {

@@ -1,0 +1,47 @@
+// Stand-in for Interop.DSOFile.dll, the interop types of the COM server dsofile.dll (OLE document properties), holding only
+// the members Spirit's Backup (FileNameMgr) uses. The coclass GUID is the CLSID FileNameMgr creates; the interface GUIDs are
+// this stand-in's own. Mono on Linux cannot create the COM object, so these types only let the callers compile.
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace DSOFile
+{
+	public enum dsoFileOpenOptions
+	{
+		dsoOptionOpenReadOnlyIfNoWriteAccess = 4
+	}
+
+	[ComImport, Guid("0AECBAB7-AECF-4A72-AB0E-68DB925C62E1"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface _OleDocumentProperties
+	{
+		void Open(string sfilename, bool ReadOnly, dsoFileOpenOptions Options);
+		void Close(bool SaveBeforeClose);
+		void Save();
+		CustomProperties CustomProperties { get; }
+	}
+
+	[ComImport, Guid("0AECBAB7-AECF-4A72-AB0E-68DB925C62E1"), CoClass(typeof(OleDocumentPropertiesClass))]
+	public interface OleDocumentProperties : _OleDocumentProperties
+	{
+	}
+
+	[ComImport, Guid("C1425E09-0788-44C9-A9EE-A8B4ADDDE99B"), ClassInterface(ClassInterfaceType.None)]
+	public class OleDocumentPropertiesClass
+	{
+	}
+
+	[ComImport, Guid("B8893240-7FF5-4C48-A3A1-E42325F9B5C9"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface CustomProperties : IEnumerable
+	{
+		int Count { get; }
+		CustomProperty this[object Index] { get; }
+	}
+
+	[ComImport, Guid("90447A5D-D066-43FD-9074-70C482D11942"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface CustomProperty
+	{
+		string Name { get; }
+		object Value { get; }
+		void Remove();
+	}
+}

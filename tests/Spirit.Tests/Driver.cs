@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Spirit.Tests
+{
+    /// <summary>
+    /// Test helpers: folders of made files, the main tables, and answering modal dialogs as a user would.
+    /// </summary>
+    internal static class Driver
+    {
+        /// <summary>A new folder under the output folder holding the given files ("x/" makes a folder).</summary>
+        public static string NewFolder(params string[] names)
+        {
+            string root = Path.Combine(Application.StartupPath, "work", Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(root);
+            foreach (string name in names)
+            {
+                string path = Path.Combine(root, name.TrimEnd('/'));
+                Directory.CreateDirectory(name.EndsWith("/") ? path : Path.GetDirectoryName(path));
+                if (!name.EndsWith("/"))
+                {
+                    File.WriteAllText(path, name);
+                }
+            }
+            return root;
+        }
+
+        /// <summary>The files window's table ("RenameData") holding the given paths, as its addToListView fills it.</summary>
+        public static DataTable FilesTable(params string[] paths)
+        {
+            var table = new DataTable("RenameData");
+            foreach (string column in new[] { "KeyId", "ColumnPathFile", "ColumnFileName", "ColumnFileNameTrim", "ColumnState" })
+            {
+                table.Columns.Add(column, typeof(string));
+            }
+            foreach (string path in paths)
+            {
+                string name = Path.GetFileName(path);
+                table.Rows.Add(path.ToLower(), path, name, name.Trim(), "");
+            }
+            return table;
+        }
+
+        /// <summary>The folders window's table ("RenameFolder") holding the given paths, as its addToListView fills it.</summary>
+        public static DataTable FoldersTable(params string[] paths)
+        {
+            var table = FilesTable(paths);
+            table.TableName = "RenameFolder";
+            table.Columns.Add("ColumnFolderPathDepth", typeof(int));
+            table.Columns.Add("ColumnPathDepth", typeof(int));
+            foreach (DataRow row in table.Rows)
+            {
+                row["ColumnFolderPathDepth"] = Spirit.Utils.Common.General.GetPathDepth((string)row["ColumnPathFile"]);
+            }
+            return table;
+        }
+
+        /// <summary>A ListView and status label as the windows hand them to a function.</summary>
+        public static ListView ListFor(DataTable table)
+        {
+            var listView = new ListView { VirtualMode = true, View = View.Details, VirtualListSize = table.Rows.Count };
+            listView.RetrieveVirtualItem += (s, e) => e.Item = new ListViewItem((string)table.Rows[e.ItemIndex]["ColumnFileName"]) { Tag = table.Rows[e.ItemIndex] };
+            return listView;
+        }
+
+        /// <summary>Runs the action on the next shown form of type T (e.g. fill it in and press OK), while a modal dialog waits.</summary>
+        public static void OnDialog<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Closes every message box shown from now on and records its text.</summary>
+        public static List<string> OnMessageBoxes()
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { Get<string>(form, "msgbox_text") ?? "" })));
+                    form.Close();
+                }
+            };
+            timer.Start();
+            return texts;
+        }
+
+        /// <summary>A field (usually a control) of a form, by name.</summary>
+        public static T Get<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            return default(T);
+        }
+    }
+}
