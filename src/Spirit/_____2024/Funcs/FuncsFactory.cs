@@ -15,16 +15,21 @@ namespace Spirit.Funcs
 					return new DoubleClickSetting.Lord();
 				case 833658264u:
 					return new ShortCutCreating.Lord();
+				case 1413728823u:
 				case 3655372889u:
 					return new NamesRepeatedSetting.Lord();
 				case 709232100u:
 					return new BackgroundSetting.Lord();
+				case 2625708956u:
 				case 1366769063u:
 					return new DragDropFilesSetting.Lord();
+				case 646099875u:
 				case 1641085676u:
 					return new DragDropFoldersSetting.Lord();
+				case 2552119818u:
 				case 255398868u:
 					return new ToolButtonsSetting.Files.Lord();
+				case 4131674623u:
 				case 3252257749u:
 					return new ToolButtonsSetting.Folders.Lord();
 				case 157001606u:
@@ -39,14 +44,19 @@ namespace Spirit.Funcs
 				case 2486695866u:
 				case 2907733911u:
 					return new RenameByFolderName.Lord();
+				case 4176963951u:
 				case 513451387u:
 					return new CharactersRearrange.Lord();
+				case 384001497u:
 				case 204729639u:
 					return new SeparatorRenaming.Lord();
+				case 2677808537u:
 				case 3134965331u:
 					return new CharactersMidReplace.Lord();
+				case 3010816916u:
 				case 4291115034u:
 					return new CharactersQuickExchange.Lord();
+				case 725854464u:
 				case 1997789507u:
 					return new CharactersDeletePlus.Lord();
 				case 2024218226u:
@@ -148,10 +158,13 @@ namespace Spirit.Funcs
 					return new Backup.Lord();
 				case 4081311950u:
 					return new SimplifiedTraditional.Lord();
+				case 1866798560u:
 				case 3492968008u:
 					return new ManualRenaming.Lord();
+				case 3615669549u:
 				case 2638970304u:
 					return new DeleteFromNamesList.Lord();
+				case 560108890u:
 				case 3729315439u:
 					return new DeleteFromComputer.Lord();
 				case 1534531398u:
@@ -166,6 +179,10 @@ namespace Spirit.Funcs
 					return new ContactUs.Lord();
 				case 4057125921u:
 					return new DragNamesByOrder.Lord();
+				case 1220341359u:
+					return new StartupSetting.Lord();
+				case 1494869328u:
+					return new Sponsor.Lord();
 			}
 			bool exists = true;
 			Plugins.Lord plugin = new Plugins.Lord(name, ref exists);
