@@ -725,7 +725,7 @@ namespace Spirit.Forms
             this.labelTip.Name = "labelTip";
             this.labelTip.Size = new System.Drawing.Size(993, 17);
             this.labelTip.Spring = true;
-            this.labelTip.Text = "labelTip";
+            this.labelTip.Text = "双击列表项可手动改名";
             this.labelTip.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // labelStatus
@@ -734,7 +734,7 @@ namespace Spirit.Forms
             this.labelStatus.BackColor = System.Drawing.SystemColors.Control;
             this.labelStatus.Name = "labelStatus";
             this.labelStatus.Size = new System.Drawing.Size(200, 17);
-            this.labelStatus.Text = "labelStatus";
+            this.labelStatus.Text = "";
             this.labelStatus.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // statusStrip
