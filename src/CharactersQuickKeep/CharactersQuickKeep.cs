@@ -91,7 +91,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
                             string filename = (string)row[column1];
                             string result = filename;
                             string ext = "";
-                            if (column1 == General.NewFileName)
+                            if (RenameHelper.GetRenameType(this.oldDataTable) == Spirit.Model.RenameType.File)
                             {
                                 result = Path.GetFileNameWithoutExtension(filename);
                                 ext = Path.GetExtension(filename);
@@ -225,7 +225,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
     {
         public Lord()
         {
-            this.ButtonText = this.MenuItemText = this.ImageKey = "";
+            this.ButtonText = this.MenuItemText = this.ImageKey = "快速保留字符";
             this.ShortCut = "";
             this.IsTool = false;
 

@@ -164,7 +164,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
             this.Name = "FrmCfg";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "";
+            this.Text = "快速保留字符";
             this.Load += new System.EventHandler(this.FrmCfg_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

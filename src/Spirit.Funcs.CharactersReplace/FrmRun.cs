@@ -80,7 +80,7 @@ namespace Spirit.Funcs.CharactersReplace
                     string name = (string)row[columnName];
                     string pureName = name;
                     string extension = "";
-                    if (columnName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(NewDataTable) == Spirit.Model.RenameType.File)
                     {
                         pureName = Path.GetFileNameWithoutExtension(name);   // name不包含扩展名
                         extension = Path.GetExtension(name);   // 扩展名

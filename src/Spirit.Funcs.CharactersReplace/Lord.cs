@@ -11,11 +11,11 @@ namespace Spirit.Funcs.CharactersReplace
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
-            var strEmpty = string.Empty;
+            var name = "替换字符";
 
-            ButtonText = strEmpty;
-            MenuItemText = strEmpty;
-            ImageKey = strEmpty;
+            ButtonText = name;
+            MenuItemText = name;
+            ImageKey = name;
             ShortCut = "Ctrl+H";
 
             IsTool = false;

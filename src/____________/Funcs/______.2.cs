@@ -49,7 +49,7 @@ namespace Spirit.Funcs.CharactersMidReplace
                 var exclusiveNames = new List<string>();
                 foreach (DataRow item in this.NewDataTable.Rows)
                 {
-                    var fileName = (string)item["Name"];
+                    var fileName = (string)item[General.NewFileName];
                     exclusiveNames.Add(fileName.Trim().ToLower());
                 }
 
@@ -65,7 +65,7 @@ namespace Spirit.Funcs.CharactersMidReplace
                     var fileOrDirName = fileName;
                     var ext = "";
 
-                    if (columnName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(this.dataTable) == Spirit.Model.RenameType.File)
                     {
                         // 替换对象A
                         // 文件
@@ -167,7 +167,7 @@ namespace Spirit.Funcs.CharactersMidReplace
     {
         public Lord()
         {
-            ButtonText = MenuItemText = ImageKey = "";
+            ButtonText = MenuItemText = ImageKey = "中间替换";
             ShortCut = "Shift + J";
             IsTool = false;
             this.RenameModel = RenameModel.Both;

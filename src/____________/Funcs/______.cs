@@ -19,7 +19,7 @@ namespace Spirit.Funcs.CharactersQuickDelete
 
         public Lord()
         {
-            ButtonText = MenuItemText = ImageKey = "";
+            ButtonText = MenuItemText = ImageKey = "快速删除";
             ShortCut = "Control + D";
             // 作为工具栏使用
             IsTool = true;
@@ -45,13 +45,14 @@ namespace Spirit.Funcs.CharactersQuickDelete
             patternNames.Add(@"汉字  删除汉字一[龥]+");
             foreach (var pattern in patternNames)
             {
-                var patternArr = pattern.Split(' ');
+                var patternArr = pattern.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 var first = new ToolStripMenuItem();
                 first.Text = patternArr[0];
                 for (int i = 1; i < patternArr.Length; i++)
                 {
                     var last = new ToolStripMenuItem();
                     last.Text = patternArr[i];
+                    last.Tag = pattern;
                     last.Click += DoRegex;
                     first.DropDownItems.Add(last);
                 }
@@ -65,7 +66,7 @@ namespace Spirit.Funcs.CharactersQuickDelete
         private void DoRegex(object sender, EventArgs e)
         {
             var toolStripMenuItem = sender as ToolStripMenuItem;
-            regexDeleteCharacters(toolStripMenuItem.Text, ref dataTable);
+            regexDeleteCharacters((string)toolStripMenuItem.Tag, ref dataTable);
             this.listView.Refresh();
             this.listView.Invalidate(true);
             this.listView.Focus();
@@ -168,7 +169,7 @@ namespace Spirit.Funcs.CharactersQuickDelete
 
             // 获取列名称，Name | NewFileName
             var columnName = General.GetColumnName(dataTable);
-            if (columnName == General.NewFileName)
+            if (RenameHelper.GetRenameType(dataTable) == Spirit.Model.RenameType.File)
             {
                 foreach (DataRow row in dataTable.Rows)
                 {

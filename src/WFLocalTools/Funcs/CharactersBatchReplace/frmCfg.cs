@@ -153,7 +153,7 @@ namespace Spirit.Funcs.CharactersBatchReplace
             this.label2.Name = "label2";
             this.label2.Size = new Size(203, 12);
             this.label2.TabIndex = 47;
-            this.label2.Text = "";
+            this.label2.Text = "删除：要删除的字符";
             // 
             // label3
             // 
@@ -164,7 +164,7 @@ namespace Spirit.Funcs.CharactersBatchReplace
             this.label3.Name = "label3";
             this.label3.Size = new Size(287, 12);
             this.label3.TabIndex = 46;
-            this.label3.Text = "";
+            this.label3.Text = "替换：要查找的字符★替换为的字符";
             // 
             // label1
             // 
@@ -175,7 +175,7 @@ namespace Spirit.Funcs.CharactersBatchReplace
             this.label1.Name = "label1";
             this.label1.Size = new Size(347, 12);
             this.label1.TabIndex = 45;
-            this.label1.Text = "";
+            this.label1.Text = "每行一条规则，按顺序对每个名称执行（区分大小写）：";
             // 
             // FrmCfg
             // 

@@ -51,7 +51,7 @@ namespace Spirit.Funcs.CharactersInsert
                     string input = (string)dr[columnName];//取得值
                     string s = input;//file name
                     string suffix = "";
-                    if (columnName == Spirit.Utils.Common.General.NewFileName)
+                    if (Spirit.Utils.Common.RenameHelper.GetRenameType(_newDataTable) == Spirit.Model.RenameType.File)
                     {
                         s = System.IO.Path.GetFileNameWithoutExtension(input);//文件名部分
                         suffix = System.IO.Path.GetExtension(input);//后缀，如果是目录的话，就不用后缀了

@@ -108,7 +108,7 @@ namespace Spirit.Funcs.CharactersDelete
                     string oriFileName = fileName;
                     string suffix = "";
                     //判断是否文件名
-                    if (columnName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(dataTableOld) == Spirit.Model.RenameType.File)
                     {
                         //获取文件名无后缀
                         oriFileName = System.IO.Path.GetFileNameWithoutExtension(fileName);

@@ -9,7 +9,7 @@ namespace Spirit.Funcs.CharactersDelete
     {
         public Lord()
         {
-            string n = string.Empty;
+            string n = "删除字符";
             ButtonText = n;
             MenuItemText = n;
             ImageKey = n;

@@ -81,7 +81,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
                     string cname = (string)dr[_colName];
                     var newName = cname;
                     var ext = "";
-                    if (_colName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(myDataTable) == Spirit.Model.RenameType.File)
                     {
                         newName = Path.GetFileNameWithoutExtension(cname);
                         ext = Path.GetExtension(cname);
@@ -142,29 +142,29 @@ namespace Spirit.Funcs.CharactersDeletePlus
             {
                 if (info.DelSelf)
                 {
-                    input = Regex.Replace(input, ".*?" + keyOfUser, "");
+                    input = Regex.Replace(input, "^.*?" + keyOfUser, "");
                 }
                 else
                 {
-                    input = Regex.Replace(input, ".*?" + keyOfUser + ".", "");
+                    input = Regex.Replace(input, "^.*?(?=" + keyOfUser + ")", "");
                 }
                 return input;
             }
             else
             {
-                for (int i = info.FrontCount.Value; i > 0; i--)
+                for (int i = info.FrontCount.Value; i >= 0; i--)
                 {
-                    var pat = @"^.{" + i.ToString() + "}" + keyOfUser;
+                    var pat = @"^(.{" + i.ToString() + "}).*?" + keyOfUser;
                     if (Regex.IsMatch(input, pat))
                     {
                         if (info.DelSelf)
                         {
-                            input = Regex.Replace(input, pat, "");
+                            input = Regex.Replace(input, pat, "$1");
                         }
                         else
                         {
-                            pat = @"^.{" + i.ToString() + "}" + keyOfUser + ".";
-                            input = Regex.Replace(input, pat, "");
+                            pat = @"^(.{" + i.ToString() + "}).*?(?=" + keyOfUser + ")";
+                            input = Regex.Replace(input, pat, "$1");
                         }
                         break;
                     }
@@ -180,29 +180,29 @@ namespace Spirit.Funcs.CharactersDeletePlus
             {
                 if (info.DelSelf)
                 {
-                    input = Regex.Replace(input, keyOfUser + ".*?", "");
+                    input = Regex.Replace(input, keyOfUser + ".*", "");
                 }
                 else
                 {
-                    input = Regex.Replace(input, "." + keyOfUser + ".*?", "");
+                    input = Regex.Replace(input, "(?<=" + keyOfUser + ").*", "");
                 }
                 return input;
             }
             else
             {
-                for (int i = info.BackCount.Value; i > 0; i--)
+                for (int i = info.BackCount.Value; i >= 0; i--)
                 {
-                    var pat = keyOfUser + @"^.{" + i.ToString() + "}";
+                    var pat = keyOfUser + @".*?(.{" + i.ToString() + "})$";
                     if (Regex.IsMatch(input, pat))
                     {
                         if (info.DelSelf)
                         {
-                            input = Regex.Replace(input, pat, "");
+                            input = Regex.Replace(input, pat, "$1");
                         }
                         else
                         {
-                            pat = "." + keyOfUser + @"^.{" + i.ToString() + "}";
-                            input = Regex.Replace(input, pat, "");
+                            pat = "(?<=" + keyOfUser + @").*?(.{" + i.ToString() + "})$";
+                            input = Regex.Replace(input, pat, "$1");
                         }
                         break;
                     }

@@ -7,7 +7,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
     {
         public Lord()
         {
-            ButtonText = MenuItemText = ImageKey = string.Empty;
+            ButtonText = MenuItemText = ImageKey = "增强删除字符";
             ShortCut = "CtrlK";
             IsTool = false;
             RenameModel = RenameModel.Both;

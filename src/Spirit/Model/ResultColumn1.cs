@@ -1,0 +1,10 @@
+namespace Spirit.Model
+{
+    /// <summary>
+    /// 重命名结果列（新名称）
+    /// </summary>
+    public static class ResultColumn1
+    {
+        public const string ColumnName = "ColumnFileNameTrim";
+    }
+}
