@@ -65,7 +65,7 @@ namespace Spirit.Funcs.CharactersRearrange
                     string valueToProcess = originalValue;
 
                     // 如果是文件名列，需要分离扩展名
-                    if (fileName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(_oldDataTable) == Spirit.Model.RenameType.File)
                     {
                         valueToProcess = Path.GetFileNameWithoutExtension(originalValue);
                         extension = Path.GetExtension(originalValue);
@@ -81,7 +81,7 @@ namespace Spirit.Funcs.CharactersRearrange
                     string newValue = _configInfo.Pattern;
                     foreach (var ts in nl)
                     {
-                        newValue = newValue.Replace(ts.Pattern, ts.NewValue);
+                        newValue = newValue.Replace("{" + ts.Pattern + "}", ts.NewValue);
                     }
 
                     // 如果有扩展名，重新拼接
@@ -127,10 +127,10 @@ namespace Spirit.Funcs.CharactersRearrange
 
         string GetRearrangementPatternValue(string s, string strFileNameWithoutExtension)
         {
-            Regex CutStr = new Regex(@"(?<=<)(.*?)(?=>)");
+            Regex CutStr = new Regex(@"(?<=<)(\D*)(\d*)(?=>)");
             Match Ca = CutStr.Match(s);
-            string b = Ca.Groups["0"].Value;
-            string a = Ca.Groups["1"].Value;
+            string b = Ca.Groups["1"].Value;
+            string a = Ca.Groups["2"].Value;
             if (a == "")
 			{
                 a = "1";
@@ -138,7 +138,7 @@ namespace Spirit.Funcs.CharactersRearrange
             }
 
             string v = "";
-            string fileName = Path.GetFileNameWithoutExtension(strFileNameWithoutExtension);
+            string fileName = strFileNameWithoutExtension;
 
             switch (b)
             {

@@ -8,7 +8,7 @@ namespace Spirit.Funcs.CharactersRearrange
 	{
 		public Lord()
 		{
-			string s = "";
+			string s = "字符重排";
 
 			this.ButtonText = s;
 			this.MenuItemText = s;

@@ -15,9 +15,9 @@ namespace Spirit.Funcs.CharactersReverse
         {
             var strEmpty = string.Empty;
 
-            ButtonText = strEmpty;
+            ButtonText = "字符反转";
             MenuItemText = "字符串反转";
-            ImageKey = strEmpty;
+            ImageKey = "字符反转";
             ShortCut = "Ctrl+R";
 
             IsTool = true;
@@ -31,7 +31,7 @@ namespace Spirit.Funcs.CharactersReverse
         {
             //更改的列名
             string columnName = General.GetColumnName(dataTable);
-            if (columnName == General.NewFileName)
+            if (RenameHelper.GetRenameType(dataTable) == Spirit.Model.RenameType.File)
             {
                 foreach (DataRow row in dataTable.Rows)
                 {

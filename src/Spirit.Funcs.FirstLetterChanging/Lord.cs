@@ -3,6 +3,7 @@ using Spirit.Utils.Common;
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -50,6 +51,22 @@ namespace Spirit.Funcs.FirstLetterChanging
             return toolStripMenuItem;
         }
 
+        /// <summary>
+        /// 工具条按钮：下拉出与菜单相同的两项
+        /// </summary>
+        public override ToolStripItem GetToolButton()
+        {
+            if (string.IsNullOrEmpty(this.ButtonText))
+            {
+                return new ToolStripSeparator();
+            }
+            ToolStripDropDownButton button = new ToolStripDropDownButton(this.ButtonText, ImagesFactory.GetImage(this.ImageKey)) { Tag = this };
+            button.TextImageRelation = TextImageRelation.ImageAboveText;
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)this.GetMenuItem();
+            button.DropDownItems.AddRange(menuItem.DropDownItems.Cast<ToolStripItem>().ToArray());
+            return button;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void MenuItemDropDownOpening(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
@@ -73,7 +90,7 @@ namespace Spirit.Funcs.FirstLetterChanging
                 string text = (string)dataRow[columnName];
                 string text2 = text;
                 string text3 = "";
-                if (columnName == General.NewFileName)
+                if (RenameHelper.GetRenameType(this.currentDataTable) == Spirit.Model.RenameType.File)
                 {
                     text2 = Path.GetFileNameWithoutExtension(text);
                     text3 = Path.GetExtension(text);

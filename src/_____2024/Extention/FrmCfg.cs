@@ -67,7 +67,8 @@ namespace Spirit.Funcs.Extention
                 MsgBoxs.ShowWarning(msg);
                 return;
             }
-            
+
+            this.config = new ConfigInfo { IsAll = this.rbtnAll.Checked, AllNewExt = this.txtNewAllExt.Text, OldExt = this.txtOldExt.Text, NewExt = this.txtNewExt.Text };
             this.DialogResult = DialogResult.OK;
         }
 

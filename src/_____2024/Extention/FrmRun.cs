@@ -35,31 +35,31 @@ namespace Spirit.Funcs.Extention
                 {
                     NewDataTable.ImportRow(dataRow);
                 }
-                Spirit.Utils.Common.General.GetColumnName(dataTable);
+                string columnName = Spirit.Utils.Common.General.GetColumnName(dataTable);
 
                 if (config.IsAll)
                 {
                     //更改扩展名的模式
                     foreach (DataRow dataRow in NewDataTable.Rows)
                     {
-                        string old = System.IO.Path.GetFileNameWithoutExtension((string)dataRow["文件名"]);
+                        string old = System.IO.Path.GetFileNameWithoutExtension((string)dataRow[columnName]);
                         string newExt = GetExtName(config.AllNewExt);
 
-                        dataRow["文件名"] = Spirit.Utils.Common.General.Trim(old + newExt);
+                        dataRow[columnName] = Spirit.Utils.Common.General.Trim(old + newExt);
                     }
                 }
                 else
                 {
                     foreach (DataRow dataRow in NewDataTable.Rows)
                     {
-                        string name = (string)dataRow["文件名"];
+                        string name = (string)dataRow[columnName];
                         string old = System.IO.Path.GetFileNameWithoutExtension(name);
                         string oldExt = GetExtName(config.OldExt);
                         string newExt = GetExtName(config.NewExt);
 
                         if (Path.GetExtension(name).ToLower() == oldExt.ToLower())
                         {
-                            dataRow["文件名"] = Spirit.Utils.Common.General.Trim(old + newExt);
+                            dataRow[columnName] = Spirit.Utils.Common.General.Trim(old + newExt);
                         }
                     }
                 }

@@ -9,7 +9,7 @@ namespace Spirit.Funcs.Extention
     {
         public Lord()
         {
-            string str = "";
+            string str = "扩展名称";
             this.ButtonText = str;
             this.MenuItemText = str;
             this.ImageKey = str;

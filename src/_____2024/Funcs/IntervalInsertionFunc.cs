@@ -54,7 +54,7 @@ namespace Spirit.Funcs.IntervalInsertion
                     string strTmp = (string)dr[columnName];
                     string strFileName = strTmp;
                     string ext = "";
-                    if (columnName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(originalDataTable) == Spirit.Model.RenameType.File)
                     {
                         strFileName = Path.GetFileNameWithoutExtension(strTmp);
                         ext = Path.GetExtension(strTmp);

@@ -18,21 +18,34 @@ namespace Spirit.Utils.Common
             string pattern = "";
             switch (type)
             {
-                case ExchangeType.ChineseAndNum: pattern = "[\u4e00-\u9fa5]"; break;
-                case ExchangeType.NumAndChinese: pattern = "[\u4e00-\u9fa5]"; break;
-                case ExchangeType.ChineseAndLetter: pattern = "[a-zA-Z]"; break;
-                case ExchangeType.LetterAndChinese: pattern = "[a-zA-Z]"; break;
-                case ExchangeType.NumAndLeter: pattern = "[a-zA-Z]"; break;
-                case ExchangeType.LeterAndNum: pattern = "[a-zA-Z]"; break;
+                case ExchangeType.ChineseAndNum: pattern = "([\u4e00-\u9fa5]+)([0-9]+)"; break;
+                case ExchangeType.NumAndChinese: pattern = "([0-9]+)([\u4e00-\u9fa5]+)"; break;
+                case ExchangeType.ChineseAndLetter: pattern = "([\u4e00-\u9fa5]+)([a-zA-Z]+)"; break;
+                case ExchangeType.LetterAndChinese: pattern = "([a-zA-Z]+)([\u4e00-\u9fa5]+)"; break;
+                case ExchangeType.NumAndLeter: pattern = "([0-9]+)([a-zA-Z]+)"; break;
+                case ExchangeType.LeterAndNum: pattern = "([a-zA-Z]+)([0-9]+)"; break;
             }
             foreach (DataRow row in dataTable.Rows)
             {
-                string fileName = (string)row["预览文件名"];
+                string fileName = (string)row[RenameHelper.GetPreviewColumnName(dataTable)];
                 string onlyName = System.IO.Path.GetFileNameWithoutExtension(fileName);
                 string hz = System.IO.Path.GetExtension(fileName);
-                onlyName = System.Text.RegularExpressions.Regex.Replace(onlyName, pattern, "");
-                row["预览文件名"] = General.Trim(onlyName + hz);
+                onlyName = System.Text.RegularExpressions.Regex.Replace(onlyName, pattern, "$2$1");
+                row[RenameHelper.GetPreviewColumnName(dataTable)] = General.Trim(onlyName + hz);
             }
         }
+    }
+
+    /// <summary>
+    /// 互换类型：前一部分与后一部分
+    /// </summary>
+    public enum ExchangeType
+    {
+        ChineseAndNum,
+        NumAndChinese,
+        ChineseAndLetter,
+        LetterAndChinese,
+        NumAndLeter,
+        LeterAndNum
     }
 }

@@ -11,7 +11,7 @@ namespace Spirit.Funcs.CharactersInvalid
     {
         public Lord()
         {
-            string alias = "非法字符";
+            string alias = "一键删除无效字符";
             this.ButtonText = alias;
             this.MenuItemText = alias;
             this.ImageKey = alias;

@@ -1,0 +1,13 @@
+namespace Spirit.Funcs.UppercaseLowercase
+{
+    /// <summary>
+    /// 大小写样式
+    /// </summary>
+    public enum CaseStyle
+    {
+        Unchanged,
+        Uppercase,
+        Lowercase,
+        TitleCase
+    }
+}
