@@ -81,8 +81,8 @@ namespace Spirit.Funcs.Chinese2PinYin
         {
             if (this.separateWithSpace)
             {
-                e = Regex.Replace(e, @"([\u3400-\u4dbf])([\u4e00-\u9fff])", @"$1#$2");
-                e = Regex.Replace(e, @"([\u3400-\u4dbf])([\u4e00-\u9fff])", @"$1#$2");
+                e = Regex.Replace(e, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
+                e = Regex.Replace(e, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
             }
             return e;
         }

@@ -12,7 +12,7 @@ namespace Spirit.Funcs.SortByNumber
     {
         public Lord()
         {
-            ButtonText = "SortByNumber";
+            ButtonText = "数字排序";
             MenuItemText = ButtonText;
             ImageKey = ButtonText;
             ShortCut = "";

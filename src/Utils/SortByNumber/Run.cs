@@ -64,11 +64,11 @@ namespace Spirit.Funcs.SortByNumber
                     //冒泡排序（对DataRow集合进行排列）
                     if (configInfo.FrontToBackAsc)
                     {
-                        BottomUpSort(sortList, columnName, true, configInfo.BackToFrontAscIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
+                        BottomUpSort(sortList, columnName, true, configInfo.FrontToBackAscIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
                     }
                     else if (configInfo.FrontToBackDesc)
                     {
-                        BottomUpSortDecrescent(sortList, columnName, true, configInfo.BackToFrontAscIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
+                        BottomUpSortDecrescent(sortList, columnName, true, configInfo.FrontToBackDescIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
                     }
                     else if (configInfo.BackToFrontAsc)
                     {
@@ -76,7 +76,7 @@ namespace Spirit.Funcs.SortByNumber
                     }
                     else
                     {
-                        BottomUpSortDecrescent(sortList, columnName, false, configInfo.BackToFrontAscIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
+                        BottomUpSortDecrescent(sortList, columnName, false, configInfo.BackToFrontDescIndex, configInfo.WithMinus, configInfo.WithDecimal, configInfo.WithThousandth);
                     }
 
                     foreach (DataRow item in sortList)
@@ -164,15 +164,15 @@ namespace Spirit.Funcs.SortByNumber
 
             if (withDecimal && withThousandth)
             {
-                regexStr = @"(\d+[\,.]?)";
+                regexStr = @"(\d+(,\d+)*(\.\d+)?)";
             }
             else if (withThousandth)
             {
-                regexStr = @"(\d+\,?)";
+                regexStr = @"(\d+(,\d+)*)";
             }
             else if (withDecimal)
             {
-                regexStr = @"(\d+\.?)";
+                regexStr = @"(\d+(\.\d+)?)";
             }
 
             if (withMinus)

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Data;
 using Spirit.Model;
 using Spirit.Utils.Common;
+using Spirit.Utils.Common.Defines;
 
 namespace Spirit.Funcs.DateTimeSetting
 {
@@ -34,7 +35,7 @@ namespace Spirit.Funcs.DateTimeSetting
                     case RenameType.File:
                         foreach (DataRow dr in _processeddata.Rows)
                         {
-                            string filepath = dr[FieldName.Path].ToString();
+                            string filepath = dr[Row.Path].ToString();
                             if (_configInfo.CreationTimeEnabled) File.SetCreationTime(filepath, _configInfo.CreationTime);
                             if (_configInfo.LastWriteTimeEnabled) File.SetLastWriteTime(filepath, _configInfo.LastWriteTime);
                             if (_configInfo.LastAccessTimeEnabled) File.SetLastAccessTime(filepath, _configInfo.LastAccessTime);
@@ -43,7 +44,7 @@ namespace Spirit.Funcs.DateTimeSetting
                     default:
                         foreach (DataRow dr in _processeddata.Rows)
                         {
-                            string path = dr[FieldName.Path].ToString();
+                            string path = dr[Row.Path].ToString();
                             if (_configInfo.CreationTimeEnabled) Directory.SetCreationTime(path, _configInfo.CreationTime);
                             if (_configInfo.LastWriteTimeEnabled) Directory.SetLastWriteTime(path, _configInfo.LastWriteTime);
                             if (_configInfo.LastAccessTimeEnabled) Directory.SetLastAccessTime(path, _configInfo.LastAccessTime);

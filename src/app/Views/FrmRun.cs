@@ -66,7 +66,7 @@ namespace Spirit.Funcs.Number
                         {
                             string old = (string)dr[col];
                             string n = Utils.Common.General.FormatIndex(i, configInfo.Bits, configInfo.Addition);
-                            if (col == Utils.Common.General.NewFileName)
+                            if (Utils.Common.RenameHelper.GetRenameType(oldDT) == Model.RenameType.File)
                             {
                                 string name = System.IO.Path.GetFileNameWithoutExtension(old);
                                 string ext = System.IO.Path.GetExtension(old);
@@ -85,7 +85,7 @@ namespace Spirit.Funcs.Number
                         {
                             string old = (string)dr[col];
                             string n = Utils.Common.General.FormatIndex(i, configInfo.Bits, configInfo.Addition);
-                            if (col == Utils.Common.General.NewFileName)
+                            if (Utils.Common.RenameHelper.GetRenameType(oldDT) == Model.RenameType.File)
                             {
                                 string name = System.IO.Path.GetFileNameWithoutExtension(old);
                                 string ext = System.IO.Path.GetExtension(old);
@@ -104,7 +104,7 @@ namespace Spirit.Funcs.Number
                         {
                             string n = Utils.Common.General.FormatIndex(i, configInfo.Bits, configInfo.Addition);
                             string old = (string)dr[col];
-                            if (col == Utils.Common.General.NewFileName)
+                            if (Utils.Common.RenameHelper.GetRenameType(oldDT) == Model.RenameType.File)
                             {
                                 string ext = System.IO.Path.GetExtension(old);
                                 dr[col] = Utils.Common.General.Trim(configInfo.NewNamePrefix + n + ext);
@@ -122,7 +122,7 @@ namespace Spirit.Funcs.Number
                         {
                             string n = Utils.Common.General.FormatIndex(i, configInfo.Bits, configInfo.Addition);
                             string old = (string)dr[col];
-                            if (col == Utils.Common.General.NewFileName)
+                            if (Utils.Common.RenameHelper.GetRenameType(oldDT) == Model.RenameType.File)
                             {
                                 string ext = System.IO.Path.GetExtension(old);
                                 dr[col] = Utils.Common.General.Trim(n + configInfo.NewNameSuffix + ext);
@@ -140,18 +140,18 @@ namespace Spirit.Funcs.Number
                         {
                             string n = Utils.Common.General.FormatIndex(i, configInfo.Bits, configInfo.Addition);
                             string old = (string)dr[col];
-                            if (col == Utils.Common.General.NewFileName)
+                            if (Utils.Common.RenameHelper.GetRenameType(oldDT) == Model.RenameType.File)
                             {
                                 string name = System.IO.Path.GetFileNameWithoutExtension(old);
                                 string ext = System.IO.Path.GetExtension(old);
                                 string newName = configInfo.Custom.Replace("[原名]", name);
-                                newName = newName.Replace("[序号]", n);
+                                newName = newName.Replace("{0}", n);
                                 dr[col] = Utils.Common.General.Trim(newName + ext);
                             }
                             else
                             {
                                 string newName = configInfo.Custom.Replace("[原名]", old);
-                                newName = newName.Replace("[序号]", n);
+                                newName = newName.Replace("{0}", n);
                                 dr[col] = Utils.Common.General.Trim(newName);
                             }
                             i += configInfo.Increment.Value;

@@ -72,8 +72,8 @@ namespace Spirit.Funcs.SortByNumber
             rdoPreviewColumn.Checked = config.PreviewColumn;
             nudFrontToBackAscIndex.Value = config.FrontToBackAscIndex;
             nudFrontToBackDescIndex.Value = config.FrontToBackDescIndex;
-            nudBackToFrontAscIndexB.Value = config.FrontToBackAscIndex;
-            nudBackToFrontDescIndexB.Value = config.FrontToBackDescIndex;
+            nudBackToFrontAscIndexB.Value = config.BackToFrontAscIndex;
+            nudBackToFrontDescIndexB.Value = config.BackToFrontDescIndex;
 
             rdoFrontToBackAscA.Checked = config.FrontToBackAsc;
             rdoFrontToBackDescA.Checked = config.FrontToBackDesc;
@@ -91,8 +91,8 @@ namespace Spirit.Funcs.SortByNumber
             config.PreviewColumn = rdoPreviewColumn.Checked;
             config.FrontToBackAscIndex = Convert.ToInt32(nudFrontToBackAscIndex.Value);
             config.FrontToBackDescIndex = Convert.ToInt32(nudFrontToBackDescIndex.Value);
-            config.FrontToBackAscIndex = Convert.ToInt32(nudBackToFrontAscIndexB.Value);
-            config.FrontToBackDescIndex = Convert.ToInt32(nudBackToFrontDescIndexB.Value);
+            config.BackToFrontAscIndex = Convert.ToInt32(nudBackToFrontAscIndexB.Value);
+            config.BackToFrontDescIndex = Convert.ToInt32(nudBackToFrontDescIndexB.Value);
             config.FrontToBackAsc = rdoFrontToBackAscA.Checked;
             config.FrontToBackDesc = rdoFrontToBackDescA.Checked;
             config.BackToFrontAsc = rdoBackToFrontAscB.Checked;
@@ -259,7 +259,7 @@ namespace Spirit.Funcs.SortByNumber
             this.label2a.Name = "label2a";
             this.label2a.Size = new System.Drawing.Size(140, 14);
             this.label2a.TabIndex = 27;
-            this.label2a.Text = "逆序，降序排后序列";
+            this.label2a.Text = "个数字";
             // 
             // label2b
             // 
@@ -268,7 +268,7 @@ namespace Spirit.Funcs.SortByNumber
             this.label2b.Name = "label2b";
             this.label2b.Size = new System.Drawing.Size(133, 14);
             this.label2b.TabIndex = 26;
-            this.label2b.Text = "从 0了的序列起始";
+            this.label2b.Text = "个数字";
             // 
             // label1a
             // 
@@ -277,7 +277,7 @@ namespace Spirit.Funcs.SortByNumber
             this.label1a.Name = "label1a";
             this.label1a.Size = new System.Drawing.Size(140, 14);
             this.label1a.TabIndex = 25;
-            this.label1a.Text = "逆序，降序排后序列";
+            this.label1a.Text = "个数字";
             // 
             // label1b
             // 
@@ -286,7 +286,7 @@ namespace Spirit.Funcs.SortByNumber
             this.label1b.Name = "label1b";
             this.label1b.Size = new System.Drawing.Size(133, 14);
             this.label1b.TabIndex = 21;
-            this.label1b.Text = "从 0了的序列起始";
+            this.label1b.Text = "个数字";
             // 
             // rdoBackToFrontDescB
             // 
@@ -296,7 +296,7 @@ namespace Spirit.Funcs.SortByNumber
             this.rdoBackToFrontDescB.Size = new System.Drawing.Size(123, 18);
             this.rdoBackToFrontDescB.TabIndex = 19;
             this.rdoBackToFrontDescB.TabStop = true;
-            this.rdoBackToFrontDescB.Text = "降序，逆序(&Z)";
+            this.rdoBackToFrontDescB.Text = "降序，倒数第(&Z)";
             this.rdoBackToFrontDescB.UseVisualStyleBackColor = true;
             // 
             // rdoBackToFrontAscB
@@ -307,7 +307,7 @@ namespace Spirit.Funcs.SortByNumber
             this.rdoBackToFrontAscB.Size = new System.Drawing.Size(123, 18);
             this.rdoBackToFrontAscB.TabIndex = 18;
             this.rdoBackToFrontAscB.TabStop = true;
-            this.rdoBackToFrontAscB.Text = "降序，逆序(&Z)";
+            this.rdoBackToFrontAscB.Text = "升序，倒数第(&S)";
             this.rdoBackToFrontAscB.UseVisualStyleBackColor = true;
             // 
             // rdoFrontToBackDescA
@@ -318,7 +318,7 @@ namespace Spirit.Funcs.SortByNumber
             this.rdoFrontToBackDescA.Size = new System.Drawing.Size(123, 18);
             this.rdoFrontToBackDescA.TabIndex = 17;
             this.rdoFrontToBackDescA.TabStop = true;
-            this.rdoFrontToBackDescA.Text = "降序，逆序(&M)";
+            this.rdoFrontToBackDescA.Text = "降序，正数第(&M)";
             this.rdoFrontToBackDescA.UseVisualStyleBackColor = true;
             // 
             // rdoFrontToBackAscA
@@ -329,7 +329,7 @@ namespace Spirit.Funcs.SortByNumber
             this.rdoFrontToBackAscA.Size = new System.Drawing.Size(123, 18);
             this.rdoFrontToBackAscA.TabIndex = 16;
             this.rdoFrontToBackAscA.TabStop = true;
-            this.rdoFrontToBackAscA.Text = "降序，逆序(&M)";
+            this.rdoFrontToBackAscA.Text = "升序，正数第(&A)";
             this.rdoFrontToBackAscA.UseVisualStyleBackColor = true;
             // 
             // btnOK

@@ -41,7 +41,7 @@ namespace Spirit.Funcs.Chinese2PinYin
                 List<string> existNames = new List<string>();
                 foreach (DataRow row in NewDataTable.Rows)
                 {
-                    var name = (string)row["NewFileName"];
+                    var name = (string)row[General.NewFileName];
                     existNames.Add(name.Trim().ToLower());
                 }
 
@@ -69,7 +69,7 @@ namespace Spirit.Funcs.Chinese2PinYin
                         string str = value;
                         string end = "";
 
-                        if (columnName == General.NewFileName)
+                        if (RenameHelper.GetRenameType(NewDataTable) == Model.RenameType.File)
                         {
                             str = Path.GetFileNameWithoutExtension(value);
                             end = Path.GetExtension(value);

@@ -13,7 +13,7 @@ namespace Spirit.Funcs.Chinese2PinYin
     {
         public Lord()
         {
-            string empty = "";
+            string empty = "汉字转拼音";
             this.ButtonText  = empty;
             this.MenuItemText = empty;
             this.ImageKey = empty;

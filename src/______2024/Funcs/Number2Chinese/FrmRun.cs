@@ -71,7 +71,7 @@ namespace Spirit.Funcs.Number2Chinese
 						string destFileName = (string)dr[columnName];
 						string numbFileName = destFileName;
 						string ExName = "";
-						if(columnName == General.NewFileName){
+						if(RenameHelper.GetRenameType(this.NewDataTable) == Model.RenameType.File){
 							numbFileName = Path.GetFileNameWithoutExtension(destFileName);
 							ExName = Path.GetExtension(destFileName);
 						}

@@ -17,7 +17,7 @@ namespace Spirit.Funcs.Number2Chinese
 		/// </summary>
 		public Lord()
 		{
-			string text = "";
+			string text = "数字转中文";
 			
 			ButtonText = text;
 			MenuItemText = text;
@@ -67,8 +67,8 @@ namespace Spirit.Funcs.Number2Chinese
 		public bool ChineseCharacter { get; set; }
 		public ConfigInfo()
 		{
-			ChineseNumber = false;
-			ChineseCharacter = true;
+			ChineseNumber = true;
+			ChineseCharacter = false;
 		}
 	}
 

@@ -8,6 +8,7 @@ namespace Spirit.Funcs.Number2Chinese
 			
 			return e.Trim()
 				.Replace("零","0")
+				.Replace("〇","0")
 				.Replace("一","1")
 				.Replace("二","2")
 				.Replace("三","3")
@@ -20,21 +21,21 @@ namespace Spirit.Funcs.Number2Chinese
 		}
 		
 		static public string ToChineseNumber(string e){
-			string pattern = @"\-?[\d\.]+(\.\d+)?";
+			string pattern = @"\-?\d+(\.\d+)?";
 			return Regex.Replace(e,pattern,ConvertMatch);
 		}
 		
 		static string ConvertMatch(Match e){
 			Decimal v = Decimal.Parse(e.Value);
 			String vExp=String.Empty;
-			vExp=Regex.Replace(Regex.Replace(v.ToString("#.######"), "(?<!\\.\\d*)\\d", "1$&1"), "\\d", m=>"〇一二三四五六七八九"[m.Value[0]-'0'].ToString());
+			vExp=Regex.Replace(v.ToString("0.######"), "\\d", m=>"〇一二三四五六七八九"[m.Value[0]-'0'].ToString());
 			vExp=vExp.Replace("〇元", "");
 			if(vExp.Length>0){
 				if(vExp.IndexOf(".")==(vExp.Length-1)){
 					vExp=vExp.Substring(0,vExp.Length-1);
 				}
 				if(v<0){
-					vExp="负"+vExp;
+					vExp="负"+vExp.TrimStart('-');
 				}
 			}
 			return vExp;

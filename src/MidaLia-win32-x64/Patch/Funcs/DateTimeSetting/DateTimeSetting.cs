@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Spirit.Funcs;
-using Spirit.Funcs.CreatingFoldersByFileNames;
 using Spirit.Utils;
 using Spirit.Utils.Common;
 using System;
