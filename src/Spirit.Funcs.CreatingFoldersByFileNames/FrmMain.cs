@@ -1,9 +1,11 @@
 using Newtonsoft.Json;
+using Spirit.Utils.Common;
 using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -108,7 +110,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             {
                 if (str == "")
                 {
-                    result = new ConfigInfo();
+                    result = CfgsHelper.Get(new ConfigInfo());
                 }
                 else
                 {
@@ -165,7 +167,11 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                             string directoryName = Path.GetDirectoryName(text);
                             string text3 = this.textBoxFolderName.Text.Trim();
                             text3 = text3.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
-                            this.textBoxFileName.Text.Trim().Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
+                            string pattern = this.textBoxFileName.Text.Trim().Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
+                            if (pattern != "")
+                            {
+                                text3 = Regex.Replace(fileNameWithoutExtension, pattern, text3);
+                            }
                             string text4 = Path.Combine(directoryName, text3);
                             if (!Directory.Exists(text4))
                             {
@@ -183,6 +189,8 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                                     File.Delete(text5);
                                 }
                                 File.Move(text, text5);
+                                dataRow[StringTable.Get(2410)] = text5;
+                                dataRow[StringTable.Get(14094)] = text5.ToLower();
                             }
                             dataRow[StringTable.Get(7380)] = StringTable.Get(30490);
                             this.NewDataTable.ImportRow(dataRow);
@@ -228,7 +236,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                 FolderName = this.textBoxFolderName.Text.Trim(),
                 DeleteFile = this.checkBoxDeleteFile.Checked
             };
-            JsonConvert.SerializeObject(value);
+            CfgsHelper.Save(value);
             return true;
         }
 

@@ -60,7 +60,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 				List<string> list = new List<string>();
 				foreach (object row in table.Rows)
 				{
-					string text = (string)((DataRow)row)["QUXUZ7BJMF"];
+					string text = (string)((DataRow)row)["第n列"];
 					if (!(text == ""))
 					{
 						list.Add(text);

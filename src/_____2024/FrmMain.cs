@@ -156,7 +156,7 @@ namespace Spirit.Funcs.RenameByFileName
 			{
 				foreach (DataRow row in dt.Rows)
 				{
-					string text5 = (string)row["FILENAME"];
+					string text5 = (string)row[General.FileName];
 					string text6 = Path.GetFileNameWithoutExtension(text5);
 					string extension = Path.GetExtension(text5);
 					DirectoryInfo directoryInfo = new DirectoryInfo(Path.GetDirectoryName(new FileInfo(text5).FullName));
@@ -251,8 +251,8 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private static string GetLevelFolderName(string fn, int level)
 		{
-			string[] array = Path.GetDirectoryName(fn).Replace("D:\\", "").Split(new char[1] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
-			if (level >= array.Length)
+			string[] array = Path.GetDirectoryName(fn).Substring(Path.GetPathRoot(fn).Length).Split(new char[1] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+			if (level > array.Length)
 			{
 				return "";
 			}
@@ -286,7 +286,7 @@ namespace Spirit.Funcs.RenameByFileName
 			}
 			else
 			{
-				Process.Start(text);
+				General.ShellOpen(text);
 			}
 		}
 

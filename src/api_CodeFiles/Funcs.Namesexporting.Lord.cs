@@ -20,7 +20,7 @@ namespace Spirit.Funcs.NamesExporting
         {
             this.renameType = renameType;
 
-            string val = string.Empty;
+            string val = "导出名称";
 
             ButtonText = val;
             MenuItemText = val;

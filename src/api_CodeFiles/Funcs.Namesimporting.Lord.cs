@@ -15,7 +15,7 @@ namespace Spirit.Funcs.NamesImporting
 
         public Lord()
         {
-            string val = string.Empty;
+            string val = "导入名称";
 
             ButtonText = val;
             MenuItemText = val;
@@ -122,17 +122,22 @@ namespace Spirit.Funcs.NamesImporting
             }
             else
             {
-                Spirit.Tools.NamesImporting.FromText.Folders.FrmCfg frmCfg = new Spirit.Tools.NamesImporting.FromText.Folders.FrmCfg(new Spirit.Tools.NamesImporting.FromText.Folders.ConfigInfo());
+                Spirit.Tools.NamesImporting.FromText.Files.FrmCfg frmCfg = new Spirit.Tools.NamesImporting.FromText.Files.FrmCfg(new Spirit.Tools.NamesImporting.FromText.Files.ConfigInfo());
                 if (frmCfg.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
-                Spirit.Tools.NamesImporting.FromText.Folders.FrmRun frmRun = new Spirit.Tools.NamesImporting.FromText.Folders.FrmRun(dataTable, frmCfg.Config);
+                Spirit.Tools.NamesImporting.FromText.Files.FrmRun frmRun = new Spirit.Tools.NamesImporting.FromText.Files.FrmRun(dataTable, frmCfg.Config);
                 frmRun.ShowDialog();
             }
 
             listView.Invalidate();
+        }
+
+        public override void MenuItemDropDownOpening(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            Execute(listView, labelStatus, ref dataTable);
         }
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)

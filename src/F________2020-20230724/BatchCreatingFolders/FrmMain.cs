@@ -1,6 +1,7 @@
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Newtonsoft.Json;
+using Spirit.Utils.Common;
 using Spirit.Utils.DragDrop;
 using System;
 using System.Collections.Generic;
@@ -68,7 +69,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                 LogFileName = logFile
             };
 
-            JsonConvert.SerializeObject(config);
+            CfgsHelper.Save(config);
 
             return true;
         }
@@ -147,25 +148,26 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
 
             TextBoxDragDrop d = new TextBoxDragDrop(txtDefaultpath);
             d = new TextBoxDragDrop(txtFileName, true,
-                new List<string> { ".txt", ".xls" });
+                new List<string> { ".txt", ".xls", ".xlsx" });
 
             var config = GetConfig();
             txtDefaultpath.Text = config.DefaultPath;
             txtFileName.Text = config.NamesFileName;
+            txtLogFile.Text = config.LogFileName;
 
             FormClosing += _FormClosing;
         }
 
         private static ConfigInfo GetConfig()
         {
-            return new ConfigInfo();
+            return CfgsHelper.Get(new ConfigInfo());
         }
 
         private void btnFind_Click(object sender, EventArgs e)
         {
             OpenFileDialog d = new OpenFileDialog
             {
-                Filter = "txt|*.txt;*.xls"
+                Filter = "名称文件|*.txt;*.xls;*.xlsx"
             };
             if (d.ShowDialog() != DialogResult.OK) return;
 
@@ -203,7 +205,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                 ConfigInfo config = GetConfig();
                 config.NamesFileName = file;
                 config.DefaultPath = txtDefaultpath.Text.Trim();
-                JsonConvert.SerializeObject(config);
+                CfgsHelper.Save(config);
 
                 SaveFileDialog d = new SaveFileDialog
                 {
@@ -281,7 +283,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                 return;
             }
 
-            System.Diagnostics.Process.Start(file);
+            General.ShellOpen(file);
         }
 
         private void btnChangess_Click(object sender, EventArgs e)
@@ -423,7 +425,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.tabPageCreate.Padding = new Padding(3);
             this.tabPageCreate.Size = new Size(629, 346);
             this.tabPageCreate.TabIndex = 0;
-            this.tabPageCreate.Text = "";
+            this.tabPageCreate.Text = "新建文件夹";
             this.tabPageCreate.UseVisualStyleBackColor = true;
             // 
             // btnShow
@@ -432,7 +434,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnShow.Name = "btnShow";
             this.btnShow.Size = new Size(75, 23);
             this.btnShow.TabIndex = 84;
-            this.btnShow.Text = "";
+            this.btnShow.Text = "查看日志";
             this.btnShow.UseVisualStyleBackColor = true;
             this.btnShow.Click += new EventHandler(this.btnShow_Click);
             // 
@@ -445,7 +447,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblLogFileTip.Name = "lblLogFileTip";
             this.lblLogFileTip.Size = new Size(488, 17);
             this.lblLogFileTip.TabIndex = 83;
-            this.lblLogFileTip.Text = "";
+            this.lblLogFileTip.Text = "每个文件夹的新建结果都记录在日志文件中";
             // 
             // btnChangess
             // 
@@ -453,7 +455,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnChangess.Name = "btnChangess";
             this.btnChangess.Size = new Size(75, 23);
             this.btnChangess.TabIndex = 82;
-            this.btnChangess.Text = "";
+            this.btnChangess.Text = "浏览...";
             this.btnChangess.UseVisualStyleBackColor = true;
             this.btnChangess.Click += new EventHandler(this.btnChangess_Click);
             // 
@@ -471,7 +473,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblLogFile.Name = "lblLogFile";
             this.lblLogFile.Size = new Size(53, 12);
             this.lblLogFile.TabIndex = 80;
-            this.lblLogFile.Text = "";
+            this.lblLogFile.Text = "日志文件";
             // 
             // lblDefaultPathTip
             // 
@@ -482,7 +484,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblDefaultPathTip.Name = "lblDefaultPathTip";
             this.lblDefaultPathTip.Size = new Size(450, 17);
             this.lblDefaultPathTip.TabIndex = 72;
-            this.lblDefaultPathTip.Text = "";
+            this.lblDefaultPathTip.Text = "名称不是完整路径时，在此文件夹中新建；为空则用当前目录";
             // 
             // lblFileNameTip
             // 
@@ -492,7 +494,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblFileNameTip.Name = "lblFileNameTip";
             this.lblFileNameTip.Size = new Size(293, 12);
             this.lblFileNameTip.TabIndex = 45;
-            this.lblFileNameTip.Text = "";
+            this.lblFileNameTip.Text = "文本文件每行一个名称；Excel 取“name”或“名称”列";
             // 
             // btnAbsolutePath
             // 
@@ -500,7 +502,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnAbsolutePath.Name = "btnAbsolutePath";
             this.btnAbsolutePath.Size = new Size(75, 23);
             this.btnAbsolutePath.TabIndex = 44;
-            this.btnAbsolutePath.Text = "";
+            this.btnAbsolutePath.Text = "生成路径";
             this.btnAbsolutePath.UseVisualStyleBackColor = true;
             this.btnAbsolutePath.Click += new EventHandler(this.btnAbsolutePath_Click);
             // 
@@ -517,7 +519,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnFind.Name = "btnFind";
             this.btnFind.Size = new Size(75, 23);
             this.btnFind.TabIndex = 26;
-            this.btnFind.Text = "";
+            this.btnFind.Text = "浏览...";
             this.btnFind.UseVisualStyleBackColor = true;
             this.btnFind.Click += new EventHandler(this.btnFind_Click);
             // 
@@ -529,7 +531,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblFileName.Name = "lblFileName";
             this.lblFileName.Size = new Size(53, 12);
             this.lblFileName.TabIndex = 25;
-            this.lblFileName.Text = "";
+            this.lblFileName.Text = "名称文件";
             // 
             // txtFileName
             // 
@@ -544,7 +546,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnSrc.Name = "btnSrc";
             this.btnSrc.Size = new Size(75, 23);
             this.btnSrc.TabIndex = 23;
-            this.btnSrc.Text = "";
+            this.btnSrc.Text = "浏览...";
             this.btnSrc.UseVisualStyleBackColor = true;
             this.btnSrc.Click += new EventHandler(this.btnSrc_Click);
             // 
@@ -563,7 +565,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblDefaultPath.Name = "lblDefaultPath";
             this.lblDefaultPath.Size = new Size(53, 12);
             this.lblDefaultPath.TabIndex = 22;
-            this.lblDefaultPath.Text = "";
+            this.lblDefaultPath.Text = "目标位置";
             // 
             // btnCreating
             // 
@@ -572,7 +574,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.btnCreating.Name = "btnCreating";
             this.btnCreating.Size = new Size(75, 23);
             this.btnCreating.TabIndex = 5;
-            this.btnCreating.Text = "";
+            this.btnCreating.Text = "开始新建";
             this.btnCreating.UseVisualStyleBackColor = false;
             this.btnCreating.Click += new EventHandler(this.btnCreating_Click);
             // 
@@ -590,7 +592,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.tabPageHelp.Padding = new Padding(3);
             this.tabPageHelp.Size = new Size(629, 346);
             this.tabPageHelp.TabIndex = 1;
-            this.tabPageHelp.Text = "";
+            this.tabPageHelp.Text = "说明";
             this.tabPageHelp.UseVisualStyleBackColor = true;
             // 
             // lblHelp5
@@ -602,7 +604,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblHelp5.Name = "lblHelp5";
             this.lblHelp5.Size = new Size(473, 12);
             this.lblHelp5.TabIndex = 11;
-            this.lblHelp5.Text = "";
+            this.lblHelp5.Text = "注意：名称中不能含有 \\ / : * ? \" < > | 等字符。";
             // 
             // lblHelp4
             // 
@@ -613,7 +615,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblHelp4.Name = "lblHelp4";
             this.lblHelp4.Size = new Size(347, 12);
             this.lblHelp4.TabIndex = 10;
-            this.lblHelp4.Text = "";
+            this.lblHelp4.Text = "4. “生成路径”把每个名称写成 echo %%cd%%\\名称 命令（批处理），保存为文本文件。";
             // 
             // picExample2
             // 
@@ -644,7 +646,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblHelp3.Name = "lblHelp3";
             this.lblHelp3.Size = new Size(377, 12);
             this.lblHelp3.TabIndex = 7;
-            this.lblHelp3.Text = "";
+            this.lblHelp3.Text = "3. 名称可以是完整路径，也可以含有多级文件夹，如 甲\\乙。";
             // 
             // lblHelp2
             // 
@@ -655,7 +657,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblHelp2.Name = "lblHelp2";
             this.lblHelp2.Size = new Size(311, 12);
             this.lblHelp2.TabIndex = 6;
-            this.lblHelp2.Text = "";
+            this.lblHelp2.Text = "2. Excel 文件第一行为标题，取标题为“name”或“名称”的列（否则第一列）。";
             // 
             // lblHelp1
             // 
@@ -666,7 +668,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.lblHelp1.Name = "lblHelp1";
             this.lblHelp1.Size = new Size(359, 12);
             this.lblHelp1.TabIndex = 4;
-            this.lblHelp1.Text = "";
+            this.lblHelp1.Text = "1. 文本文件（UTF-8）每行一个文件夹名称，空行将被忽略。";
             // 
             // FrmMain
             // 
@@ -681,7 +683,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             this.Name = "FrmMain";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "";
+            this.Text = "批量新建文件夹";
             this.Load += new EventHandler(this.FrmMain_Load);
             this.pnlMain.ResumeLayout(false);
             this.tabMain.ResumeLayout(false);

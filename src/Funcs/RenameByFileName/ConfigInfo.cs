@@ -9,9 +9,9 @@ public class ConfigInfo
 
     public ConfigInfo()
     {
-        Folder1 = "领取";
-        Folder2 = "转让";
-        Folder3 = "抽背";
+        Folder1 = "{A}";
+        Folder2 = "{B}";
+        Folder3 = "{C}";
         LogFileName = "";
     }
 }

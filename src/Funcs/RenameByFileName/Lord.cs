@@ -7,7 +7,7 @@ public class Lord : FuncsLord
 {
     public Lord()
     {
-        ButtonText = MenuItemText = ImageKey = "";
+        ButtonText = MenuItemText = ImageKey = "文件名称转文件夹名称";
         ShortCut = "F11";
 
         RenameModel = RenameModel.Both;

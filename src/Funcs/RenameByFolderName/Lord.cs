@@ -8,7 +8,7 @@ public class Lord : FuncsLord
 {
     public Lord()
     {
-        ButtonText = MenuItemText = ImageKey = "";
+        ButtonText = MenuItemText = ImageKey = "文件夹名称转文件名称";
         ShortCut = "F11";
 
         RenameModel = RenameModel.Both;

@@ -20,8 +20,8 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
         public static List<string> GetNames(string fn)
         {
             string extension = Path.GetExtension(fn).Trim().ToLower();
-            if (extension == ".csv") return GetNamesFromCSV(fn);
-            if (extension == ".xlsx") return GetNamesFromExcel(fn);
+            if (extension == ".csv" || extension == ".txt") return GetNamesFromCSV(fn);
+            if (extension == ".xlsx" || extension == ".xls") return GetNamesFromExcel(fn);
             throw new Exception("无效的扩展名");
         }
 
@@ -43,7 +43,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             var rows = ExcelImport.GetDataTable(fn).Rows;
             foreach (System.Data.DataRow row in rows)
             {
-                string s = (string)row["A"];
+                string s = (string)row["name"];
                 if (s.Trim() == "") continue;
                 list.Add(s.Trim());
             }

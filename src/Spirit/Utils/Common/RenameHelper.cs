@@ -6,10 +6,8 @@ namespace Spirit.Utils.Common
     /// <summary>
     /// 重命名帮助
     /// </summary>
-    public class RenameHelper
+    public static class RenameHelper
     {
-        private RenameHelper() { }
-
         static RenameHelper()
         {
             FilesTableName = "RenameData";
@@ -25,7 +23,7 @@ namespace Spirit.Utils.Common
         /// </summary>
         /// <param name="dataTable">预览表格</param>
         /// <returns></returns>
-        public static RenameType GetRenameType(DataTable dataTable)
+        public static RenameType GetRenameType(this DataTable dataTable)
         {
             if (dataTable.TableName == FilesTableName)
             {

@@ -13,7 +13,7 @@ namespace Spirit.Funcs.BatchCreating
         public Lord()
             : base()
         {
-            this.ButtonText = this.MenuItemText = this.ImageKey = "批量creating文件&文件夹";
+            this.ButtonText = this.MenuItemText = this.ImageKey = "批量新建";
             this.ShortCut = "Ctrl+Shift+m";
             this.IsTool = true;
             this.RenameModel = Spirit.Funcs.RenameModel.Both;
@@ -31,13 +31,13 @@ namespace Spirit.Funcs.BatchCreating
             {
                 return new ToolStripSeparator();
             }
-            ToolStripMenuItem menuButton = new ToolStripMenuItem() { Tag = this, Text = "批量creating文件&文件夹", Image = ImagesFactory.GetImage(ImageKey) };
+            ToolStripMenuItem menuButton = new ToolStripMenuItem() { Tag = this, Text = "批量新建", Image = ImagesFactory.GetImage(ImageKey) };
             ToolStripMenuItem menuItem1 = new ToolStripMenuItem();
-            menuItem1.Text = "creating文件";
+            menuItem1.Text = "新建文件(&F)...";
             menuItem1.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain().ShowDialog(); };
             menuButton.DropDownItems.Add(menuItem1);
             ToolStripMenuItem menuItem2 = new ToolStripMenuItem();
-            menuItem2.Text = "creating文件夹";
+            menuItem2.Text = "新建文件夹(&D)...";
             menuItem2.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain().ShowDialog(); };
             menuButton.DropDownItems.Add(menuItem2);
             return menuButton;
@@ -54,12 +54,12 @@ namespace Spirit.Funcs.BatchCreating
 
             ToolStripMenuItem menuItem1 = new ToolStripMenuItem()
             {
-                Text = "creating文件",
+                Text = "新建文件(&F)...",
             };
             menuItem1.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain().ShowDialog(); };
             ToolStripMenuItem menuItem2 = new ToolStripMenuItem()
             {
-                Text = "creating文件夹",
+                Text = "新建文件夹(&D)...",
             };
             menuItem2.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain().ShowDialog(); };
 

@@ -53,7 +53,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel
                 dt.Columns.Add("第n列");
 
                 // 添加所有行。
-                for (int i = 0; i <= sheet.LastRowNum; i++)
+                for (int i = 1; i <= sheet.LastRowNum; i++)
                 {
                     IRow r = sheet.GetRow(i);
                     DataRow drToFill = dt.NewRow();

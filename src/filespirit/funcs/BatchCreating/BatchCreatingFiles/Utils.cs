@@ -58,7 +58,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
             var dt = ExcelImport.GetDataTable(fn);
             foreach (System.Data.DataRow r in dt.Rows)
             {
-                string name = (string)r["customerName"];
+                string name = (string)r["A"];
                 if (name.Trim() != "")
                 {
                     arr.Add(name.Trim());

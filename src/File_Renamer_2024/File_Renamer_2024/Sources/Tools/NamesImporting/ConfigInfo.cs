@@ -1,4 +1,4 @@
-namespace Spirit.Tools.NamesImporting.FromText.Folders
+namespace Spirit.Tools.NamesImporting.FromText.Files
 {
     public class ConfigInfo
     {

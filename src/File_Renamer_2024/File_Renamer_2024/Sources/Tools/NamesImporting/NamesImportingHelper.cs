@@ -36,15 +36,15 @@ namespace Spirit.Tools.NamesImporting
                 count++;
 
                 string name = names[i];
-                string extension = System.IO.Path.GetExtension((string)row["模板化名称"]);
+                string extension = System.IO.Path.GetExtension((string)row[General.NewFileName]);
 
                 if (System.IO.Path.GetExtension(name) == "")
                 {
-                    row["模板化名称"] = General.Trim(name + extension);
+                    row[General.NewFileName] = General.Trim(name + extension);
                 }
                 else
                 {
-                    row["模板化名称"] = General.Trim(name);
+                    row[General.NewFileName] = General.Trim(name);
                 }
             }
 
@@ -64,7 +64,7 @@ namespace Spirit.Tools.NamesImporting
                 count++;
 
                 string name = names[i];
-                row["新名称"] = General.Trim(name);
+                row[General.NewFolderName] = General.Trim(name);
             }
 
             System.Windows.Forms.MessageBox.Show("此前的“模板化名称”，共成功预填入了 " + count.ToString() + " 个项", "文件精灵Ⅱ", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);

@@ -28,7 +28,7 @@ namespace Spirit.Tools.NamesExporting.Excel
             {
                 DataRow dataRow = table.Rows[i - 1];
 
-                IRow dataRow1 = sh.CreateRow(i - 1);
+                IRow dataRow1 = sh.CreateRow(i);
 
                 foreach (DataColumn dataColumn in table.Columns)
                 {
@@ -60,6 +60,7 @@ namespace Spirit.Tools.NamesExporting.Excel
                               ? workbook.CreateSheet("Sheet1")
                               : workbook.CreateSheet(table.TableName);
 
+            WriteHeader(sh, table);
             WriteRows(sh, table);
 
             sh.AutoSizeColumn(0);

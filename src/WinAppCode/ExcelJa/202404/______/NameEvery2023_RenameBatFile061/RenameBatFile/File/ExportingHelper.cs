@@ -25,7 +25,7 @@ namespace Spirit.Tools.NamesExporting
         {
             var sfd = new SaveFileDialog();
             sfd.Filter = "Excel97-2003|*.xls|所有文件(*.*)|*.*";
-            sfd.DefaultExt = ".xlsx";
+            sfd.DefaultExt = ".xls";
             if (sfd.ShowDialog() != DialogResult.OK)
             {
                 return;

@@ -41,7 +41,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
                 var list = new List<string>();
                 foreach (DataRow dataRow in newDataTable.Rows)
                 {
-                    string utf8String = (string)dataRow["普通文本"];
+                    string utf8String = (string)dataRow["第n列"];
                     if (utf8String == "")
                         continue;
 

@@ -10,8 +10,8 @@ namespace Spirit.Tools.NamesExporting.Folders
             var list = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                string fullFileName = (string)dr["文件全路径"];
-                string folderName = (string)dr["文件夹名称"];
+                string fullFileName = (string)dr["ColumnPathFile"];
+                string folderName = (string)dr["ColumnFileName"];
                 string adaptedPath = "";
                 switch (folderNameType)
                 {
