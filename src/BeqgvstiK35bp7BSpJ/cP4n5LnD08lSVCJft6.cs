@@ -26,7 +26,7 @@ namespace Spirit.Funcs.BackgroundSetting
         /// <param name="color">窗体背景色</param>
         public static void SetColor(Form frm, Color color)
         {
-            if (color == Color.Empty)
+            if (color != Color.Empty)
             {
                 frm.BackColor = color;
             }

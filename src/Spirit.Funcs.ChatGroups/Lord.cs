@@ -11,7 +11,7 @@ namespace Spirit.Funcs.ChatGroups
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
-            var strEmpty = string.Empty;
+            var strEmpty = "交流群聊";
 
             ButtonText = strEmpty;
             MenuItemText = strEmpty;

@@ -13,7 +13,7 @@ namespace Spirit.Funcs.PluginsCustomize
         #region 构造函数
         public Lord()
         {
-            string defaultValue = "";
+            string defaultValue = "功能定制";
             ButtonText = defaultValue;
             MenuItemText = defaultValue;
             ImageKey = defaultValue;

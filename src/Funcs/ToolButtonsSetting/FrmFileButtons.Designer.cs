@@ -85,6 +85,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
             this.buttonOK.TabIndex = 9;
             this.buttonOK.Text = "确定";
             this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonTuoYuan
             // 

@@ -9,6 +9,16 @@ namespace Spirit.Funcs.ToolButtonsSetting
     {
         List<string> buttonNames;
 
+        /// <summary>
+        /// 分隔符的功能名称（工具栏文件中以此表示分割线）
+        /// </summary>
+        public static readonly string[] SeparatorNames = { "----", "分隔符号", "分隔符" };
+
+        /// <summary>
+        /// 按设置的顺序排列的按钮名称（确定后有效）
+        /// </summary>
+        public List<string> ButtonNames { get; private set; }
+
         public FrmFileButtons(List<string> names)
         {
             buttonNames = names;
@@ -31,7 +41,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
             {
                 imageList.Images.Add(f, Images.ImagesFactory.GetImage(f));
 
-                if(f == "打开")
+                if(Array.IndexOf(SeparatorNames, f) >= 0)
                 {
                     treeView1.Nodes.Add(new TreeNode() { ToolTipText = "folder", ForeColor = System.Drawing.Color.Blue, Text = "分割线", ImageKey = "folder", SelectedImageKey = "folder", Tag = Guid.Empty.ToString() }); 
                 }
@@ -48,6 +58,8 @@ namespace Spirit.Funcs.ToolButtonsSetting
             buttonBottom.Click += (d, t) => MoveNodeBottom(treeView1);
 
             treeView1.MouseDown += new MouseEventHandler(treeView1_MouseDown);
+            treeView1.ContextMenuStrip = contextMenuStrip1;
+            toolStripMenuItem1.Click += buttonDel_Click;
 
         }
 
@@ -207,7 +219,25 @@ namespace Spirit.Funcs.ToolButtonsSetting
         private void buttonRename_Click(object sender, EventArgs e)
         {
             FrmFuncs frmFuncs = new FrmFuncs();
-            frmFuncs.ShowDialog();
+            if (frmFuncs.ShowDialog() != DialogResult.OK) return;
+
+            int iIndex = treeView1.SelectedNode == null ? treeView1.Nodes.Count : treeView1.SelectedNode.Index + 1;
+            foreach (string f in frmFuncs.SelectedNames)
+            {
+                if (!treeView1.ImageList.Images.ContainsKey(f)) treeView1.ImageList.Images.Add(f, Images.ImagesFactory.GetImage(f));
+                treeView1.Nodes.Insert(iIndex++, new TreeNode(f) { ToolTipText = f, ImageKey = f, SelectedImageKey = f, Tag = Guid.Empty.ToString() });
+            }
+            treeView1.Focus();
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            ButtonNames = new List<string>();
+            foreach (TreeNode node in treeView1.Nodes)
+            {
+                ButtonNames.Add(node.Text == "分割线" ? SeparatorNames[0] : node.Text);
+            }
+            DialogResult = DialogResult.OK;
         }
 
         private void treeView1_MouseDown(object sender, MouseEventArgs e)

@@ -10,7 +10,7 @@ namespace Spirit.Funcs.DoubleClickSetting
     {
         public Lord()
         {
-            ButtonText = MenuItemText = ImageKey = "";
+            ButtonText = MenuItemText = ImageKey = "双击列表设置";
             ShortCut = "CTRL + F6";
             RenameModel = Funcs.RenameModel.Both;
             DataRequired = false;

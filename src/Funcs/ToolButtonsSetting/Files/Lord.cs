@@ -20,11 +20,16 @@ namespace Spirit.Funcs.ToolButtonsSetting.Files
         }
 
         /// <summary>
-        /// 读取按钮名称列表，打开工具栏按钮设置窗口
+        /// 窗口的工具栏按钮文件（Application.StartupPath 下）
+        /// </summary>
+        protected string toolButtonsFile = "RenameFileToolButtons.xml";
+
+        /// <summary>
+        /// 读取按钮名称列表，打开工具栏按钮设置窗口，确定后按设置的顺序保存
         /// </summary>
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
-            string path = Path.Combine(Application.StartupPath, "FileButtonNames.xml");
+            string path = Path.Combine(Application.StartupPath, toolButtonsFile);
 
             var textlist = new List<string>();
             if (File.Exists(path))
@@ -32,7 +37,7 @@ namespace Spirit.Funcs.ToolButtonsSetting.Files
                 System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Load(path);
-                foreach (var node in xmlDoc.SelectNodes("/funcs/func"))
+                foreach (var node in xmlDoc.SelectNodes("/root/name"))
                 {
                     string val = ((System.Xml.XmlNode)node).InnerText.Trim();
                     textlist.Add(val);
@@ -40,7 +45,17 @@ namespace Spirit.Funcs.ToolButtonsSetting.Files
             }
 
             FrmFileButtons frmFileButtons = new FrmFileButtons(textlist);
-            frmFileButtons.ShowDialog();
+            if (frmFileButtons.ShowDialog() != DialogResult.OK) return;
+
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = doc.CreateElement("root");
+            doc.AppendChild(root);
+            foreach (string name in frmFileButtons.ButtonNames)
+            {
+                root.AppendChild(doc.CreateElement("name")).InnerText = name;
+            }
+            doc.Save(path);
+            Utils.Common.MsgBoxs.ShowInfo("工具栏按钮已保存，重新启动软件后生效。");
 
         }
     }

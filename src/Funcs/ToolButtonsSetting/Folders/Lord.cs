@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 
 namespace Spirit.Funcs.ToolButtonsSetting.Folders
 {
-    public class Lord : FuncsLord
+    public class Lord : Files.Lord
     {
         public Lord()
         {
@@ -10,12 +10,7 @@ namespace Spirit.Funcs.ToolButtonsSetting.Folders
             IsTool = true;
             RenameModel = RenameModel.Both;
             DataRequired = false;
-
-        }
-
-        protected override void Execute(System.Windows.Forms.ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref System.Data.DataTable dataTable)
-        {
-
+            toolButtonsFile = "RenameFolderToolButtons.xml";
         }
     }
 }

@@ -39,10 +39,10 @@ namespace Spirit.Utils.Common
                 {
                     if (string.IsNullOrEmpty(line) || line.Trim() == "") continue;
 
-                    string file = line.Trim().ToLower();
-                    if (!file.EndsWith(".dll")) file += ".dll";
-                    string file1 = Path.Combine(_pluginsDir, file).ToLower();
-                    if (File.Exists(file1) && !_fileNames.Contains(file1))
+                    string file = line.Trim();
+                    if (!file.ToLower().EndsWith(".dll")) file += ".dll";
+                    string file1 = Path.Combine(_pluginsDir, file);
+                    if (File.Exists(file1) && !_fileNames.Exists(f => string.Equals(f, file1, StringComparison.OrdinalIgnoreCase)))
                     {
                         _fileNames.Add(file1);
                     }
@@ -52,8 +52,8 @@ namespace Spirit.Utils.Common
             string[] _files = Directory.GetFiles(_pluginsDir, "*.dll");
             foreach (string file in _files)
             {
-                if (!_fileNames.Contains(file.ToLower()))
-                    _fileNames.Add(file.ToLower());
+                if (!_fileNames.Exists(f => string.Equals(f, file, StringComparison.OrdinalIgnoreCase)))
+                    _fileNames.Add(file);
             }
 
             foreach (string file in _fileNames)

@@ -26,13 +26,13 @@ namespace Spirit.Funcs.SwitchSoftware
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
 		{
-			if (Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable) == RenameType.Folder)
+			if (Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable) == RenameType.File)
 			{
-				FrmRenameFolders.Instance.Show();
+				(FrmRenameFolders.Instance ?? new FrmRenameFolders()).Show();
 			}
 			else
 			{
-				FrmRenameFiles.Instance.Show();
+				(FrmRenameFiles.Instance ?? new FrmRenameFiles()).Show();
 			}
 		}
 	}

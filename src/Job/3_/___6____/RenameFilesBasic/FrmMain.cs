@@ -82,6 +82,7 @@ namespace Spirit.Funcs.StartupSetting
             btn_cancel.Size = new System.Drawing.Size(75, 23);
             btn_cancel.TabIndex = 1;
             btn_cancel.Text = StringTable.Get(4506);
+            btn_cancel.DialogResult = DialogResult.Cancel;
             btn_cancel.UseVisualStyleBackColor = true;
             rdb3.AutoSize = true;
             rdb3.Location = new System.Drawing.Point(49, 38);

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data;
 using Spirit;
-using Spirit.Forms;
 using Spirit.Funcs;
 
 namespace Spirit.Funcs.StartupSetting

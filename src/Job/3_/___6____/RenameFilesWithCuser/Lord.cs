@@ -2,7 +2,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit;
-using Spirit.Forms;
 using Spirit.Funcs;
 
 namespace Spirit.Funcs.Sponsor
@@ -12,7 +11,7 @@ namespace Spirit.Funcs.Sponsor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
-            string caption = "退款";
+            string caption = "捐赠赞助";
             ButtonText = caption;
             MenuItemText = caption;
             ImageKey = caption;

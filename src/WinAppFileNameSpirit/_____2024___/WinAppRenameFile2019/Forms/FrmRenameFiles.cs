@@ -68,7 +68,7 @@ namespace Spirit.Forms {
                         // 设置提示文本（UpgradeInfo.Prompt）
                         MessageBox.Show(upgradeInfo.Prompt, "更新提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         // 打开链接（UpgradeInfo.Url）
-                        try { Process.Start(upgradeInfo.Url); Process.GetCurrentProcess().Kill(); } catch { }
+                        try { General.ShellOpen(upgradeInfo.Url); Process.GetCurrentProcess().Kill(); } catch { }
                     }));
                 }
                 else {
@@ -76,7 +76,7 @@ namespace Spirit.Forms {
                     Invoke(new MethodInvoker(delegate () {
                         // 设置提示文本（UpgradeInfo.Prompt）
                         if (MessageBox.Show(upgradeInfo.Prompt, "更新提示", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
-                            try { Process.Start(upgradeInfo.Url); } catch { }
+                            try { General.ShellOpen(upgradeInfo.Url); } catch { }
                         }
                     }));
                 }
