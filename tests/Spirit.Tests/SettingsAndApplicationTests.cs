@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Spirit.Funcs;
+using Spirit.Model;
+using Spirit.Utils.Common;
+using Xunit;
+
+namespace Spirit.Tests
+{
+    public class SettingsAndApplicationTests
+    {
+        private static readonly string startup = Application.StartupPath;
+
+        private static DataTable run(FuncsLord lord, DataTable table)
+        {
+            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            return table;
+        }
+
+        private static void deleteConfig<T>()
+        {
+            File.Delete(Path.Combine(startup, "config", typeof(T).FullName + ".json"));
+        }
+
+        /// <summary>Runs the action with the given files under the output folder, restoring what was there.</summary>
+        private static void withFiles(Dictionary<string, string> files, Action action)
+        {
+            var saved = files.Keys.ToDictionary(k => k, k => File.Exists(Path.Combine(startup, k)) ? File.ReadAllBytes(Path.Combine(startup, k)) : null);
+            try
+            {
+                foreach (var file in files)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(startup, file.Key)));
+                    File.WriteAllText(Path.Combine(startup, file.Key), file.Value);
+                }
+                action();
+            }
+            finally
+            {
+                foreach (var file in saved)
+                {
+                    if (file.Value == null) File.Delete(Path.Combine(startup, file.Key));
+                    else File.WriteAllBytes(Path.Combine(startup, file.Key), file.Value);
+                }
+            }
+        }
+
+        private static List<string> xmlNames(string file, string xpath)
+        {
+            var doc = new XmlDocument();
+            doc.Load(Path.Combine(startup, file));
+            return doc.SelectNodes(xpath).Cast<XmlNode>().Select(n => n.InnerText).ToList();
+        }
+
+        private static bool shellLogGets(string text)
+        {
+            string log = Environment.GetEnvironmentVariable("SPIRIT_SHELL_LOG") ?? "/tmp/spirit-shell.log";
+            for (int i = 0; i < 50; i++)
+            {
+                if (File.Exists(log) && File.ReadAllText(log).Contains(text)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        [Fact]
+        public void BackgroundSettingStoresTheColourOfTheFilesWindowAndPaintsIt()
+        {
+            deleteConfig<Funcs.BackgroundSetting.ConfigInfo>();
+            var form = new Form();
+            var panel = new Panel();
+            var listView = Driver.ListFor(Driver.FilesTable());
+            form.Controls.Add(panel);
+            form.Controls.Add(listView);
+            Color chosen = Color.Empty;
+            Driver.OnDialog<Form>(dialog =>
+            {
+                Control small = dialog.Controls.Cast<Control>().First(c => c.GetType().Name == "BaseColorControl").Controls.Cast<Control>()
+                    .First(c => ((Color)c.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(c)).ToArgb() != Color.LightBlue.ToArgb());
+                small.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(small, new object[] { EventArgs.Empty });
+                chosen = (Color)small.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(small);
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            DataTable table = Driver.FilesTable();
+            new Funcs.BackgroundSetting.Lord().Run(listView, new ToolStripStatusLabel(), ref table);
+
+            var config = CfgsHelper.Get(new Funcs.BackgroundSetting.ConfigInfo());
+            Assert.Equal(chosen.ToArgb(), config.FileColor.ToArgb());
+            Assert.Equal(Color.FromArgb(249, 240, 168).ToArgb(), config.FolderColor.ToArgb());
+            Assert.Equal(chosen.ToArgb(), form.BackColor.ToArgb());
+            Assert.Equal(chosen.ToArgb(), panel.BackColor.ToArgb());
+
+            // 下次启动时按窗口类型取色
+            var folders = new Form();
+            Funcs.BackgroundSetting.BackgroundMgr.SetColor(folders, RenameType.Folder);
+            Assert.Equal(Color.FromArgb(249, 240, 168).ToArgb(), folders.BackColor.ToArgb());
+            deleteConfig<Funcs.BackgroundSetting.ConfigInfo>();
+        }
+
+        [Fact]
+        public void DoubleClickSettingSavesTheChoice()
+        {
+            deleteConfig<Funcs.DoubleClickSetting.ConfigInfo>();
+            Driver.OnDialog<Funcs.DoubleClickSetting.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "C_rbtn_OpenFile").Checked = true;
+                Driver.Get<Button>(f, "btnSaveConfig").PerformClick();
+            });
+            run(new Funcs.DoubleClickSetting.Lord(), Driver.FilesTable());
+
+            var config = CfgsHelper.Get(new Funcs.DoubleClickSetting.ConfigInfo());
+            Assert.True(config.Open);
+            Assert.False(config.Edit);
+            deleteConfig<Funcs.DoubleClickSetting.ConfigInfo>();
+        }
+
+        [Fact]
+        public void FileToolButtonsSettingSavesTheOrderSetAndKeepsOpen()
+        {
+            withFiles(new Dictionary<string, string>
+            {
+                ["RenameFileToolButtons.xml"] = "<root><name>打开</name><name>----</name><name>清空列表</name></root>",
+                ["FileButtonNames.xml"] = "<funcs><func>打开</func><func>清空列表</func><func>退出系统</func></funcs>",
+            }, () =>
+            {
+                List<string> shown = null;
+                Driver.OnMessageBoxes();
+                Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
+                {
+                    TreeView tree = Driver.Get<TreeView>(f, "treeView1");
+                    shown = tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                    tree.SelectedNode = tree.Nodes[2];
+                    Driver.Get<Button>(f, "buttonTop").PerformClick();
+                    Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFuncs>(funcs =>
+                    {
+                        Driver.Get<CheckedListBox>(funcs, "clbFuncs").SetItemChecked(2, true);
+                        Driver.Get<Button>(funcs, "btnOK").PerformClick();
+                    });
+                    Driver.Get<Button>(f, "buttonRename").PerformClick();
+                    Driver.Get<Button>(f, "buttonOK").PerformClick();
+                });
+                run(new Funcs.ToolButtonsSetting.Files.Lord(), Driver.FilesTable());
+
+                Assert.Equal(new[] { "打开", "分割线", "清空列表" }, shown);
+                Assert.Equal(new[] { "清空列表", "退出系统", "打开", "----" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
+            });
+        }
+
+        [Fact]
+        public void FolderToolButtonsSettingWritesTheFoldersToolbar()
+        {
+            withFiles(new Dictionary<string, string>
+            {
+                ["RenameFileToolButtons.xml"] = "<root><name>添加文件</name></root>",
+                ["RenameFolderToolButtons.xml"] = "<root><name>添加目录</name><name>分隔符</name><name>清空列表</name></root>",
+            }, () =>
+            {
+                Driver.OnMessageBoxes();
+                Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
+                {
+                    TreeView tree = Driver.Get<TreeView>(f, "treeView1");
+                    tree.SelectedNode = tree.Nodes[0];
+                    Driver.Get<Button>(f, "buttonDel").PerformClick();
+                    Driver.Get<Button>(f, "buttonOK").PerformClick();
+                });
+                run(new Funcs.ToolButtonsSetting.Folders.Lord(), Driver.FoldersTable());
+
+                Assert.Equal(new[] { "----", "清空列表" }, xmlNames("RenameFolderToolButtons.xml", "root/name"));
+                Assert.Equal(new[] { "添加文件" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
+            });
+        }
+
+        [Fact]
+        public void StartupSettingSavesOnOkOnlyAndShowsTheSavedChoice()
+        {
+            deleteConfig<Funcs.StartupSetting.ConfigInfo>();
+            Driver.OnDialog<Funcs.StartupSetting.FrmMain>(f =>
+            {
+                Driver.Get<RadioButton>(f, "rdb2").Checked = true;
+                Driver.Get<Button>(f, "btn_save").PerformClick();
+            });
+            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            var config = CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo());
+            Assert.True(config.FolderModel && !config.FileModel && !config.ShowOption);
+
+            bool shownSaved = false, closed = false;
+            Driver.OnDialog<Funcs.StartupSetting.FrmMain>(f =>
+            {
+                shownSaved = Driver.Get<RadioButton>(f, "rdb2").Checked;
+                Driver.Get<RadioButton>(f, "rdb1").Checked = true;
+                Driver.Get<Button>(f, "btn_cancel").PerformClick();
+                closed = f.DialogResult == DialogResult.Cancel;
+                if (!closed) f.Close();
+            });
+            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            Assert.True(shownSaved);
+            Assert.True(closed);
+            Assert.True(CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo()).FolderModel);
+            deleteConfig<Funcs.StartupSetting.ConfigInfo>();
+        }
+
+        [Fact]
+        public void FirstUsingTipShowsUntilDontShowAgainIsTicked()
+        {
+            string flag = Path.Combine(startup, "FirstUsingTip.txt");
+            File.Delete(flag);
+            int shown = 0;
+            Driver.OnDialog<Funcs.FirstUsingTip.FrmMain>(f => { shown++; Driver.Get<Button>(f, "buttonOk").PerformClick(); });
+            Funcs.FirstUsingTip.Lord.Show();
+            Driver.OnDialog<Funcs.FirstUsingTip.FrmMain>(f =>
+            {
+                shown++;
+                Driver.Get<CheckBox>(f, "checkBoxDontShow").Checked = true;
+                Driver.Get<Button>(f, "buttonOk").PerformClick();
+            });
+            Funcs.FirstUsingTip.Lord.Show();
+            Assert.Equal(2, shown);
+            Assert.True(File.Exists(flag));
+            Funcs.FirstUsingTip.Lord.Show();
+            Assert.Equal(2, shown);
+            File.Delete(flag);
+        }
+
+        [Fact]
+        public void PluginsCustomizeOpensTheContactWindow()
+        {
+            bool shown = false;
+            Driver.OnDialog<Funcs.ContactUs.FrmMain>(f => { shown = true; Driver.Get<Button>(f, "btnOK").PerformClick(); });
+            run(new Funcs.PluginsCustomize.Lord(), Driver.FilesTable());
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void ContactUsHandsItsLinksToTheShell()
+        {
+            Driver.OnDialog<Funcs.ContactUs.FrmMain>(f =>
+            {
+                LinkLabel link = Driver.Get<LinkLabel>(f, "linkMail");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                f.Close();
+            });
+            run(new Funcs.ContactUs.Lord(), Driver.FilesTable());
+            Assert.True(shellLogGets("xdg-open mailto:contact@tools.example"));
+        }
+
+        [Fact]
+        public void OfficialWebsiteHandsTheHomePageToTheShell()
+        {
+            run(new Funcs.OfficialWebsite.Lord(), Driver.FilesTable());
+            Assert.True(shellLogGets("xdg-open http://software.example"));
+        }
+
+        [Fact]
+        public void SponsorShowsItsWindow()
+        {
+            string text = null;
+            Driver.OnDialog<Funcs.Sponsor.FrmMain>(f => { text = f.Text; f.Close(); });
+            run(new Funcs.Sponsor.Lord(), Driver.FilesTable());
+            Assert.Equal("捐赠赞助支持本软件", text);
+        }
+
+        [Fact]
+        public void ShortCutCreatingPutsALauncherOnTheDesktop()
+        {
+            string desktop = Driver.NewFolder();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                List<string> boxes = Driver.OnMessageBoxes();
+                run(new Funcs.ShortCutCreating.Lord(), Driver.FilesTable());
+                string text = File.ReadAllText(Path.Combine(desktop, "文件名精灵.desktop"));
+                Assert.Contains("Exec=mono \"" + Application.ExecutablePath + "\"", text);
+                Assert.Contains(boxes, b => b.Contains("创建成功"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
+            }
+        }
+
+        [Fact]
+        public void PluginsFromThePluginsFolderEditTheList()
+        {
+            string plugins = Path.Combine(startup, "Plugins");
+            string dll = Path.Combine(startup, "NumberingPlugin.dll");
+            Directory.CreateDirectory(plugins);
+            try
+            {
+                File.Copy(dll, Path.Combine(plugins, "NumberingPlugin.dll"), true);
+                File.WriteAllText(Path.Combine(plugins, "order.txt"), "NumberingPlugin\n");
+                var found = PluginsFactory.Create(RenameType.File);
+                Assert.Equal(new[] { "序号前缀" }, found.Select(p => p.GetMenuItemText()));
+
+                DataTable table = Driver.FilesTable("/a/x.txt", "/a/y.txt");
+                var status = new ToolStripStatusLabel();
+                found[0].Edit(Driver.ListFor(table), status, ref table);
+                Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
+
+                // 其他名称由 Plugins/<名称>.renamedll 提供
+                File.Copy(dll, Path.Combine(plugins, "序号前缀.renamedll"), true);
+                bool exists = true;
+                var lord = new Funcs.Plugins.Lord("序号前缀", ref exists);
+                Assert.True(exists);
+                Assert.Equal(new[] { "01_01_x.txt", "02_02_y.txt" }, run(lord, table).Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
+                new Funcs.Plugins.Lord("没有的插件", ref exists);
+                Assert.False(exists);
+            }
+            finally
+            {
+                Directory.Delete(plugins, true);
+            }
+        }
+
+        [Fact]
+        public void UpgradeCheckingReadsTheServersAnswer()
+        {
+            var server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(startup, "../../../../../stubs/UpgradeServer/upgrade_server.py") + "\" 1.2.0 1.1.0 --port 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", int.Parse(server.StandardOutput.ReadLine()));
+                var info = Upgrade.Checking.Get();
+                Assert.True(info.Success && info.Upgrade && info.Force);
+                Assert.Equal("http://software.example/download/1.2.0", info.Url);
+                Assert.Contains("1.0.0", info.Prompt);
+
+                server.Kill();
+                server.WaitForExit();
+                Assert.Null(Upgrade.Checking.Get());
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                if (!server.HasExited) server.Kill();
+            }
+        }
+    }
+}
