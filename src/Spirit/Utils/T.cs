@@ -10,14 +10,5 @@ namespace Spirit.Utils
         public static string DateTimeSetting = "修改时间";
         public static string PleaseSelectAtLeastOneOfThreeTimeProperties = "请至少选择创建时间、修改时间、访问时间中的一项！";
         public static string YouCanUseWindowsExplorerToViewItIfItNeeded = "时间已修改，如有需要，可在资源管理器中查看。";
-        /// <summary>
-        /// 根据文件创建文件夹
-        /// </summary>
-        public const string CreatingFoldersByFileNames = "根据文件创建文件夹";
-
-        /// <summary>
-        /// 消息框标题
-        /// </summary>
-        public const string Message = "提示";
     }
 }
