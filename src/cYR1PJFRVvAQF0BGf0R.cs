@@ -26,6 +26,7 @@ namespace Spirit.Funcs.AddSelectedFiles
             this.IsTool = true;
             this.RenameModel = RenameModel.File;
             this.Suffix = string.Empty;
+            this.DataRequired = false;
         }
 
         #endregion

@@ -26,6 +26,7 @@ namespace Spirit.Funcs.AddSelectedFolders
             this.IsTool = true;
             this.RenameModel = RenameModel.Both;
             this.Suffix = string.Empty;
+            this.DataRequired = false;
         }
 
         #endregion

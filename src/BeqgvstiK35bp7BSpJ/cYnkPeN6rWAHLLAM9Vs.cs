@@ -25,6 +25,7 @@ namespace Spirit.Funcs.AddTopFiles
             this.IsTool = true;
             this.RenameModel = RenameModel.File;
             this.Suffix = string.Empty;
+            this.DataRequired = false;
         }
 
         #endregion

@@ -25,6 +25,7 @@ namespace Spirit.Funcs.AddTopFolders
             this.IsTool = true;
             this.RenameModel = RenameModel.Both;
             this.Suffix = string.Empty;
+            this.DataRequired = false;
         }
 
         #endregion
@@ -75,9 +76,9 @@ namespace Spirit.Funcs.AddTopFolders
                     if (dir == string.Empty) continue;
                     if (listSource.Contains(dir)) continue;
                     listSource.Add(dir);
-                    DirectoryInfo dirInfo = new DirectoryInfo(dir);
+                    DirectoryInfo dirInfo = new DirectoryInfo(item);
                     if ((dirInfo.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) continue;
-                    string oldName = Path.GetFileName(dir);
+                    string oldName = Path.GetFileName(item);
                     DataRow row = dtData.NewRow();
                     row[StringTable.Get(14094)] = dir;
                     row[StringTable.Get(2410)] = item;

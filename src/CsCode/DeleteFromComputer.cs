@@ -66,10 +66,14 @@ namespace Spirit.Funcs.DeleteFromComputer
 				progressBar1.Minimum = 0;
 				progressBar1.Maximum = listView_0.SelectedIndices.Count;
 				RenameType renameType = RenameHelper.GetRenameType(dataTable_0);
+				List<DataRow> rows = new List<DataRow>();
 				foreach (int selectedIndex in listView_0.SelectedIndices)
 				{
+					rows.Add((DataRow)listView_0.Items[selectedIndex].Tag);
+				}
+				foreach (DataRow dataRow in rows)
+				{
 					progressBar1.Value++;
-					DataRow dataRow = (DataRow)listView_0.Items[selectedIndex].Tag;
 					string text = (string)dataRow[Row.Path];
 					if (renameType == RenameType.File)
 					{

@@ -20,6 +20,7 @@ namespace Spirit.Funcs.FilesSearching
 			IsTool = true;
 			base.RenameModel = Spirit.Funcs.RenameModel.Both;
 			Suffix = string.Empty;
+			DataRequired = false;
 		}
 		
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)

@@ -16,7 +16,7 @@ namespace Spirit.Funcs.DragDropFoldersSetting
 	{
 		public Lord()
 		{
-			string text = null;
+			string text = "拖放文件夹设置";
 			ButtonText = text;
 			MenuItemText = text;
 			ImageKey = text;

@@ -83,6 +83,7 @@ namespace Spirit.Funcs.FilesSearching
 				frmMain = new FrmMain(dataTable);
 			if (frmMain.IsDisposed)
 				frmMain = new FrmMain(dataTable);
+			frmMain.dataTableSep = dataTable;
 
 			return frmMain;
 		}
@@ -206,10 +207,10 @@ namespace Spirit.Funcs.FilesSearching
 				{
 					string path = s;
 
-					SearchOption so = SearchOption.AllDirectories;
-					if (s.EndsWith("/\\"))
+					SearchOption so = SearchOption.TopDirectoryOnly;
+					if (s.EndsWith("\\A"))
 					{
-						so = SearchOption.TopDirectoryOnly;
+						so = SearchOption.AllDirectories;
 						path = s.Substring(0, s.Length - 2).Trim();
 					}
 					if (Directory.Exists(path))
@@ -359,7 +360,7 @@ namespace Spirit.Funcs.FilesSearching
 				return;
 
 			DataRow row = (DataRow)listView1.Items[listView1.SelectedIndices[0]].Tag;
-			System.Diagnostics.Process.Start(row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL].ToString());
+			Common.ShellOpen(row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL].ToString());
 		}
 
 		private void tsLocate_Dir_Clicked(object sender, EventArgs e)
@@ -401,7 +402,7 @@ namespace Spirit.Funcs.FilesSearching
 				if (item == null)
 					return;
 				DataRow row = item.Tag as DataRow;
-				System.Diagnostics.Process.Start(row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL].ToString());
+				Common.ShellOpen(row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL].ToString());
             }
 			catch (Exception ex)
 			{
@@ -413,7 +414,7 @@ namespace Spirit.Funcs.FilesSearching
 		{
 			try
 			{
-				System.Diagnostics.Process.Start("https://www.runoob.com/regexp/regexp-syntax.html");
+				Common.ShellOpen("https://www.runoob.com/regexp/regexp-syntax.html");
 			}
 			catch
 			{
@@ -898,6 +899,7 @@ namespace Spirit.Funcs.FilesSearching
 			this.listView1.TabIndex = 8;
 			this.listView1.UseCompatibleStateImageBehavior = false;
 			this.listView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView1_KeyDown);
+			this.listView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDown);
 			// 
 			// FrmSearchingFiles
 			// 

@@ -13,7 +13,7 @@ namespace Spirit.Funcs.Open
         /// </summary>
         public Lord()
         {
-            string defaultValue = "File";
+            string defaultValue = "打开";
             ButtonText = defaultValue;
             MenuItemText = defaultValue;
             ImageKey = defaultValue;
@@ -35,7 +35,7 @@ namespace Spirit.Funcs.Open
             }
 
             var model = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
-            System.Diagnostics.Process.Start((string)model["F_NEW_FILE_PATH"]);
+            Spirit.Utils.Common.General.ShellOpen((string)model["ColumnPathFile"]);
         }
 
         #endregion

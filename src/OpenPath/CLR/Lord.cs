@@ -12,7 +12,7 @@ namespace Spirit.Funcs.OpenPath
         /// </summary>
         public Lord()
         {
-            string defaultValue = "Dir";
+            string defaultValue = "打开路径";
             ButtonText = defaultValue;
             MenuItemText = defaultValue;
             ImageKey = defaultValue;
@@ -34,7 +34,7 @@ namespace Spirit.Funcs.OpenPath
             }
 
             var model = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
-            System.Diagnostics.Process.Start("explorer", "/select,\"" + (string)model["F_NEW_FILE_PATH"] + "\"");
+            System.Diagnostics.Process.Start("explorer", "/select,\"" + (string)model["ColumnPathFile"] + "\"");
         }
 
         #endregion

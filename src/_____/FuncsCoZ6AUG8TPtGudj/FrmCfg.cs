@@ -34,7 +34,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
             }
 
             chkNotShowingAgain.Checked = _configInfo.NotShowingAgain;
-            chkShowingNextTime.Checked = _configInfo.ShowingNextTime;
+            chkShowingNextTime.Checked = !_configInfo.ShowingNextTime;
         }
 
         private void FrmCfg_Load(object sender, EventArgs e)
@@ -52,6 +52,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
             try
             {
                 ConfigInfo ci = new ConfigInfo();
+                ci.SelectedFiles = rbtn_SelectedFiles.Checked;
                 ci.TopDirectory = rbtn_TopDirectory.Checked;
                 ci.AllDirectories = rbtn_AllDirectories.Checked;
                 ci.AutoClear = chkAutoClear.Checked;
@@ -63,7 +64,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
                 }
                 else
                 {
-                    ci.ShowingNextTime = chkShowingNextTime.Checked;
+                    ci.ShowingNextTime = !chkShowingNextTime.Checked;
                     ci.NotShowingAgain = !ci.ShowingNextTime;
                 }
 

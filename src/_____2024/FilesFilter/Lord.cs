@@ -12,7 +12,7 @@ namespace Spirit.Funcs.FilesFilter
     {
         public Lord()
         {
-            string str = "";
+            string str = "文件过滤";
             this.ButtonText = str;
             this.MenuItemText = str;
             this.ImageKey = str;
@@ -32,7 +32,7 @@ namespace Spirit.Funcs.FilesFilter
             List<string> list = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                var path = (string)dr["文件路径"];
+                var path = (string)dr["ColumnPathFile"];
                 if (File.Exists(path))
                 {
                     var tempExt = Path.GetExtension(path);
@@ -61,7 +61,7 @@ namespace Spirit.Funcs.FilesFilter
             var newDataTble = dataTable.Clone();
             foreach (DataRow dr in dataTable.Rows)
             {
-                var suffix = Path.GetExtension(dr["文件名"].ToString()).ToLower().Trim();
+                var suffix = Path.GetExtension(dr["ColumnFileName"].ToString()).ToLower().Trim();
                 if (config.Extenstions.Contains(suffix))
                 {
                     newDataTble.ImportRow(dr);

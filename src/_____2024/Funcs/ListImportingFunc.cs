@@ -47,9 +47,25 @@ namespace Spirit.Funcs.ListImporting
                 }
                 listView.FindForm().Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 string strJson = File.ReadAllText(openFileDialog.FileName, Encoding.UTF8);
-                var savedTableName = dataTable.TableName;
-                dataTable = JsonConvert.DeserializeObject<DataTable>(strJson);
-                dataTable.TableName = savedTableName;
+                DataTable imported = JsonConvert.DeserializeObject<DataTable>(strJson) ?? new DataTable();
+                DataTable table = dataTable.Clone();
+                foreach (DataColumn column in table.Columns)
+                {
+                    if (!imported.Columns.Contains(column.ColumnName))
+                    {
+                        throw new Exception("不是本窗口导出的列表（缺少列 " + column.ColumnName + "）");
+                    }
+                }
+                foreach (DataRow dr in imported.Rows)
+                {
+                    DataRow row = table.NewRow();
+                    foreach (DataColumn column in table.Columns)
+                    {
+                        row[column] = dr[column.ColumnName];
+                    }
+                    table.Rows.Add(row);
+                }
+                dataTable = table;
             }
             catch (Exception e)
             {

@@ -2,7 +2,7 @@ namespace Spirit.Funcs.AddAllFiles{public class Lord:FuncsLord
 {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public Lord(){
 BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-string text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6370));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19100));IsTool=true;RenameModel=Spirit.Funcs.RenameModel.File;Suffix=string.Empty;}
+string text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6370));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19100));IsTool=true;RenameModel=Spirit.Funcs.RenameModel.File;Suffix=string.Empty;DataRequired=false;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]protected override void Execute(System.Windows.Forms.ListView listView,System.Windows.Forms.ToolStripStatusLabel labelStatus,ref System.Data.DataTable dataTable)
 {
 try{

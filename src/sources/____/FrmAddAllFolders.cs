@@ -2,7 +2,7 @@ namespace Spirit.Funcs.AddAllFolders{public class Lord:FuncsLord
 {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public Lord(){
 BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-string text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(5972));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19434));RenameModel=Spirit.Funcs.RenameModel.Both;Suffix=string.Empty;}
+string text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(5972));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19434));RenameModel=Spirit.Funcs.RenameModel.Both;Suffix=string.Empty;DataRequired=false;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]protected override void Execute(System.Windows.Forms.ListView listView,System.Windows.Forms.ToolStripStatusLabel labelStatus,ref System.Data.DataTable dataTable)
 {
 try{
@@ -25,9 +25,9 @@ string lowerPath=folder.ToLower();
 if(lowerPath==""){continue;}
 if(keys.Contains(lowerPath)){continue;}
 keys.Add(lowerPath);
-System.IO.DirectoryInfo info=new System.IO.DirectoryInfo(lowerPath);
+System.IO.DirectoryInfo info=new System.IO.DirectoryInfo(folder);
 if((info.Attributes&System.IO.FileAttributes.Hidden)==System.IO.FileAttributes.Hidden){continue;}
-string name=System.IO.Path.GetFileName(lowerPath);
+string name=System.IO.Path.GetFileName(folder);
 System.Data.DataRow newRow=table.NewRow();
 newRow[(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14094))]=lowerPath;
 newRow[(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(2410))]=folder;

@@ -20,7 +20,7 @@ namespace Spirit.Utils.DragDrop
             _acceptFiles = acceptFiles;
             _extensions = extensions;
             textBox.AllowDrop = true;
-            textBox.DragEnter += (s, e) => ListViewDragDrop.DragEnter(e);
+            textBox.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
             textBox.DragDrop += (s, e) =>
             {
                 string path = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];

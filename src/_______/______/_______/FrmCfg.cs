@@ -26,6 +26,7 @@ namespace Spirit.Funcs.DragDropFoldersSetting
         {
             InitializeComponent();
             _config = configInfo;
+            _rbSelectedDirectory.Checked = _config.SelectedDirectory;
             rbTopDirectoryOnlyFile.Checked = _config.TopDirectory;
             rbAllDirectoriesFile.Checked = _config.AllDirectories;
             cbAutoClear.Checked = _config.AutoClear;
