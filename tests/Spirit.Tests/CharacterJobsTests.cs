@@ -1,0 +1,199 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Spirit.Funcs;
+using Xunit;
+
+namespace Spirit.Tests
+{
+    /// <summary>
+    /// 字符类功能：替换、插入、删除、增强删除、快速删除、快速保留、中间替换、批量删除替换
+    /// </summary>
+    public class CharacterJobsTests
+    {
+        private static readonly string[] Names = { "报告 a.txt", "Read me", "A版[初稿]-2024.md" };
+
+        private static DataTable Files(params string[] names)
+        {
+            string root = Driver.NewFolder(names);
+            return Driver.FilesTable(names.Select(n => Path.Combine(root, n)).ToArray());
+        }
+
+        private static string[] Run(FuncsLord lord, DataTable table)
+        {
+            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
+        }
+
+        private static void Set(Form form, string name, string text)
+        {
+            Driver.Get<TextBox>(form, name).Text = text;
+        }
+
+        private static void Check(Form form, string name, bool value)
+        {
+            Driver.Get<CheckBox>(form, name).Checked = value;
+        }
+
+        private static void Click(Form form, string name)
+        {
+            Driver.Get<Button>(form, name).PerformClick();
+        }
+
+        [Fact]
+        public void ReplaceChangesTheNamePartAndRefusesAnEmptyFind()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersReplace.FrmCfg>(f =>
+            {
+                Set(f, "txtFind", "");
+                Click(f, "btnOK");
+                Set(f, "txtFind", "A");
+                Set(f, "txtReplace", "乙");
+                Check(f, "chbCase", false);
+                Check(f, "chbRegex", false);
+                Click(f, "btnOK");
+            });
+            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(new Funcs.CharactersReplace.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("请输入要查找的字符"));
+        }
+
+        [Fact]
+        public void InsertPutsTextAfterNCharactersAndAsksForAMissingPosition()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersInsert.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "rbtnFront").Checked = true;
+                Set(f, "txtIndexFront", "");
+                Set(f, "txtContentFront", "_新");
+                Click(f, "btnSelect");
+                Set(f, "txtIndexFront", "2");
+                Click(f, "btnSelect");
+            });
+            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(new Funcs.CharactersInsert.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("插入位置须为整数"));
+        }
+
+        [Fact]
+        public void DeleteRemovesCountCharactersFromTheBackAndAsksForAMissingCount()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersDelete.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "rbtnBack").Checked = true;
+                Set(f, "txtIndexBack", "1");
+                Set(f, "txtCountBack", "");
+                Click(f, "btnOK");
+                Set(f, "txtCountBack", "2");
+                Click(f, "btnOK");
+            });
+            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(new Funcs.CharactersDelete.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("位置和数量须为不小于0的整数"));
+        }
+
+        [Fact]
+        public void DeletePlusDeletesBeforeTheKeyAndRefusesAnEmptyKey()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersDeletePlus.FrmCfg>(f =>
+            {
+                Set(f, "txtStr", "");
+                Click(f, "btnOK");
+                Set(f, "txtStr", "]");
+                Driver.Get<RadioButton>(f, "rbtnFront").Checked = true;
+                Set(f, "txtFrontCount", "");
+                Check(f, "chbDelSelf", true);
+                Click(f, "btnOK");
+            });
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(new Funcs.CharactersDeletePlus.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("请输入关键字符"));
+        }
+
+        [Theory]
+        [InlineData(true, null, true, "cd-ef")]
+        [InlineData(true, null, false, "-cd-ef")]
+        [InlineData(true, 1, true, "acd-ef")]
+        [InlineData(true, 1, false, "a-cd-ef")]
+        [InlineData(false, null, true, "ab")]
+        [InlineData(false, null, false, "ab-")]
+        [InlineData(false, 1, true, "abf")]
+        [InlineData(false, 1, false, "ab-f")]
+        public void DeletePlusKeepsTheRightSideOfTheKey(bool front, int? count, bool delSelf, string expected)
+        {
+            var cfg = new Funcs.CharactersDeletePlus.ConfigInfo { Str = "-", IsFront = front, IsBack = !front, FrontCount = count, BackCount = count, DelSelf = delSelf };
+            MethodInfo rule = typeof(Funcs.CharactersDeletePlus.FrmRun).GetMethod(front ? "DelBefore" : "DelAfter", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(expected, rule.Invoke(null, new object[] { cfg, "ab-cd-ef", "-" }));
+        }
+
+        [Fact]
+        public void QuickDeleteSubMenuDeletesDigits()
+        {
+            var lord = new Funcs.CharactersQuickDelete.Lord();
+            var table = Files(Names);
+            var top = (ToolStripMenuItem)lord.GetMenuItem();
+            Assert.Equal("快速删除", top.Text);
+            lord.MenuItemDropDownOpening(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            var digits = top.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "数字");
+            digits.DropDownItems[0].PerformClick();
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版[初稿]-.md" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
+        }
+
+        [Fact]
+        public void QuickKeepKeepsChineseAndLettersAndAsksForCustomCharacters()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersQuickKeep.FrmCfg>(f =>
+            {
+                foreach (var box in new[] { "cbchinese", "cbletter", "cbcustom" })
+                {
+                    Driver.Get<CheckBox>(f, box).Checked = true;
+                }
+                Driver.Get<CheckBox>(f, "cbdight").Checked = Driver.Get<CheckBox>(f, "cbspace").Checked = false;
+                Set(f, "txtextra", " ");
+                Click(f, "btnOK");
+                Set(f, "txtextra", "[]");
+                Click(f, "btnOK");
+            });
+            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(new Funcs.CharactersQuickKeep.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("请输入自定义保留字符"));
+        }
+
+        [Fact]
+        public void MidReplaceReplacesFromStartToEndAndAsksForAnEnd()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersMidReplace.FrmCfg>(f =>
+            {
+                Set(f, "txtMiddleStart", "[");
+                Set(f, "txtMiddleEnd", "");
+                Set(f, "txtNewMid", "(&)");
+                Click(f, "btnOK");
+                Set(f, "txtMiddleEnd", "]");
+                Click(f, "btnOK");
+            });
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(new Funcs.CharactersMidReplace.Lord(), Files(Names)));
+            Assert.Contains(boxes, t => t.Contains("中间结束不可为空值"));
+        }
+
+        [Fact]
+        public void BatchReplaceAppliesEachLineInOrderAndRejectsAnEmptyFind()
+        {
+            var boxes = Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.CharactersBatchReplace.FrmCfg>(f =>
+            {
+                Set(f, "TXTPatterns", "★x");
+                Click(f, "btnOk");
+                Set(f, "TXTPatterns", "报告★Report\r\n \r\n\r\na★A");
+                Click(f, "btnOk");
+            });
+            Assert.Equal(new[] { "ReportA.txt", "ReAdme", "A版[初稿]-2024.md" }, Run(new Funcs.CharactersBatchReplace.Lord(), Files(Names)));
+            Driver.OnDialog<Funcs.CharactersBatchReplace.FrmCfg>(f => Click(f, "btnOk"));
+            string root = Driver.NewFolder("v1.a/");
+            Assert.Equal(new[] { "v1.A" }, Run(new Funcs.CharactersBatchReplace.Lord(), Driver.FoldersTable(Path.Combine(root, "v1.a"))));
+            Assert.Contains(boxes, t => t.Contains("第1行：“★”前要查找的字符不能为空"));
+        }
+    }
+}
