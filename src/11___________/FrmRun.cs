@@ -161,7 +161,7 @@ namespace Spirit.Funcs.CharactersRearrange
 
         void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_thread != null && _thread.IsAlive)
+            if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
             {
                 _thread.Abort();
             }

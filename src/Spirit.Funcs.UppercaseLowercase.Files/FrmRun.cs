@@ -112,7 +112,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         /// <param name="k">事件参数，运行时由系统返回。</param>
         private void FrmRun_FormClosing(object e, FormClosingEventArgs k)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }

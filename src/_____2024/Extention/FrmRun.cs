@@ -86,7 +86,7 @@ namespace Spirit.Funcs.Extention
         }
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }

@@ -105,7 +105,7 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFormClosing(Object sender, FormClosingEventArgs e)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }

@@ -270,7 +270,7 @@ namespace Spirit.Funcs.UppercaseLowercase
 
             private void YjuFormClosing(object sender, FormClosingEventArgs e)
             {
-                if (_thread != null && _thread.IsAlive)
+                if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
                     _thread.Abort();
             }
 

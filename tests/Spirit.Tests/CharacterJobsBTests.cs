@@ -1,0 +1,175 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Spirit.Funcs;
+using Xunit;
+
+namespace Spirit.Tests
+{
+    /// <summary>
+    /// 字符类功能（issue 5 第二部分）：每个功能从它的 Lord 跑一遍主表
+    /// </summary>
+    public class CharacterJobsBTests
+    {
+        private static DataTable files(params string[] names)
+        {
+            string root = Driver.NewFolder(names);
+            return Driver.FilesTable(names.Select(n => Path.Combine(root, n)).ToArray());
+        }
+
+        private static string[] run(FuncsLord lord, ref DataTable table)
+        {
+            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            return newNames(table);
+        }
+
+        private static string[] newNames(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
+        }
+
+        private static void click(ToolStripItem toolButton, string text)
+        {
+            ((ToolStripDropDownItem)toolButton).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+        }
+
+        [Fact]
+        public void CharactersInvalidRemovesFileNameCharsFromFiles()
+        {
+            DataTable table = files("第一章12.txt", "abc");
+            table.Rows[0]["ColumnFileNameTrim"] = "第一/章12.txt";
+            Driver.OnMessageBoxes();
+            Assert.Equal(new[] { "第一章12.txt", "abc" }, run(new Funcs.CharactersInvalid.Lord(), ref table));
+        }
+
+        [Fact]
+        public void CharactersReverseKeepsTheExtensionOfFilesOnly()
+        {
+            DataTable table = files("第一章12.txt", "abc");
+            Assert.Equal(new[] { "21章一第.txt", "cba" }, run(new Funcs.CharactersReverse.Lord(), ref table));
+            DataTable folders = Driver.FoldersTable("/x/ab.cd");
+            Assert.Equal(new[] { "dc.ba" }, run(new Funcs.CharactersReverse.Lord(), ref folders));
+        }
+
+        [Fact]
+        public void CharactersRearrangePutsTheChosenRunsInThePattern()
+        {
+            DataTable table = files("第一章1abc22.txt", "x9y");
+            Driver.OnDialog<Funcs.CharactersRearrange.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtPattern").Text = "{<d2>}{<h>}-{<w>}{}";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { "22第一章-abc第一章.txt", "-xx" }, run(new Funcs.CharactersRearrange.Lord(), ref table));
+        }
+
+        [Fact]
+        public void CharactersQuickExchangeSwapsTheTwoRunsFromTheToolbar()
+        {
+            DataTable table = files("第一章12.txt", "abc12", "12abc");
+            var lord = new Funcs.CharactersQuickExchange.Lord();
+            ToolStripItem button = lord.GetToolButton();
+            run(lord, ref table);
+            click(button, "汉字数字 → 数字汉字");
+            click(button, "字母数字 → 数字字母");
+            Assert.Equal(new[] { "12第一章.txt", "12abc", "12abc" }, newNames(table));
+        }
+
+        [Fact]
+        public void PrefixSuffixGoesAroundTheNameBeforeTheExtension()
+        {
+            DataTable table = files("第一章12.txt", "abc");
+            bool refused = false;
+            Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.PrefixSuffix.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtPrefix").Text = "";
+                Driver.Get<TextBox>(f, "txtSuffix").Text = "";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+                refused = f.DialogResult == DialogResult.None;
+                Driver.Get<TextBox>(f, "txtPrefix").Text = "新_";
+                Driver.Get<TextBox>(f, "txtSuffix").Text = "_v2";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { "新_第一章12_v2.txt", "新_abc_v2" }, run(new Funcs.PrefixSuffix.Lord(), ref table));
+            Assert.True(refused);
+        }
+
+        [Fact]
+        public void SeparatorRenamingReplacesEachRunOfSeparators()
+        {
+            DataTable table = files("第一 章__12.t_t", "abc_DEF");
+            bool refused = false;
+            Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.SeparatorRenaming.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtOld").Text = "";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+                refused = f.DialogResult == DialogResult.None;
+                Driver.Get<TextBox>(f, "txtOld").Text = "_ ";
+                Driver.Get<TextBox>(f, "txtNew").Text = "-";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { "第一-章-12.t_t", "abc-DEF" }, run(new Funcs.SeparatorRenaming.Lord(), ref table));
+            Assert.True(refused);
+        }
+
+        [Fact]
+        public void IntervalInsertionInsertsBetweenGroupsOfTheName()
+        {
+            DataTable table = files("第一章12.txt", "abcde");
+            bool refused = false;
+            Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.IntervalInsertion.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "txbInterval").Text = "0";
+                Driver.Get<TextBox>(f, "txbInsert").Text = "-";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+                refused = f.DialogResult == DialogResult.None;
+                Driver.Get<TextBox>(f, "txbInterval").Text = "2";
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(new Funcs.IntervalInsertion.Lord(), ref table));
+            Assert.True(refused);
+        }
+
+        [Fact]
+        public void FirstLetterChangingWorksFromTheToolbar()
+        {
+            DataTable table = files("hello.txt", "abc_DEF", "第一章12.txt");
+            var lord = new Funcs.FirstLetterChanging.Lord();
+            ToolStripItem button = lord.GetToolButton();
+            run(lord, ref table);
+            click(button, "首字符大写");
+            Assert.Equal(new[] { "Hello.txt", "Abc_DEF", "第一章12.txt" }, newNames(table));
+        }
+
+        [Fact]
+        public void UppercaseLowercaseCasesNameAndExtensionOfFiles()
+        {
+            DataTable table = files("Hello.TXT", "abc_DEF", "第一章12.txt");
+            Driver.OnDialog<Funcs.UppercaseLowercase.Files.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "rbtnFUppercase").Checked = true;
+                Driver.Get<RadioButton>(f, "rbtnELowercase").Checked = true;
+                Driver.Get<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, run(new Funcs.UppercaseLowercase.Lord(), ref table));
+        }
+
+        [Fact]
+        public void ExtentionChangesTheChosenExtensionOnly()
+        {
+            DataTable table = files("第一章12.txt", "abc", "x.TXT", "y.doc");
+            Driver.OnDialog<Funcs.Extention.FrmCfg>(f =>
+            {
+                f.rbtnOne.Checked = true;
+                f.txtOldExt.Text = "txt";
+                f.txtNewExt.Text = "md";
+                Driver.Get<Button>(f, "btnSure").PerformClick();
+            });
+            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, run(new Funcs.Extention.Lord(), ref table));
+        }
+    }
+}
