@@ -32,9 +32,9 @@ namespace Spirit.Funcs.Backup.Forms
             this._thread = new Thread(new ThreadStart(() =>
             {
                 Thread.Sleep(100);
-                this.prbProcess.Value = 0;
-                this.prbProcess.Minimum = 0;
-                this.prbProcess.Maximum = _dataTable.Rows.Count;
+                Invoke((MethodInvoker)delegate { this.prbProcess.Value = 0; });
+                Invoke((MethodInvoker)delegate { this.prbProcess.Minimum = 0; });
+                Invoke((MethodInvoker)delegate { this.prbProcess.Maximum = _dataTable.Rows.Count; });
                 Computer computer = new Computer();
                 foreach (DataRow dr in _dataTable.Rows)
                 {
@@ -55,7 +55,7 @@ namespace Spirit.Funcs.Backup.Forms
                     }
                     finally
                     {
-                        this.prbProcess.Value += 1;
+                        Invoke((MethodInvoker)delegate { this.prbProcess.Value += 1; });
                     }
                 }
                 for (int i = _dataTable.Rows.Count - 1; i >= 0; i--)
@@ -66,7 +66,7 @@ namespace Spirit.Funcs.Backup.Forms
                         _dataTable.Rows.Remove(dr);
                     }
                 }
-                this.DialogResult = DialogResult.OK;
+                BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
             }));
             this._thread.Start();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Spirit.Model;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.ManualRenaming
@@ -9,7 +10,7 @@ namespace Spirit.Funcs.ManualRenaming
     {
         public Lord()
         {
-            string val = string.Empty;
+            string val = "手动改名";
 
             ButtonText = val;
             MenuItemText = val;
@@ -27,9 +28,9 @@ namespace Spirit.Funcs.ManualRenaming
             var configInfo = CfgsHelper.Get(new Spirit.Funcs.DoubleClickSetting.ConfigInfo());
             if (configInfo.Open)
             {
-                if (General.GetColumnName(dr.Table) == General.NewFileName)
+                if (RenameHelper.GetRenameType(dr.Table) == RenameType.File)
                 {
-                    System.Diagnostics.Process.Start(oldname);
+                    General.ShellOpen(oldname);
                 }
                 else
                 {
@@ -67,7 +68,7 @@ namespace Spirit.Funcs.ManualRenaming
         private static void MouseDoubleClick(DataRow dr)
         {                       
             FrmEditFile frm;
-            if (General.GetColumnName(dr.Table) == General.NewFileName)
+            if (RenameHelper.GetRenameType(dr.Table) == RenameType.File)
             {
                 frm = new FrmEditFile(
                     (string)(dr[General.FileName])

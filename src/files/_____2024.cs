@@ -139,7 +139,7 @@ namespace Spirit.Funcs.DuplicateNameCheck
 	{
 		public Lord()
 		{
-			string text = null;
+			string text = "重名检查";
 			ButtonText = text;
 			MenuItemText = text;
 			ImageKey = text;
@@ -161,8 +161,8 @@ namespace Spirit.Funcs.DuplicateNameCheck
 
 				foreach (object obj in dataTable.Rows) {
 					DataRow dataRow = (DataRow)obj;
-					dataRow["phase"] = "";
-					string target = Path.Combine(Path.GetDirectoryName((string)dataRow["fullname"]), (string)dataRow[columnName]).ToLower();
+					dataRow["ColumnState"] = "";
+					string target = Path.Combine(Path.GetDirectoryName((string)dataRow["ColumnPathFile"]), (string)dataRow[columnName]).ToLower();
 
 					renameAfter.Add(target);
 				}
@@ -171,7 +171,7 @@ namespace Spirit.Funcs.DuplicateNameCheck
 					DataRow row = (DataRow)obj2;
 					int count = 0;
 
-					string targetPath = Path.Combine(Path.GetDirectoryName((string)row["fullname"]), (string)row[columnName]).ToLower();
+					string targetPath = Path.Combine(Path.GetDirectoryName((string)row["ColumnPathFile"]), (string)row[columnName]).ToLower();
 
 					foreach (string path in renameAfter) {
 						if (path == targetPath) {
@@ -180,12 +180,12 @@ namespace Spirit.Funcs.DuplicateNameCheck
 					}
 
 					if (count > 1) {
-						row["phase"] = "重名";
+						row["ColumnState"] = "重名";
 					}
 				}
 
 				listView.Invalidate();
-				int num = dataTable.Select("checking='重名'").Length;
+				int num = dataTable.Select("ColumnState='重名'").Length;
 
 				if (num == 0) {
 					MessageBox.Show("1、有[重名]标签，就是重名的写入重名的文件。\r\n2、没有[重名]标签，表示没有计算到重名的。\r\n3、请留意是否选择了正确的规则和路算，不同规则，不同路算结果可能也不一样。\r\n4、本功能主要是用来检查重名的现在或重命名后，知道重名的增加了可修改为不重名。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -209,7 +209,8 @@ namespace Spirit.Funcs.Execute
 	{
 		public FrmRenameFolders(DataTable dataTable)
 		{
-			sourceTable = dataTable;
+			sourceTable = dataTable.Copy();
+			sourceTable.Columns.Add("OldSort", typeof(int));
 			InitializeComponent();
 		}
 
@@ -222,78 +223,84 @@ namespace Spirit.Funcs.Execute
 
 		private void RenameFolders()
 		{
-			progressBar.Maximum = sourceTable.Rows.Count;
-			progressBar.Minimum = 0;
-			progressBar.Value = 0;
+			Invoke((MethodInvoker)delegate {
+				progressBar.Maximum = sourceTable.Rows.Count;
+				progressBar.Minimum = 0;
+				progressBar.Value = 0;
+			});
 			int num = 0;
 			Computer computer = new Computer();
 			for (int i = 0; i < sourceTable.Rows.Count; i++) {
 				sourceTable.Rows[i]["OldSort"] = i;
 			}
-			sourceTable.DefaultView.Sort = "DirectoryPath desc";
+			sourceTable.DefaultView.Sort = Order;
 			DataTable dataTable = sourceTable.DefaultView.ToTable();
 			Spirit.Funcs.NamesRepeatedSetting.ConfigInfo cfg = CfgsHelper.Get(new Spirit.Funcs.NamesRepeatedSetting.ConfigInfo(), null);
 			foreach (object obj in dataTable.Rows) {
 				DataRow dataRow = (DataRow)obj;
 				try {
 					num++;
-					progressBar.Value = num;
-					string oldPath = ((string)dataRow["FieldNameOld"]).Trim();
-					string oldName = ((string)dataRow["FieldName"]).Trim();
-					string newFileName = ((string)dataRow["NewFileName"]).Trim();
+					Invoke((MethodInvoker)delegate { progressBar.Value = num; });
+					string oldPath = ((string)dataRow["ColumnPathFile"]).Trim();
+					string oldName = ((string)dataRow["ColumnFileName"]).Trim();
+					string newFileName = ((string)dataRow["ColumnFileNameTrim"]).Trim();
 					string directoryName = Path.GetDirectoryName(oldPath);
 					string newPath = Path.Combine(directoryName, newFileName);
 					if (oldName == newFileName) {
-						dataRow["phase"] = "原来与改变为一样";
+						dataRow["ColumnState"] = "原来与改变为一样";
 						continue;
 					}
-					if (!Directory.Exists(newPath)) {
-						computer.FileSystem.RenameDirectory(oldPath, newFileName);
+					if (!Exists(newPath)) {
+						Rename(computer, oldPath, newFileName);
 
-						dataRow["fullname"] = newPath.ToLower();
-						dataRow["FieldNameOld"] = newPath;
-						dataRow["FieldName"] = newFileName;
-						dataRow["NewFileName"] = newFileName;
-						dataRow["phase"] = "已重命名";
+						dataRow["KeyId"] = newPath.ToLower();
+						dataRow["ColumnPathFile"] = newPath;
+						dataRow["ColumnFileName"] = newFileName;
+						dataRow["ColumnFileNameTrim"] = newFileName;
+						dataRow["ColumnState"] = "已重命名";
+						MoveChildren(dataTable, oldPath, newPath);
 						continue;
 					}
 					if (oldPath.ToLower() == newPath.ToLower()) {
 						string name = Guid.NewGuid().ToString();
 						string sourceDirName = Path.Combine(directoryName, name);
-						computer.FileSystem.RenameDirectory(oldPath, name);
-						computer.FileSystem.RenameDirectory(sourceDirName, newFileName);
+						Rename(computer, oldPath, name);
+						Rename(computer, sourceDirName, newFileName);
 
-						dataRow["fullname"] = newPath.ToLower();
-						dataRow["FieldNameOld"] = newPath;
-						dataRow["FieldName"] = newFileName;
-						dataRow["NewFileName"] = newFileName;
-						dataRow["phase"] = "已重命名";
+						dataRow["KeyId"] = newPath.ToLower();
+						dataRow["ColumnPathFile"] = newPath;
+						dataRow["ColumnFileName"] = newFileName;
+						dataRow["ColumnFileNameTrim"] = newFileName;
+						dataRow["ColumnState"] = "已重命名";
+						MoveChildren(dataTable, oldPath, newPath);
 						continue;
 					}
 					if (cfg.Warning) {
-						dataRow["phase"] = "文件已存在";
+						dataRow["ColumnState"] = "文件已存在";
 						continue;
 					}
-					string uniquePath = FrmRenameFolders.GetUniqueDirectoryName(oldPath, newFileName, cfg.Pattern);
+					string uniquePath = GetUniqueName(oldPath, newFileName, cfg.Pattern);
 
 					string newName = Path.GetFileName(uniquePath);
-					computer.FileSystem.RenameDirectory(oldPath, newName);
+					Rename(computer, oldPath, newName);
 
-					dataRow["fullname"] = uniquePath.ToLower();
-					dataRow["FieldNameOld"] = uniquePath;
-					dataRow["FieldName"] = newName;
-					dataRow["NewFileName"] = newName;
-					dataRow["phase"] = "已重命名";
+					dataRow["KeyId"] = uniquePath.ToLower();
+					dataRow["ColumnPathFile"] = uniquePath;
+					dataRow["ColumnFileName"] = newName;
+					dataRow["ColumnFileNameTrim"] = newName;
+					dataRow["ColumnState"] = "已重命名";
+					MoveChildren(dataTable, oldPath, uniquePath);
 				} catch (Exception ex) {
-					dataRow["phase"] = "重命名失败，错误：" + ex.Message;
+					dataRow["ColumnState"] = "重命名失败，错误：" + ex.Message;
 					if (ex.Message.StartsWith("拒绝访问。")) {
-						dataRow["phase"] = "权限不足,重命名失败";
+						dataRow["ColumnState"] = "权限不足,重命名失败";
 					}
 				}
 			}
 			dataTable.DefaultView.Sort = "OldSort";
 			NewDataTable = dataTable.DefaultView.ToTable();
-			DialogResult = DialogResult.OK;
+			NewDataTable.Columns.Remove("OldSort");
+			BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
 		}
 
 		private static string GetUniqueDirectoryName(string path, string name, string pattern)
@@ -305,11 +312,49 @@ namespace Spirit.Funcs.Execute
 			int num = 1;
 
 			while (Directory.Exists(fileName)) {
-				fileName = Path.Combine(directoryName, name + pattern.Replace("<变量序号>", num.ToString()));
+				fileName = Path.Combine(directoryName, name + pattern.Replace(Spirit.Funcs.NamesRepeatedSetting.ConfigInfo.NameTag, num.ToString()));
 
 				num++;
 			}
 			return fileName;
+		}
+
+		/// <summary>
+		/// 改名的先后：最深的文件夹先改。
+		/// </summary>
+		protected virtual string Order
+		{
+			get { return "ColumnFolderPathDepth desc"; }
+		}
+
+		protected virtual bool Exists(string path)
+		{
+			return Directory.Exists(path);
+		}
+
+		protected virtual void Rename(Computer computer, string path, string newName)
+		{
+			computer.FileSystem.RenameDirectory(path, newName);
+		}
+
+		protected virtual string GetUniqueName(string path, string name, string pattern)
+		{
+			return GetUniqueDirectoryName(path, name, pattern);
+		}
+
+		/// <summary>
+		/// 文件夹改名后，列表中其下的路径跟着改。
+		/// </summary>
+		private static void MoveChildren(DataTable dataTable, string oldPath, string newPath)
+		{
+			string prefix = oldPath + Path.DirectorySeparatorChar;
+			foreach (DataRow row in dataTable.Rows) {
+				string path = (string)row["ColumnPathFile"];
+				if (path.StartsWith(prefix)) {
+					row["ColumnPathFile"] = newPath + path.Substring(oldPath.Length);
+					row["KeyId"] = ((string)row["ColumnPathFile"]).ToLower();
+				}
+			}
 		}
 
 		protected override void Dispose(bool disposing)
@@ -365,6 +410,81 @@ namespace Spirit.Funcs.Execute
 			private set
 			{
 				newDataTable = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// 执行文件的重命名。
+	/// </summary>
+	public class FrmRenameFiles : FrmRenameFolders
+	{
+		public FrmRenameFiles(DataTable dataTable) : base(dataTable)
+		{
+			Name = "FrmRenameFiles";
+		}
+
+		protected override string Order
+		{
+			get { return "OldSort"; }
+		}
+
+		protected override bool Exists(string path)
+		{
+			return File.Exists(path);
+		}
+
+		protected override void Rename(Computer computer, string path, string newName)
+		{
+			computer.FileSystem.RenameFile(path, newName);
+		}
+
+		protected override string GetUniqueName(string path, string name, string pattern)
+		{
+			string directoryName = Path.GetDirectoryName(path);
+			string fileName = Path.Combine(directoryName, name);
+			int num = 1;
+			while (File.Exists(fileName)) {
+				fileName = Path.Combine(directoryName, Path.GetFileNameWithoutExtension(name) + pattern.Replace(Spirit.Funcs.NamesRepeatedSetting.ConfigInfo.NameTag, num.ToString()) + Path.GetExtension(name));
+				num++;
+			}
+			return fileName;
+		}
+	}
+
+	/// <summary>
+	/// 执行修改：把列表中的新名称改到磁盘上。
+	/// </summary>
+	public class Lord : FuncsLord
+	{
+		public Lord()
+		{
+			string text = "执行修改";
+			ButtonText = text;
+			MenuItemText = text;
+			ImageKey = text;
+			ShortCut = string.Empty;
+			IsTool = true;
+			RenameModel = RenameModel.Both;
+			Suffix = string.Empty;
+		}
+
+		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+		{
+			if (General.IsEmptyListView(listView)) {
+				return;
+			}
+			WarningForm.ConfigInfo warning = CfgsHelper.Get(new WarningForm.ConfigInfo(), null);
+			if (!warning.NoShowingNextTime) {
+				WarningForm.FrmRun frmWarning = new WarningForm.FrmRun(warning);
+				if (frmWarning.ShowDialog() != DialogResult.OK) {
+					return;
+				}
+				CfgsHelper.Save(frmWarning.Config, null);
+			}
+			FrmRenameFolders frmRename = RenameHelper.GetRenameType(dataTable) == Spirit.Model.RenameType.File ? new FrmRenameFiles(dataTable) : new FrmRenameFolders(dataTable);
+			if (frmRename.ShowDialog() == DialogResult.OK) {
+				dataTable = frmRename.NewDataTable;
 			}
 		}
 	}

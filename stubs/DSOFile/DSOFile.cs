@@ -35,6 +35,7 @@ namespace DSOFile
 	{
 		int Count { get; }
 		CustomProperty this[object Index] { get; }
+		CustomProperty Add(string sPropName, ref object Value);
 	}
 
 	[ComImport, Guid("90447A5D-D066-43FD-9074-70C482D11942"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

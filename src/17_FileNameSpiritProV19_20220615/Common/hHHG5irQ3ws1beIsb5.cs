@@ -15,14 +15,14 @@ namespace Spirit.Utils.Common
 			{
 				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					dataRow[columnName] = dataRow["RN_SourceName"];
+					dataRow[columnName] = dataRow[General.Original];
 				}
 			}
 			else
 			{
 				foreach (DataRow dataRow2 in dataTable.Rows)
 				{
-					dataRow2[columnName] = dataRow2["RN_SourceName2"];
+					dataRow2[columnName] = dataRow2[General.Original];
 				}
 			}
 			listView.Invalidate();

@@ -96,4 +96,21 @@ public class FileNameMgr
 			Marshal.ReleaseComObject(oleDocumentProperties);
 		}
 	}
+
+	public static void SetBackupName(string path)
+	{
+		DSOFile.OleDocumentProperties oleDocumentProperties = (DSOFile.OleDocumentProperties)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("C1425E09-0788-44C9-A9EE-A8B4ADDDE99B")));
+		try
+		{
+			((DSOFile._OleDocumentProperties)oleDocumentProperties).Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
+			object value = System.IO.Path.GetFileName(path);
+			oleDocumentProperties.CustomProperties.Add(KEY, ref value);
+			oleDocumentProperties.Save();
+		}
+		finally
+		{
+			((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(true);
+			Marshal.ReleaseComObject(oleDocumentProperties);
+		}
+	}
 }

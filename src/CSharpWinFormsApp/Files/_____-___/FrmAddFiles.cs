@@ -48,9 +48,9 @@ public class FrmAddFiles : Form
 			string item = (string)((System.Data.DataRow)row)["路径2"];
 			list.Add(item);
 		}
-		progressBar.Value = 0;
-		progressBar.Minimum = 0;
-		progressBar.Maximum = _fileNames.Length;
+		Invoke((MethodInvoker)delegate { progressBar.Value = 0; });
+		Invoke((MethodInvoker)delegate { progressBar.Minimum = 0; });
+		Invoke((MethodInvoker)delegate { progressBar.Maximum = _fileNames.Length; });
 		string[] fileNames = _fileNames;
 		foreach (string text in fileNames)
 		{
@@ -63,14 +63,13 @@ public class FrmAddFiles : Form
 					{
 						continue;
 					}
-					string backupName = FileNameMgr.GetBackupName(text);
 					dataRow = dataTable.NewRow();
 					dataRow["路径1"] = text.Trim();
 					dataRow["路径2"] = text.ToLower().Trim();
 					dataRow["原始"] = Path.GetFileName(text);
-					dataRow["备份"] = backupName;
 					dataRow["路径"] = text;
 					dataRow["备注"] = "";
+					dataRow["备份"] = FileNameMgr.GetBackupName(text);
 					list.Add(text.ToLower());
 					continue;
 				}
@@ -86,11 +85,11 @@ public class FrmAddFiles : Form
 					{
 						dataTable.Rows.Add(dataRow);
 					}
-					progressBar.Value++;
+					Invoke((MethodInvoker)delegate { progressBar.Value++; });
 				}
 			}
 		}
-		base.DialogResult = DialogResult.OK;
+		BeginInvoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });
 	}
 
 	protected override void Dispose(bool disposing)

@@ -66,9 +66,9 @@ public class FrmBackup : Form
 	private void Process()
 	{
 		Thread.Sleep(100);
-		barProcess.Value = 0;
-		barProcess.Minimum = 0;
-		barProcess.Maximum = dataTable.Rows.Count;
+		Invoke((MethodInvoker)delegate { barProcess.Value = 0; });
+		Invoke((MethodInvoker)delegate { barProcess.Minimum = 0; });
+		Invoke((MethodInvoker)delegate { barProcess.Maximum = dataTable.Rows.Count; });
 		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
 			row["备注"] = "";
@@ -90,7 +90,7 @@ public class FrmBackup : Form
 			}
 			finally
 			{
-				barProcess.Value++;
+				Invoke((MethodInvoker)delegate { barProcess.Value++; });
 			}
 			row["备份"] = empty;
 			if (!File.Exists(text))
@@ -115,7 +115,7 @@ public class FrmBackup : Form
 			}
 		}
 		Thread.Sleep(100);
-		base.DialogResult = DialogResult.OK;
+		BeginInvoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });
 	}
 
 	protected override void Dispose(bool disposing)

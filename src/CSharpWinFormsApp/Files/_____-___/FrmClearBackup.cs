@@ -38,9 +38,9 @@ public class FrmClearBackup : Form
 	private void Process()
 	{
 		Thread.Sleep(100);
-		barProcess.Value = 0;
-		barProcess.Minimum = 0;
-		barProcess.Maximum = dataTable.Rows.Count;
+		Invoke((MethodInvoker)delegate { barProcess.Value = 0; });
+		Invoke((MethodInvoker)delegate { barProcess.Minimum = 0; });
+		Invoke((MethodInvoker)delegate { barProcess.Maximum = dataTable.Rows.Count; });
 		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
 			string path = (string)row["路径1"];
@@ -56,10 +56,10 @@ public class FrmClearBackup : Form
 			}
 			finally
 			{
-				barProcess.Value++;
+				Invoke((MethodInvoker)delegate { barProcess.Value++; });
 			}
 		}
-		base.DialogResult = DialogResult.OK;
+		BeginInvoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });
 	}
 
 	protected override void Dispose(bool disposing)

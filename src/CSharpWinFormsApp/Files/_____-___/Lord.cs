@@ -8,7 +8,7 @@ public class Lord : FuncsLord
 {
 	public Lord()
 	{
-		ButtonText = (MenuItemText = (ImageKey = ""));
+		ButtonText = (MenuItemText = (ImageKey = "备份还原"));
 		ShortCut = "Ctrl+B";
 		IsTool = true;
 		RenameModel = RenameModel.Both;
@@ -24,7 +24,7 @@ public class Lord : FuncsLord
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			foreach (DataRow r in dataTable.Rows)
 			{
-				stringBuilder.AppendLine((string)r["路径"]);
+				stringBuilder.AppendLine((string)r["ColumnPathFile"]);
 			}
 			System.IO.File.WriteAllText(tempFileName, stringBuilder.ToString().Trim(), System.Text.Encoding.UTF8);
 			FrmMain frmMain = new FrmMain(tempFileName);

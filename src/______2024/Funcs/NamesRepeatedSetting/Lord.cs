@@ -15,7 +15,7 @@ namespace Spirit.Funcs.NamesRepeatedSetting
 		/// </summary>
 		public Lord()
 		{
-			string text = "";
+			string text = "重名设置";
 			ButtonText = text;
 			MenuItemText = text;
 			ImageKey = text;
@@ -46,6 +46,11 @@ namespace Spirit.Funcs.NamesRepeatedSetting
 	
 	public class ConfigInfo
 	{
+		/// <summary>
+		/// 序号在 Pattern 中的标识。
+		/// </summary>
+		public static string NameTag = "*";
+
 		public string Pattern { get; set; }
 		public bool Warning { get; set; }
 		public bool AddNumber { get; set; }
@@ -53,7 +58,7 @@ namespace Spirit.Funcs.NamesRepeatedSetting
 		public ConfigInfo()
 		{
 			Pattern = "(*)";
-			AddNumber = true;
+			AddNumber = false;
 			Warning = true;
 		}
 	}

@@ -40,7 +40,7 @@ namespace Spirit.Funcs.WarningForm
             this.btnNo.Name = "btnNo";
             this.btnNo.Size = new System.Drawing.Size(75, 23);
             this.btnNo.TabIndex = 0;
-            this.btnNo.Text = "是(&Y)";
+            this.btnNo.Text = "否(&N)";
             this.btnNo.UseVisualStyleBackColor = true;
             // 
             // lblTitle
@@ -60,7 +60,7 @@ namespace Spirit.Funcs.WarningForm
             this.btnYes.Name = "btnYes";
             this.btnYes.Size = new System.Drawing.Size(75, 23);
             this.btnYes.TabIndex = 2;
-            this.btnYes.Text = "否(&N)";
+            this.btnYes.Text = "是(&Y)";
             this.btnYes.UseVisualStyleBackColor = true;
             // 
             // cboNoShowingNextTime
