@@ -88,7 +88,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 					}
 					dataTable_0.Rows.Remove(dataRow);
 				}
-				base.DialogResult = DialogResult.OK;
+				BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 			}
 			catch (ThreadAbortException)
 			{
