@@ -63,20 +63,34 @@ namespace Spirit.Tests
             timer.Start();
         }
 
-        /// <summary>Answers the next message box with Yes (on idle, before the timers of Driver.OnMessageBoxes close it).</summary>
+        /// <summary>Answers the next message box with Yes.</summary>
         private static void onMessageBoxYes()
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
+            // the timers of Driver.OnMessageBoxes never stop: those of earlier tests would close it first (No); stop them
+            Assembly forms = typeof(Form).Assembly;
+            var queues = (System.Collections.Hashtable)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var timers = (System.Collections.ArrayList)forms.GetType("System.Windows.Forms.XEventQueue").GetField("timer_list", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(queues[Thread.CurrentThread]);
+            foreach (System.Windows.Forms.Timer old in timers.Cast<System.Windows.Forms.Timer>().ToList())
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                var tick = (EventHandler)typeof(System.Windows.Forms.Timer).GetField("Tick", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(old);
+                if (tick != null && tick.GetInvocationList().Any(d => d.Method.Name.Contains("OnMessageBoxes")))
+                {
+                    old.Stop();
+                }
+            }
+            // and skip the message boxes they closed: Mono keeps them in OpenForms, visible
+            List<Form> shown = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new System.Windows.Forms.Timer { Interval = 10 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !shown.Contains(f));
                 if (form != null)
                 {
-                    Application.Idle -= idle;
+                    timer.Stop();
                     form.DialogResult = DialogResult.Yes;
                 }
             };
-            Application.Idle += idle;
+            timer.Start();
         }
 
         private static string[] column(DataTable table, string name)
