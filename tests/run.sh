@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/Spirit.Tests -v q -nologo
 out=tests/Spirit.Tests/bin/Debug/net48
+rm -rf "$out/work" "$out"/config/*.json
 export PATH="$PWD/stubs/bin:$PATH" SPIRIT_SHELL_LOG="$PWD/$out/shell.log"
 set +e
 xvfb-run -a mono "$out/xunit.console.exe" "$out/Spirit.Tests.dll" -noshadow | tee "$out/result.txt"
