@@ -51,6 +51,11 @@ namespace Spirit.Funcs.CharactersReplace
 
         void BtnOkClick(object sender, EventArgs e)
         {
+            if (this.txtFind.Text == "")
+            {
+                MsgBoxs.ShowWarning("请输入要查找的字符。");
+                return;
+            }
             _configInfo.Find = this.txtFind.Text;
             _configInfo.Replace = this.txtReplace.Text;
             _configInfo.Case = this.chbCase.Checked;
@@ -92,30 +97,30 @@ namespace Spirit.Funcs.CharactersReplace
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(75, 28);
             this.btnCancel.TabIndex = 2;
-            this.btnCancel.Text = "";
+            this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnOK.Location = new Point(369, 221);
             this.btnOK.Margin = new Padding(4);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 28);
             this.btnOK.TabIndex = 1;
-            this.btnOK.Text = "";
+            this.btnOK.Text = "确定";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler(this.BtnOkClick);
             this.lblCase.AutoSize = true;
-            this.lblCase.Font = new Font("", 10F);
+            this.lblCase.Font = new Font("宋体", 10F);
             this.lblCase.Location = new Point(57, 144);
             this.lblCase.Name = "lblCase";
             this.lblCase.Size = new Size(35, 14);
             this.lblCase.TabIndex = 6;
-            this.lblCase.Text = "";
+            this.lblCase.Text = "选项：";
             this.chbRegex.AutoSize = true;
             this.chbRegex.Location = new Point(94, 169);
             this.chbRegex.Margin = new Padding(3, 2, 3, 2);
             this.chbRegex.Name = "chbRegex";
             this.chbRegex.Size = new Size(124, 18);
             this.chbRegex.TabIndex = 3;
-            this.chbRegex.Text = "";
+            this.chbRegex.Text = "使用正则表达式";
             this.chbRegex.UseVisualStyleBackColor = true;
             this.chbCase.AutoSize = true;
             this.chbCase.Checked = true;
@@ -125,7 +130,7 @@ namespace Spirit.Funcs.CharactersReplace
             this.chbCase.Name = "chbCase";
             this.chbCase.Size = new Size(96, 18);
             this.chbCase.TabIndex = 2;
-            this.chbCase.Text = "";
+            this.chbCase.Text = "区分大小写";
             this.chbCase.UseVisualStyleBackColor = true;
             this.txtReplace.Location = new Point(94, 98);
             this.txtReplace.Margin = new Padding(3, 2, 3, 2);
@@ -138,26 +143,26 @@ namespace Spirit.Funcs.CharactersReplace
             this.txtFind.Size = new Size(406, 23);
             this.txtFind.TabIndex = 0;
             this.lblReplace.AutoSize = true;
-            this.lblReplace.Font = new Font("", 10F);
+            this.lblReplace.Font = new Font("宋体", 10F);
             this.lblReplace.Location = new Point(42, 101);
             this.lblReplace.Name = "lblReplace";
             this.lblReplace.Size = new Size(49, 14);
             this.lblReplace.TabIndex = 1;
-            this.lblReplace.Text = "";
+            this.lblReplace.Text = "替换为：";
             this.lblFind.AutoSize = true;
-            this.lblFind.Font = new Font("", 10F);
+            this.lblFind.Font = new Font("宋体", 10F);
             this.lblFind.Location = new Point(72, 69);
             this.lblFind.Name = "lblFind";
             this.lblFind.Size = new Size(21, 14);
             this.lblFind.TabIndex = 0;
-            this.lblFind.Text = "";
+            this.lblFind.Text = "查找：";
             this.lblTip.AutoSize = true;
             this.lblTip.ForeColor = Color.DimGray;
             this.lblTip.Location = new Point(12, 229);
             this.lblTip.Name = "lblTip";
             this.lblTip.Size = new Size(217, 14);
             this.lblTip.TabIndex = 43;
-            this.lblTip.Text = "";
+            this.lblTip.Text = "提示：文件的扩展名不参与替换";
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -173,7 +178,7 @@ namespace Spirit.Funcs.CharactersReplace
             this.Controls.Add(this.txtFind);
             this.Controls.Add(this.lblReplace);
             this.Controls.Add(this.lblFind);
-            this.Font = new Font("", 10F);
+            this.Font = new Font("宋体", 10F);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.Margin = new Padding(4, 3, 4, 3);
@@ -182,7 +187,7 @@ namespace Spirit.Funcs.CharactersReplace
             this.Name = "FrmCfg";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "";
+            this.Text = "替换字符";
             this.Load += new EventHandler(this.FrmCfg_Load);
             this.Controls.SetChildIndex(this.lblFind, 0);
             this.Controls.SetChildIndex(this.lblReplace, 0);

@@ -54,7 +54,7 @@ namespace Spirit.Funcs.IntervalInsertion
                     string strTmp = (string)dr[columnName];
                     string strFileName = strTmp;
                     string ext = "";
-                    if (columnName == General.NewFileName)
+                    if (RenameHelper.GetRenameType(originalDataTable) == Spirit.Model.RenameType.File)
                     {
                         strFileName = Path.GetFileNameWithoutExtension(strTmp);
                         ext = Path.GetExtension(strTmp);
@@ -105,7 +105,7 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFormClosing(Object sender, FormClosingEventArgs e)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }
