@@ -169,7 +169,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.thread != null && this.thread.IsAlive)
+            if (this.thread != null && this.thread.IsAlive && this.thread != Thread.CurrentThread)
                 this.thread.Abort();
         }
 
@@ -239,7 +239,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
             ConfigInfo configInfo = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
 
-            FrmCfg frmCfg = new FrmCfg(configInfo);
+            using FrmCfg frmCfg = new FrmCfg(configInfo);
 
             if (frmCfg.ShowDialog() != DialogResult.OK)
                 return;

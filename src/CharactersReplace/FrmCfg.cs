@@ -151,7 +151,7 @@ namespace Spirit.Funcs.CharactersReplace
             this.lblReplace.Text = "替换为：";
             this.lblFind.AutoSize = true;
             this.lblFind.Font = new Font("宋体", 10F);
-            this.lblFind.Location = new Point(72, 69);
+            this.lblFind.Location = new Point(55, 69);
             this.lblFind.Name = "lblFind";
             this.lblFind.Size = new Size(21, 14);
             this.lblFind.TabIndex = 0;

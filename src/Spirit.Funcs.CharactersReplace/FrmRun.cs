@@ -122,7 +122,7 @@ namespace Spirit.Funcs.CharactersReplace
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.thRun != null && this.thRun.IsAlive)
+            if (this.thRun != null && this.thRun.IsAlive && this.thRun != Thread.CurrentThread)
                 this.thRun.Abort();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -31,7 +31,7 @@ namespace Spirit.Funcs.CharactersReplace
                 return;
 
             ConfigInfo cfg = CfgsHelper.Get<ConfigInfo>(new ConfigInfo());
-            FrmCfg frm = new FrmCfg(cfg);
+            using FrmCfg frm = new FrmCfg(cfg);
             if (frm.ShowDialog() != DialogResult.OK)
                 return;
             cfg = frm.Config;

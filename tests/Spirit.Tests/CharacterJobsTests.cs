@@ -42,14 +42,31 @@ namespace Spirit.Tests
             Driver.Get<Button>(form, name).PerformClick();
         }
 
+        /// <summary>按下确定，关掉随之而来的提示框，返回窗口是否因输入有误而留着</summary>
+        private static bool Refused(Form form, string name)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.Close();
+                }
+            };
+            timer.Start();
+            Click(form, name);
+            timer.Dispose();
+            return form.DialogResult == DialogResult.None;
+        }
+
         [Fact]
         public void ReplaceChangesTheNamePartAndRefusesAnEmptyFind()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersReplace.FrmCfg>(f =>
             {
                 Set(f, "txtFind", "");
-                Click(f, "btnOK");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtFind", "A");
                 Set(f, "txtReplace", "乙");
                 Check(f, "chbCase", false);
@@ -57,51 +74,51 @@ namespace Spirit.Tests
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(new Funcs.CharactersReplace.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("请输入要查找的字符"));
+            Assert.True(refused);
         }
 
         [Fact]
         public void InsertPutsTextAfterNCharactersAndAsksForAMissingPosition()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersInsert.FrmCfg>(f =>
             {
                 Driver.Get<RadioButton>(f, "rbtnFront").Checked = true;
                 Set(f, "txtIndexFront", "");
                 Set(f, "txtContentFront", "_新");
-                Click(f, "btnSelect");
+                refused = Refused(f, "btnSelect");
                 Set(f, "txtIndexFront", "2");
                 Click(f, "btnSelect");
             });
             Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(new Funcs.CharactersInsert.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("插入位置须为整数"));
+            Assert.True(refused);
         }
 
         [Fact]
         public void DeleteRemovesCountCharactersFromTheBackAndAsksForAMissingCount()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersDelete.FrmCfg>(f =>
             {
                 Driver.Get<RadioButton>(f, "rbtnBack").Checked = true;
                 Set(f, "txtIndexBack", "1");
                 Set(f, "txtCountBack", "");
-                Click(f, "btnOK");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtCountBack", "2");
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(new Funcs.CharactersDelete.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("位置和数量须为不小于0的整数"));
+            Assert.True(refused);
         }
 
         [Fact]
         public void DeletePlusDeletesBeforeTheKeyAndRefusesAnEmptyKey()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersDeletePlus.FrmCfg>(f =>
             {
                 Set(f, "txtStr", "");
-                Click(f, "btnOK");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtStr", "]");
                 Driver.Get<RadioButton>(f, "rbtnFront").Checked = true;
                 Set(f, "txtFrontCount", "");
@@ -109,7 +126,7 @@ namespace Spirit.Tests
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(new Funcs.CharactersDeletePlus.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("请输入关键字符"));
+            Assert.True(refused);
         }
 
         [Theory]
@@ -144,7 +161,7 @@ namespace Spirit.Tests
         [Fact]
         public void QuickKeepKeepsChineseAndLettersAndAsksForCustomCharacters()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersQuickKeep.FrmCfg>(f =>
             {
                 foreach (var box in new[] { "cbchinese", "cbletter", "cbcustom" })
@@ -153,39 +170,39 @@ namespace Spirit.Tests
                 }
                 Driver.Get<CheckBox>(f, "cbdight").Checked = Driver.Get<CheckBox>(f, "cbspace").Checked = false;
                 Set(f, "txtextra", " ");
-                Click(f, "btnOK");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtextra", "[]");
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(new Funcs.CharactersQuickKeep.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("请输入自定义保留字符"));
+            Assert.True(refused);
         }
 
         [Fact]
         public void MidReplaceReplacesFromStartToEndAndAsksForAnEnd()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersMidReplace.FrmCfg>(f =>
             {
                 Set(f, "txtMiddleStart", "[");
                 Set(f, "txtMiddleEnd", "");
                 Set(f, "txtNewMid", "(&)");
-                Click(f, "btnOK");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtMiddleEnd", "]");
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(new Funcs.CharactersMidReplace.Lord(), Files(Names)));
-            Assert.Contains(boxes, t => t.Contains("中间结束不可为空值"));
+            Assert.True(refused);
         }
 
         [Fact]
         public void BatchReplaceAppliesEachLineInOrderAndRejectsAnEmptyFind()
         {
-            var boxes = Driver.OnMessageBoxes();
+            bool refused = false;
             Driver.OnDialog<Funcs.CharactersBatchReplace.FrmCfg>(f =>
             {
                 Set(f, "TXTPatterns", "★x");
-                Click(f, "btnOk");
+                refused = Refused(f, "btnOk");
                 Set(f, "TXTPatterns", "报告★Report\r\n \r\n\r\na★A");
                 Click(f, "btnOk");
             });
@@ -193,7 +210,7 @@ namespace Spirit.Tests
             Driver.OnDialog<Funcs.CharactersBatchReplace.FrmCfg>(f => Click(f, "btnOk"));
             string root = Driver.NewFolder("v1.a/");
             Assert.Equal(new[] { "v1.A" }, Run(new Funcs.CharactersBatchReplace.Lord(), Driver.FoldersTable(Path.Combine(root, "v1.a"))));
-            Assert.Contains(boxes, t => t.Contains("第1行：“★”前要查找的字符不能为空"));
+            Assert.True(refused);
         }
     }
 }

@@ -123,7 +123,7 @@ namespace Spirit.Funcs.CharactersMidReplace
         {
             if (this.thread == null)
                 return;
-            if (this.thread.IsAlive)
+            if (this.thread.IsAlive && this.thread != Thread.CurrentThread)
                 this.thread.Abort();
         }
 
@@ -181,7 +181,7 @@ namespace Spirit.Funcs.CharactersMidReplace
             // 获取配置信息
             ConfigInfo cfg = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
             // 显示参数设置界面
-            var frmCfg = new FrmCfg(cfg);
+            using var frmCfg = new FrmCfg(cfg);
             if (frmCfg.ShowDialog() != DialogResult.OK)
                 return;
             // 更新界面参数

@@ -24,7 +24,7 @@ namespace Spirit.Funcs.CharactersBatchReplace
                 return;
 
             ConfigInfo cfg = CfgsHelper.Get(new ConfigInfo());
-            FrmCfg frmCfg = new FrmCfg(cfg);
+            using FrmCfg frmCfg = new FrmCfg(cfg);
             if (frmCfg.ShowDialog() != DialogResult.OK)
                 return;
             cfg = frmCfg.Config;

@@ -97,7 +97,7 @@ namespace Spirit.Funcs.CharactersInsert
 
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_unfrmLoadFiles != null && _unfrmLoadFiles.IsAlive)
+            if (_unfrmLoadFiles != null && _unfrmLoadFiles.IsAlive && _unfrmLoadFiles != System.Threading.Thread.CurrentThread)
             {
                 _unfrmLoadFiles.Abort();
             }

@@ -28,7 +28,7 @@ namespace Spirit.Funcs.CharactersInsert
 
             ConfigInfo config = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
 
-            FrmCfg frm = new FrmCfg(config);
+            using FrmCfg frm = new FrmCfg(config);
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;

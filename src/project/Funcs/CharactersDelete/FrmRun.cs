@@ -179,7 +179,7 @@ namespace Spirit.Funcs.CharactersDelete
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             //判断线程是否执行
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 //中止线程
                 thread.Abort();

@@ -52,7 +52,7 @@ namespace Spirit.Funcs.CharactersDelete
             //获取配置文件
             ConfigInfo cfg = CfgsHelper.Get<ConfigInfo>(new ConfigInfo());
             //参数配置窗口
-            FrmCfg frmCfg = new FrmCfg(cfg);
+            using FrmCfg frmCfg = new FrmCfg(cfg);
             //显示参数配置窗口
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {

@@ -53,7 +53,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
         {
             if (thrRun != null)
             {
-                if (thrRun.IsAlive)
+                if (thrRun.IsAlive && thrRun != Thread.CurrentThread)
                 {
                     thrRun.Abort();
                 }

@@ -17,7 +17,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
         protected override void Execute(System.Windows.Forms.ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref System.Data.DataTable dataTable)
         {
             var oldInfo = CfgsHelper.Get(new ConfigInfo());
-            var frmCfg = new FrmCfg(oldInfo);
+            using var frmCfg = new FrmCfg(oldInfo);
             if (frmCfg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
