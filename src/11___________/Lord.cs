@@ -16,7 +16,7 @@ namespace Spirit.Funcs.CharactersRearrange
 			this.ShortCut = "Ctrl+Q";
 			this.IsTool = false;
 			this.RenameModel = RenameModel.Both;
-			this.Suffix = "字符重排";
+			this.Suffix = string.Empty;
 		}
 
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
