@@ -122,7 +122,7 @@ namespace Spirit.Funcs.SortByNumber
         /// </summary>
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }

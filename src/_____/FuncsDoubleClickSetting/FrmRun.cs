@@ -74,7 +74,7 @@ namespace Spirit.Funcs.DateTimeSetting
 
         private void FrmWaiting_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_thread != null && _thread.IsAlive)
+            if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
                 _thread.Abort();
         }
 

@@ -193,7 +193,7 @@ namespace Spirit.Funcs.Number
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (thread != null && thread.IsAlive)
+            if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
             }

@@ -142,7 +142,7 @@ namespace Spirit.Funcs.Chinese2PinYin
         {
             if (_subThread != null)
             {
-                if (_subThread.IsAlive)
+                if (_subThread.IsAlive && _subThread != Thread.CurrentThread)
                 {
                     _subThread.Abort();
                 }

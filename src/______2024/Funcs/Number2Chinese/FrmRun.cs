@@ -116,7 +116,7 @@ namespace Spirit.Funcs.Number2Chinese
 			_Thread.Start();
 		}
 		void Form_FormClosing(object sender, FormClosingEventArgs e) {
-			if(_Thread != null && _Thread.IsAlive) {
+			if(_Thread != null && _Thread.IsAlive && _Thread != Thread.CurrentThread) {
 				_Thread.Abort();
 			}
 		}

@@ -39,16 +39,18 @@ namespace Spirit.Funcs.DateTimeSetting
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             ConfigInfo cfg = CfgsHelper.Get(new ConfigInfo());
-            FrmCfg frm = new FrmCfg(cfg);
-
-            if (frm.ShowDialog() == DialogResult.OK)
+            // 用后释放：Mono 在终结器中释放带 DateTimePicker 的窗体会出错
+            using (FrmCfg frm = new FrmCfg(cfg))
             {
-                CfgsHelper.Save(frm.Config);
-
-                FrmRun frmRun = new FrmRun(dataTable, frm.Config);
-                if (frmRun.ShowDialog() == DialogResult.OK)
+                if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    MessageBox.Show(T.YouCanUseWindowsExplorerToViewItIfItNeeded, T.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    CfgsHelper.Save(frm.Config);
+
+                    FrmRun frmRun = new FrmRun(dataTable, frm.Config);
+                    if (frmRun.ShowDialog() == DialogResult.OK)
+                    {
+                        MessageBox.Show(T.YouCanUseWindowsExplorerToViewItIfItNeeded, T.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
                 }
             }
         }
