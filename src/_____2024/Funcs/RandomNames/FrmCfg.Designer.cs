@@ -306,7 +306,7 @@ namespace Spirit.Funcs.RandomNames
             this.Name = "FrmCfg";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "文件名大小写";
+            this.Text = "随机命名";
             this.Load += new System.EventHandler(this.FrmRandom_Load);
             this.Controls.SetChildIndex(this.btnOk, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
