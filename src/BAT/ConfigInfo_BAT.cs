@@ -1,4 +1,4 @@
-namespace Spirit.Funcs.RenameByExcelFile.BAT
+namespace Spirit.Funcs.RenameByTxtFile.BAT
 {
     /// <summary>
     /// 配置信息

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using Newtonsoft.Json;
 using System.Drawing;
 
-namespace Spirit.Funcs.RenameByExcelFile.BAT
+namespace Spirit.Funcs.RenameByTxtFile.BAT
 {
     /// <summary>
     /// 主窗体
@@ -61,18 +61,9 @@ namespace Spirit.Funcs.RenameByExcelFile.BAT
         /// <returns></returns>
         private static ConfigInfo GetConfigInfo()
         {
-            string jsonString = "";
             try
             {
-                if (jsonString != "")
-                {
-                    ConfigInfo cgInfo = JsonConvert.DeserializeObject<ConfigInfo>(jsonString);
-                    return cgInfo;
-                }
-                else
-                {
-                    return new ConfigInfo();
-                }
+                return Spirit.Utils.Common.CfgsHelper.Get(new ConfigInfo());
             }
             catch
             {
@@ -89,7 +80,7 @@ namespace Spirit.Funcs.RenameByExcelFile.BAT
             ConfigInfo cfg = new ConfigInfo();
             cfg.WithFullPath = checkBox_WithFullPath.Checked;
 
-            string jsonString = JsonConvert.SerializeObject(cfg);
+            Spirit.Utils.Common.CfgsHelper.Save(cfg);
 
             return true;
         }
@@ -131,7 +122,7 @@ namespace Spirit.Funcs.RenameByExcelFile.BAT
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button button_OK;
         private System.Windows.Forms.Button button_Cancel;
-        private System.Windows.Forms.CheckBox checkBox_WithFullPath;
+        protected System.Windows.Forms.CheckBox checkBox_WithFullPath;
         private System.Windows.Forms.Label label_WithFullPath;
         private System.Windows.Forms.Panel panel;
         private System.Windows.Forms.Label label_Important;

@@ -3,6 +3,7 @@ using System.IO;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 
 namespace Spirit.Funcs.RenameByExcelFile
 {
@@ -51,7 +52,9 @@ namespace Spirit.Funcs.RenameByExcelFile
 
             workbook.SummaryInformation = si;
 
-            ISheet sheet = string.IsNullOrEmpty(dt.TableName) ? workbook.CreateSheet("Sheet1") : workbook.CreateSheet(dt.TableName);
+            // 按扩展名写 .xlsx 或 .xls
+            IWorkbook book = Path.GetExtension(path).ToLower() == ".xlsx" ? new XSSFWorkbook() : (IWorkbook)workbook;
+            ISheet sheet = string.IsNullOrEmpty(dt.TableName) ? book.CreateSheet("Sheet1") : book.CreateSheet(dt.TableName);
             
             CreateHeader(sheet, dt);
             CreateBody(sheet, dt);
@@ -63,7 +66,7 @@ namespace Spirit.Funcs.RenameByExcelFile
 
             using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
-                workbook.Write(fs);
+                book.Write(fs);
             }
         }
     }

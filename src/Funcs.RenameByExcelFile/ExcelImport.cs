@@ -38,6 +38,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                 int newCol = -1;
                 int pathCol = -1;
                 int findValue = -1;
+                int extCol = -1;
                 for (int j = headerRow.FirstCellNum; j < cellCount; j++)
                 {
                     string v = headerRow.GetCell(j).StringCellValue.Trim();
@@ -53,6 +54,15 @@ namespace Spirit.Funcs.RenameByExcelFile
                     {
                         findValue = j;
                     }
+                    else if (v == "后缀")
+                    {
+                        extCol = j;
+                    }
+                }
+
+                if (extCol >= 0)
+                {
+                    returnValue.Columns.Add("后缀");
                 }
 
                 if (newCol < 0)
@@ -78,6 +88,10 @@ namespace Spirit.Funcs.RenameByExcelFile
                         dataRow["新文件名"] = newFileName;
                         dataRow["文件完整路径"] = oldPath;
                         dataRow["查找值"] = newFindValue;
+                        if (extCol >= 0)
+                        {
+                            dataRow["后缀"] = GetRowString(row, extCol);
+                        }
                         returnValue.Rows.Add(dataRow);
                     }
                 }

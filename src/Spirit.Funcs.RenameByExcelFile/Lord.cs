@@ -3,6 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using Spirit.Funcs.RenameByExcelFile.Files;
 using Spirit.Images;
+using Spirit.Model;
+using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.RenameByExcelFile
 {
@@ -42,13 +44,26 @@ namespace Spirit.Funcs.RenameByExcelFile
             {
                 Text = FuncStrings.Import
             };
-            itemImport.Click += delegate { new Folders.FrmMain(true).ShowDialog(); };
+            itemImport.Click += ItemImport_Click;
 
             button.DropDownItems.Add(itemExport);
             button.DropDownItems.Add(itemImport);
             return button;
         }
 
+
+        public override ToolStripItem GetMenuItem()
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem)base.GetMenuItem();
+            item.DropDownItems.Add(FuncStrings.Export, null, ItemExport_Click);
+            item.DropDownItems.Add(FuncStrings.Import, null, ItemImport_Click);
+            return item;
+        }
+
+        public override void MenuItemDropDownOpening(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
+        {
+            _dataTable = dataTable;
+        }
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
@@ -57,7 +72,18 @@ namespace Spirit.Funcs.RenameByExcelFile
 
         void ItemExport_Click(object sender, EventArgs e)
         {
-            new FrmExport(_dataTable).ShowDialog();
+            if (RenameHelper.GetRenameType(_dataTable) == RenameType.File)
+                new FrmExport(_dataTable).ShowDialog();
+            else
+                new Folders.FrmExport(_dataTable).ShowDialog();
+        }
+
+        void ItemImport_Click(object sender, EventArgs e)
+        {
+            if (RenameHelper.GetRenameType(_dataTable) == RenameType.File)
+                new Files.FrmMain(true).ShowDialog();
+            else
+                new Folders.FrmMain(true).ShowDialog();
         }
     }
 }

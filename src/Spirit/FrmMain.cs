@@ -1,5 +1,6 @@
 using Microsoft.VisualBasic.Devices;
 using Newtonsoft.Json;
+using Spirit.Funcs.RenameByExcelFile;
 using Spirit.Funcs.RenameByTxtFile.BAT;
 using Spirit.Utils.Common;
 using Spirit.Utils.DragDrop;
@@ -156,7 +157,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 				MessageBox.Show(StringTable.Get(29958), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			Process.Start(text);
+			General.ShellOpen(text);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnNewNamesFileName_Click(object sender, EventArgs e)
@@ -330,7 +331,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ConfigInfo GetConfigInfo()
 		{
-			return new ConfigInfo();
+			return CfgsHelper.Get(new ConfigInfo());
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -392,7 +393,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 					GBK = this.rbGBK.Checked,
 					UTF8 = this.rbUTF8.Checked
 				};
-				JsonConvert.SerializeObject(obj);
+				CfgsHelper.Save(obj);
 				return true;
 			}
 			catch (Exception ex)

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.RenameByExcelFile.Folders
 {
@@ -32,6 +33,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             button2.Click += Button2_Click;
 
             InitializeLanguage();
+            checkBoxWithPath.Checked = CfgsHelper.Get(new ExportConfigInfo()).WithPath;
         }
 
         void InitializeLanguage()
@@ -58,17 +60,17 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             {
                 DataRow dr = dt.NewRow();
 
-                string oldFullPath = (string) r[6];
+                string oldFullPath = (string) r["ColumnPathFile"];
                 if (withPath)
                 {
-                    dr["新文件名"] = oldFullPath;
+                    dr["文件完整路径"] = oldFullPath;
                 }
                 else
                 {
-                    dr["新文件名"] = Path.GetFileName(oldFullPath);
+                    dr["文件完整路径"] = Path.GetFileName(oldFullPath);
                 }
 
-                dr["文件完整路径"] = Path.GetFileName(oldFullPath);
+                dr["新文件名"] = Path.GetFileName(oldFullPath);
                 dt.Rows.Add(dr);
             }
 
@@ -81,11 +83,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             {
                 return;
             }
+            CfgsHelper.Save(new ExportConfigInfo { WithPath = checkBoxWithPath.Checked });
 
             SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
                     Title = 文件名精灵.LabelSave,
-                    Filter = @"Excel|*.xls"
+                    Filter = @"Excel|*.xlsx"
                 };
 
             saveFileDialog.DefaultExt = @".xlsx";

@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.RenameByExcelFile.Files
 {
@@ -27,6 +28,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadConfig()
         {
+            ExportConfigInfo config = CfgsHelper.Get(new ExportConfigInfo());
+            chkFullPath.Checked = config.WithPath;
+            chkExtraExtension.Checked = config.ExtraExtension;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool SaveConfig()
@@ -34,7 +38,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             ExportConfigInfo value = new ExportConfigInfo();
             value.WithPath = chkFullPath.Checked;
             value.ExtraExtension = chkExtraExtension.Checked;
-            string json = JsonConvert.SerializeObject(value);
+            CfgsHelper.Save(value);
             return true;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,44 +52,44 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         private static void ExportToExcel(string fileName, DataTable dataTable, bool withExtension, bool fullFilePath)
         {
             var dataTable2 = new DataTable();
-            var dataColumn = new DataColumn("FilePath");
+            var dataColumn = new DataColumn("文件完整路径");
             dataTable2.Columns.Add(dataColumn);
-            var dataColumn2 = new DataColumn("FileName");
+            var dataColumn2 = new DataColumn("新文件名");
             dataTable2.Columns.Add(dataColumn2);
             if (withExtension)
             {
-                var dataColumn3 = new DataColumn("FileExt");
+                var dataColumn3 = new DataColumn("后缀");
                 dataTable2.Columns.Add(dataColumn3);
             }
             foreach (DataRow dataRow in dataTable.Rows)
             {
                 var dataRow2 = dataTable2.NewRow();
-                var text = (string)dataRow["FilePath"];
+                var text = (string)dataRow["ColumnPathFile"];
                 var text2 = "";
-                if (dataTable.Columns.Contains("FileNameNew"))
+                if (dataTable.Columns.Contains("ColumnFileNameTrim"))
                 {
-                    text2 = (string)dataRow["FileNameNew"];
+                    text2 = (string)dataRow["ColumnFileNameTrim"];
                 }
                 else
                 {
-                    text2 = (string)dataRow["FileName"];
+                    text2 = (string)dataRow["ColumnFileName"];
                 }
                 if (fullFilePath)
                 {
-                    dataRow2["FilePath"] = text;
+                    dataRow2["文件完整路径"] = text;
                 }
                 else
                 {
-                    dataRow2["FilePath"] = Path.GetFileName(text);
+                    dataRow2["文件完整路径"] = Path.GetFileName(text);
                 }
                 if (withExtension)
                 {
-                    dataRow2["FileName"] = Path.GetFileNameWithoutExtension(text2);
-                    dataRow2["FileExt"] = Path.GetExtension(text2);
+                    dataRow2["新文件名"] = Path.GetFileNameWithoutExtension(text2);
+                    dataRow2["后缀"] = Path.GetExtension(text2);
                 }
                 else
                 {
-                    dataRow2["FileName"] = text2;
+                    dataRow2["新文件名"] = text2;
                 }
                 dataTable2.Rows.Add(dataRow2);
             }

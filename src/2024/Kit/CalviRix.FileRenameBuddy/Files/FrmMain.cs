@@ -43,6 +43,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
 
         void LoadLastEditConfig()
         {
+            ImportConfigInfo config = CfgsHelper.Get(new ImportConfigInfo());
+            this.openFileTb.Text = config.ExcelFileName;
+            this.defaultDirTb.Text = config.DefaultPath;
+            this.logFileTb.Text = config.LogFileName;
         }
 
         /// <summary>
@@ -94,12 +98,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             List<RenameCommand> src = new List<RenameCommand>();
 
             //  是否存在文件扩展名列
-            bool hasextcol = dt.Columns.Contains("NewNameExt");
+            bool hasextcol = dt.Columns.Contains("后缀");
 
             foreach (DataRow dr in dt.Rows)
             {
                 RenameCommand cmd = new RenameCommand();
-                cmd.Path = (string)dr["Path"];
+                cmd.Path = (string)dr["文件完整路径"];
                 //路径开头不能包含\
                 cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
 
@@ -108,9 +112,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                     cmd.Path = Path.Combine(defaultpath, cmd.Path);
                 }
 
-                string ext = hasextcol ? (string)dr["NewNameExt"] : "";
+                string ext = hasextcol ? (string)dr["后缀"] : "";
 
-                cmd.NewName = (string)dr["NewName"] + ext;
+                cmd.NewName = (string)dr["新文件名"] + ext;
                 src.Add(cmd);
             }
 
@@ -122,12 +126,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             List<RenameCommand> src = new List<RenameCommand>();
 
             //  是否存在文件扩展名列
-            bool hasextcol = dt.Columns.Contains("NewNameExt");
+            bool hasextcol = dt.Columns.Contains("后缀");
 
             foreach (DataRow dr in dt.Rows)
             {
                 RenameCommand cmd = new RenameCommand();
-                cmd.Path = (string)dr["Path"];
+                cmd.Path = (string)dr["文件完整路径"];
                 //路径开头不能包含\
                 cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
 
@@ -136,9 +140,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                     cmd.Path = Path.Combine(defaultpath, cmd.Path);
                 }
 
-                string ext = hasextcol ? (string)dr["NewNameExt"] : "";
+                string ext = hasextcol ? (string)dr["后缀"] : "";
 
-                cmd.NewName = (string)dr["NewName"] + ext;
+                cmd.NewName = (string)dr["新文件名"] + ext;
                 src.Add(cmd);
             }
 
@@ -309,7 +313,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         {
             try
             {
-                Spirit.Funcs.RenameByExcelFile.BAT.FrmMain dlg = new Spirit.Funcs.RenameByExcelFile.BAT.FrmMain();
+                Spirit.Funcs.RenameByTxtFile.BAT.FrmMain dlg = new Spirit.Funcs.RenameByTxtFile.BAT.FrmMain();
                 if (dlg.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -356,7 +360,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 MessageBox.Show("未生成日志文件", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            System.Diagnostics.Process.Start(logfile);
+            General.ShellOpen(logfile);
         }
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -394,7 +398,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
 
             if (_isFileModel)
             {
-                string json = JsonConvert.SerializeObject(new ImportConfigInfo()
+                CfgsHelper.Save(new ImportConfigInfo()
                 {
                     ExcelFileName = openFileTb.Text.Trim(),
                     DefaultPath = defaultDirTb.Text.Trim(),
@@ -575,7 +579,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             this.excelTipLabel.Name = "excelTipLabel";
             this.excelTipLabel.Size = new Size(248, 17);
             this.excelTipLabel.TabIndex = 88;
-            this.excelTipLabel.Text = "表格需包含 Path 和 NewName 列";
+            this.excelTipLabel.Text = "表格需包含“文件完整路径”和“新文件名”列";
             // 
             // defaultDirTipLabel
             // 
@@ -586,7 +590,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             this.defaultDirTipLabel.Name = "defaultDirTipLabel";
             this.defaultDirTipLabel.Size = new Size(388, 17);
             this.defaultDirTipLabel.TabIndex = 87;
-            this.defaultDirTipLabel.Text = "Path 列为相对路径时，将与默认目录组合成完整路径";
+            this.defaultDirTipLabel.Text = "“文件完整路径”为相对路径时，将与默认目录组合成完整路径";
             // 
             // openExcelbtn
             // 
@@ -679,7 +683,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             this.helpLabel2.Name = "helpLabel2";
             this.helpLabel2.Size = new Size(417, 17);
             this.helpLabel2.TabIndex = 41;
-            this.helpLabel2.Text = "2. Path 列填写原文件或文件夹路径，NewName 列填写新名称";
+            this.helpLabel2.Text = "2. “文件完整路径”列填写原文件或文件夹路径，“新文件名”列填写新名称";
             // 
             // helpLabel5
             // 
@@ -734,7 +738,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             this.helpLabel3.Name = "helpLabel3";
             this.helpLabel3.Size = new Size(605, 17);
             this.helpLabel3.TabIndex = 44;
-            this.helpLabel3.Text = "3. 可选 NewNameExt 列填写扩展名，将追加在新名称之后";
+            this.helpLabel3.Text = "3. 可选“后缀”列填写扩展名，将追加在新名称之后";
             // 
             // FrmMain
             // 

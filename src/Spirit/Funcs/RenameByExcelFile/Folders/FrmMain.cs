@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Spirit.Funcs.RenameByExcelFile.BAT;
+using BAT = Spirit.Funcs.RenameByTxtFile.BAT;
 using Spirit.Utils.Common;
 
 namespace Spirit.Funcs.RenameByExcelFile.Folders
@@ -117,12 +117,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			{
 				// 构造重命名命令。
 				RenameCommand command = new RenameCommand();
-				command.Path = (string)row["路径"];				
+				command.Path = (string)row["文件完整路径"];				
 				command.Path = command.Path.TrimStart('\\');
 				if(!command.Path.Contains("\\"))
 					command.Path = Path.Combine(defaultPath, command.Path);
 				string suffix = isExist ? (string)row["后缀"] : "";
-				command.NewName = (string)row["更名"] + suffix;
+				command.NewName = (string)row["新文件名"] + suffix;
 				
 				// 添加进列表当中。
 				commands.Add(command);
@@ -146,12 +146,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			{
 				// 构造重命名命令。
 				RenameCommand command = new RenameCommand();
-				command.Path = (string)row["路径"];
+				command.Path = (string)row["文件完整路径"];
 				command.Path = command.Path.TrimStart('\\');
 				if (!command.Path.Contains("\\") & isFullPath2DOSBAT)
 					command.Path = Path.Combine(defaultPath, command.Path);
 				string suffix = isExist ? (string)row["后缀"] : "";
-				command.NewName = (string)row["更名"] + suffix;
+				command.NewName = (string)row["新文件名"] + suffix;
 
 				// 添加进列表当中。
 				commands.Add(command);
@@ -360,7 +360,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				MessageBox.Show("日志文件不存在，请检查路径！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			System.Diagnostics.Process.Start(logFile);
+			General.ShellOpen(logFile);
 		}
 		
 		#endregion
@@ -379,6 +379,13 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			btnCheckLog.Click += new EventHandler(CheckLog_Click);
 			btnChooseExcel.Click += new EventHandler(ChooseFile_Click);
 			btnChooseLogFile.Click += new EventHandler(ChooseLogFile_Click);
+			if (mIsFileModel)
+			{
+				ImportConfigInfo info = CfgsHelper.Get(new ImportConfigInfo());
+				txtExcelFile.Text = info.ExcelFileName;
+				txtDefaultPath.Text = info.DefaultPath;
+				txtLogFile.Text = info.LogFileName;
+			}
 		}
 
 		/// <summary>窗体关闭时触发。</summary>
@@ -418,7 +425,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				info.ExcelFileName = txtExcelFile.Text.Trim();
 				info.DefaultPath = txtDefaultPath.Text.Trim();
 				info.LogFileName = txtLogFile.Text.Trim();
-				string infoText = JsonConvert.SerializeObject(info);
+				CfgsHelper.Save(info);
 			}
 			return true;
 		}
@@ -521,7 +528,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblLogHint.Name = "lblLogHint";
 			lblLogHint.Size = new System.Drawing.Size(488, 17);
 			lblLogHint.TabIndex = 93;
-			lblLogHint.Text = "";
+			lblLogHint.Text = "日志文件记录每一项重命名的结果，执行前会清空已有的日志文件";
 			// 
 			// btnChooseLogFile
 			// 
@@ -566,7 +573,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblExcelHint.Name = "lblExcelHint";
 			lblExcelHint.Size = new System.Drawing.Size(248, 17);
 			lblExcelHint.TabIndex = 88;
-			lblExcelHint.Text = "";
+			lblExcelHint.Text = "表格需包含“文件完整路径”和“新文件名”列";
 			// 
 			// lblDefaultPathHint
 			// 
@@ -577,7 +584,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblDefaultPathHint.Name = "lblDefaultPathHint";
 			lblDefaultPathHint.Size = new System.Drawing.Size(388, 17);
 			lblDefaultPathHint.TabIndex = 87;
-			lblDefaultPathHint.Text = "";
+			lblDefaultPathHint.Text = "“文件完整路径”只写名称时，将与默认路径组合成完整路径";
 			// 
 			// btnChooseExcel
 			// 
@@ -670,7 +677,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblHelp2.Name = "lblHelp2";
 			lblHelp2.Size = new System.Drawing.Size(417, 17);
 			lblHelp2.TabIndex = 41;
-			lblHelp2.Text = "";
+			lblHelp2.Text = "2. “文件完整路径”列填写原文件或文件夹路径，“新文件名”列填写新名称";
 			// 
 			// lblHelp5
 			// 
@@ -681,7 +688,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblHelp5.Name = "lblHelp5";
 			lblHelp5.Size = new System.Drawing.Size(551, 17);
 			lblHelp5.TabIndex = 39;
-			lblHelp5.Text = "";
+			lblHelp5.Text = "5. 也可以点击“生成脚本”，将重命名命令保存为批处理文件";
 			// 
 			// lblHelp4
 			// 
@@ -692,7 +699,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblHelp4.Name = "lblHelp4";
 			lblHelp4.Size = new System.Drawing.Size(467, 17);
 			lblHelp4.TabIndex = 38;
-			lblHelp4.Text = "";
+			lblHelp4.Text = "4. 选择表格、默认路径和日志文件后点击“开始执行”";
 			// 
 			// picExample
 			// 
@@ -714,7 +721,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblHelp1.Name = "lblHelp1";
 			lblHelp1.Size = new System.Drawing.Size(404, 17);
 			lblHelp1.TabIndex = 43;
-			lblHelp1.Text = "";
+			lblHelp1.Text = "1. 按下图格式准备 xlsx 表格，第一行为列名";
 			// 
 			// lblHelp3
 			// 
@@ -725,7 +732,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			lblHelp3.Name = "lblHelp3";
 			lblHelp3.Size = new System.Drawing.Size(605, 17);
 			lblHelp3.TabIndex = 44;
-			lblHelp3.Text = "";
+			lblHelp3.Text = "3. 可选“后缀”列填写扩展名，将追加在新名称之后";
 			// 
 			// FrmMain
 			// 

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace Spirit.Tests
+{
+    /// <summary>表格改名、文本改名、生成BAT：按外部文件改名或生成文件。</summary>
+    public class RenameByFilesTests
+    {
+        [Fact]
+        public void RenameByExcelFileExportsTheFilesListAndRenamesFromTheEditedSheet()
+        {
+            string root = Driver.NewFolder("a.txt", "b.txt", "c.txt");
+            var table = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"), Path.Combine(root, "c.txt"));
+            table.Rows[0]["ColumnFileNameTrim"] = "甲.txt";
+            string xlsx = Path.Combine(root, "names.xlsx"), log = Path.Combine(root, "log.txt");
+            Driver.OnMessageBoxes();
+            var lord = new Funcs.RenameByExcelFile.Lord();
+            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            var button = (ToolStripDropDownButton)lord.GetToolButton();
+
+            Driver.OnDialog<Funcs.RenameByExcelFile.Files.FrmExport>(f =>
+            {
+                Driver.Get<CheckBox>(f, "chkFullPath").Checked = true;
+                Driver.Get<CheckBox>(f, "chkExtraExtension").Checked = true;
+                OnFileDialog(xlsx);
+                Driver.Get<Button>(f, "btnExport").PerformClick();
+            });
+            button.DropDownItems[0].PerformClick();
+            IWorkbook book;
+            using (var stream = File.OpenRead(xlsx))
+            {
+                book = new XSSFWorkbook(stream);
+            }
+            ISheet sheet = book.GetSheetAt(0);
+            Assert.Equal("文件完整路径 新文件名 后缀", string.Join(" ", sheet.GetRow(0).Cells.Select(c => c.StringCellValue)));
+            Assert.Equal(Path.Combine(root, "a.txt") + " 甲 .txt", string.Join(" ", sheet.GetRow(1).Cells.Select(c => c.StringCellValue)));
+            sheet.GetRow(2).GetCell(1).SetCellValue("乙");
+            sheet.GetRow(3).GetCell(0).SetCellValue(Path.Combine(root, "missing.txt"));
+            using (var stream = File.Create(xlsx))
+            {
+                book.Write(stream);
+            }
+
+            Driver.OnDialog<Funcs.RenameByExcelFile.Files.FrmMain>(f =>
+            {
+                Driver.Get<TextBox>(f, "openFileTb").Text = xlsx;
+                Driver.Get<TextBox>(f, "logFileTb").Text = log;
+                Driver.Get<Button>(f, "execbtn").PerformClick();
+                WaitFor(() => !Driver.Get<Thread>(f, "ThRenameFile").IsAlive);
+                f.Close();
+            });
+            button.DropDownItems[1].PerformClick();
+            Assert.Equal(new[] { "c.txt", "乙.txt", "甲.txt" }, Directory.GetFiles(root, "*.txt").Select(Path.GetFileName).Where(n => n != "log.txt").OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(new[] { "忽略", "成功", "成功" }, LogResults(log));
+        }
+
+        [Fact]
+        public void RenameByExcelFileInTheFoldersWindowExportsImportsAndWritesTheScript()
+        {
+            string root = Driver.NewFolder("d1/", "d2/");
+            var table = Driver.FoldersTable(Path.Combine(root, "d1"), Path.Combine(root, "d2"));
+            string xlsx = Path.Combine(root, "names.xlsx"), xls = Path.Combine(root, "names.xls"), bat = Path.Combine(root, "ren.bat");
+            Driver.OnMessageBoxes();
+            var lord = new Funcs.RenameByExcelFile.Lord();
+            var item = (ToolStripMenuItem)lord.GetMenuItem();
+            lord.MenuItemDropDownOpening(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+
+            Driver.OnDialog<Funcs.RenameByExcelFile.Folders.FrmExport>(f =>
+            {
+                Driver.Get<CheckBox>(f, "checkBoxWithPath").Checked = true;
+                OnFileDialog(xlsx);
+                Driver.Get<Button>(f, "btnSave").PerformClick();
+            });
+            item.DropDownItems[0].PerformClick();
+            IWorkbook book;
+            using (var stream = File.OpenRead(xlsx))
+            {
+                book = new XSSFWorkbook(stream);
+            }
+            ISheet sheet = book.GetSheetAt(0);
+            Assert.Equal("新文件名 文件完整路径 d1 " + Path.Combine(root, "d1"), string.Join(" ", sheet.GetRow(0).Cells.Concat(sheet.GetRow(1).Cells).Select(c => c.StringCellValue)));
+            sheet.GetRow(1).GetCell(0).SetCellValue("一");
+            sheet.GetRow(2).GetCell(0).SetCellValue("二");
+            using (var stream = File.Create(xlsx))
+            {
+                book.Write(stream);
+            }
+            var xlsBook = new HSSFWorkbook();
+            ISheet xlsSheet = xlsBook.CreateSheet("Sheet1");
+            foreach (int i in Enumerable.Range(0, 3))
+            {
+                IRow row = xlsSheet.CreateRow(i);
+                row.CreateCell(0).SetCellValue(sheet.GetRow(i).GetCell(0).StringCellValue);
+                row.CreateCell(1).SetCellValue(sheet.GetRow(i).GetCell(1).StringCellValue);
+            }
+            using (var stream = File.Create(xls))
+            {
+                xlsBook.Write(stream);
+            }
+
+            bool refused = false;
+            Driver.OnDialog<Funcs.RenameByExcelFile.Folders.FrmMain>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtExcelFile").Text = xls;
+                Driver.Get<Button>(f, "btnStartRenameFile").PerformClick();
+                refused = Driver.Get<Thread>(f, "mThread") == null;
+                Driver.OnDialog<Funcs.RenameByTxtFile.BAT.FrmMain>(b =>
+                {
+                    Driver.Get<CheckBox>(b, "checkBox_WithFullPath").Checked = false;
+                    Driver.Get<Button>(b, "button_OK").PerformClick();
+                });
+                OnFileDialog(bat);
+                Driver.Get<Button>(f, "btnGenerateBAT").PerformClick();
+                WaitFor(() => !Driver.Get<Thread>(f, "mThread").IsAlive);
+                Driver.Get<TextBox>(f, "txtExcelFile").Text = xlsx;
+                Driver.Get<Button>(f, "btnStartRenameFile").PerformClick();
+                WaitFor(() => !Driver.Get<Thread>(f, "mThread").IsAlive);
+                f.Close();
+            });
+            item.DropDownItems[1].PerformClick();
+            Assert.True(refused);
+            Assert.Equal("ren \"" + Path.Combine(root, "d1") + "\" \"一\"", File.ReadAllLines(bat, Encoding.UTF8)[0]);
+            Assert.True(Directory.Exists(Path.Combine(root, "一")) && Directory.Exists(Path.Combine(root, "二")));
+        }
+
+        /// <summary>The result of each line of a rename log, sorted.</summary>
+        static string[] LogResults(string log)
+        {
+            return File.ReadAllLines(log).Select(l => l.Split('\t')[1]).OrderBy(r => r, StringComparer.Ordinal).ToArray();
+        }
+
+        /// <summary>Lets the windows work until the condition holds (e.g. a worker thread has ended).</summary>
+        static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Answers the next open/save file dialog with the given path.</summary>
+        static void OnFileDialog(string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                object dialog = Driver.Get<object>(form, "owner");
+                Driver.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Driver.Get<Button>(dialog, "openSaveButton").PerformClick();
+            };
+            timer.Start();
+        }
+    }
+}
