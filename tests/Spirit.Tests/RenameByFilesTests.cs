@@ -36,20 +36,13 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btnExport").PerformClick();
             });
             button.DropDownItems[0].PerformClick();
-            IWorkbook book;
-            using (var stream = File.OpenRead(xlsx))
-            {
-                book = new XSSFWorkbook(stream);
-            }
+            IWorkbook book = OpenXlsx(xlsx);
             ISheet sheet = book.GetSheetAt(0);
             Assert.Equal("文件完整路径 新文件名 后缀", string.Join(" ", sheet.GetRow(0).Cells.Select(c => c.StringCellValue)));
             Assert.Equal(Path.Combine(root, "a.txt") + " 甲 .txt", string.Join(" ", sheet.GetRow(1).Cells.Select(c => c.StringCellValue)));
             sheet.GetRow(2).GetCell(1).SetCellValue("乙");
             sheet.GetRow(3).GetCell(0).SetCellValue(Path.Combine(root, "missing.txt"));
-            using (var stream = File.Create(xlsx))
-            {
-                book.Write(stream);
-            }
+            Save(book, xlsx);
 
             Driver.OnDialog<Funcs.RenameByExcelFile.Files.FrmMain>(f =>
             {
@@ -82,19 +75,12 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btnSave").PerformClick();
             });
             item.DropDownItems[0].PerformClick();
-            IWorkbook book;
-            using (var stream = File.OpenRead(xlsx))
-            {
-                book = new XSSFWorkbook(stream);
-            }
+            IWorkbook book = OpenXlsx(xlsx);
             ISheet sheet = book.GetSheetAt(0);
             Assert.Equal("新文件名 文件完整路径 d1 " + Path.Combine(root, "d1"), string.Join(" ", sheet.GetRow(0).Cells.Concat(sheet.GetRow(1).Cells).Select(c => c.StringCellValue)));
             sheet.GetRow(1).GetCell(0).SetCellValue("一");
             sheet.GetRow(2).GetCell(0).SetCellValue("二");
-            using (var stream = File.Create(xlsx))
-            {
-                book.Write(stream);
-            }
+            Save(book, xlsx);
             var xlsBook = new HSSFWorkbook();
             ISheet xlsSheet = xlsBook.CreateSheet("Sheet1");
             foreach (int i in Enumerable.Range(0, 3))
@@ -103,10 +89,7 @@ namespace Spirit.Tests
                 row.CreateCell(0).SetCellValue(sheet.GetRow(i).GetCell(0).StringCellValue);
                 row.CreateCell(1).SetCellValue(sheet.GetRow(i).GetCell(1).StringCellValue);
             }
-            using (var stream = File.Create(xls))
-            {
-                xlsBook.Write(stream);
-            }
+            Save(xlsBook, xls);
 
             bool refused = false;
             Driver.OnDialog<Funcs.RenameByExcelFile.Folders.FrmMain>(f =>
@@ -131,6 +114,22 @@ namespace Spirit.Tests
             Assert.True(refused);
             Assert.Equal("ren \"" + Path.Combine(root, "d1") + "\" \"一\"", File.ReadAllLines(bat, Encoding.UTF8)[0]);
             Assert.True(Directory.Exists(Path.Combine(root, "一")) && Directory.Exists(Path.Combine(root, "二")));
+        }
+
+        static IWorkbook OpenXlsx(string path)
+        {
+            using (var stream = File.OpenRead(path))
+            {
+                return new XSSFWorkbook(stream);
+            }
+        }
+
+        static void Save(IWorkbook book, string path)
+        {
+            using (var stream = File.Create(path))
+            {
+                book.Write(stream);
+            }
         }
 
         /// <summary>The result of each line of a rename log, sorted.</summary>
