@@ -95,7 +95,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.workThread != null && this.workThread.IsAlive)
+            if (this.workThread != null && this.workThread.IsAlive && this.workThread != Thread.CurrentThread)
             {
                 this.workThread.Abort();
             }

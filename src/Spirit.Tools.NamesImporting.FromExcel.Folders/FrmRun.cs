@@ -93,7 +93,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (importThread != null && importThread.IsAlive)
+			if (importThread != null && importThread.IsAlive && importThread != Thread.CurrentThread)
 			{
 				importThread.Abort();
 			}

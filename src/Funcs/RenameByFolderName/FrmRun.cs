@@ -40,7 +40,7 @@ public class FrmRun : Form
 
     private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
     {
-        if (_thread != null && _thread.IsAlive)
+        if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
         {
             _thread.Abort();
         }

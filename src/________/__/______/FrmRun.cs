@@ -145,7 +145,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 判断线程状态。
-            if (this.mThread != null && this.mThread.IsAlive)
+            if (this.mThread != null && this.mThread.IsAlive && this.mThread != Thread.CurrentThread)
             {
                 // 中止线程。
                 this.mThread.Abort();

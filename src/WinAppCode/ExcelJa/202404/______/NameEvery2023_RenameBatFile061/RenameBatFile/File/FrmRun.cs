@@ -79,7 +79,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
         {
             if (myThread != null)
             {
-                if (myThread.IsAlive)
+                if (myThread.IsAlive && myThread != Thread.CurrentThread)
                 {
                     myThread.Abort();
                 }
