@@ -32,7 +32,7 @@ namespace Spirit.Funcs.BackgroundSetting
             }
             foreach (Control item in frm.Controls)
             {
-                if (item is ToolStrip) item.BackColor = color;
+                if (item is ToolStrip) { ((ToolStrip)item).BackColor = color; item.Invalidate(); } // Mono 的 ToolStrip.BackColor 隐藏（new）了 Control.BackColor
                 else if (item is MenuStrip) item.BackColor = color;
                 else if (item is Panel) item.BackColor = color;
                 else if (item is StatusStrip) item.BackColor = color;

@@ -79,8 +79,10 @@ namespace Spirit.Tests
             deleteConfig<Funcs.BackgroundSetting.ConfigInfo>();
             var form = new Form();
             var panel = new Panel();
+            var toolStrip = new ToolStrip();
             var listView = Driver.ListFor(Driver.FilesTable());
             form.Controls.Add(panel);
+            form.Controls.Add(toolStrip);
             form.Controls.Add(listView);
             Color chosen = Color.Empty;
             Driver.OnDialog<Form>(dialog =>
@@ -99,6 +101,7 @@ namespace Spirit.Tests
             Assert.Equal(Color.FromArgb(249, 240, 168).ToArgb(), config.FolderColor.ToArgb());
             Assert.Equal(chosen.ToArgb(), form.BackColor.ToArgb());
             Assert.Equal(chosen.ToArgb(), panel.BackColor.ToArgb());
+            Assert.Equal(chosen.ToArgb(), toolStrip.BackColor.ToArgb());
 
             // 下次启动时按窗口类型取色
             var folders = new Form();
