@@ -50,6 +50,7 @@ namespace Spirit.Funcs.ManualRenaming
                 if (item == null) return;
 
                 KeyboardEnterClick(item.Tag as DataRow);
+                (sender as ListView).Invalidate();
             }
             catch (Exception ex)
             {
