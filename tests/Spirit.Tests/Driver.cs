@@ -88,11 +88,14 @@ namespace Spirit.Tests
             timer.Start();
         }
 
-        /// <summary>Closes every message box shown from now on and records its text.</summary>
+        private static Timer _messageBoxes;
+
+        /// <summary>Closes every message box shown from now on (until the next call) and records its text.</summary>
         public static List<string> OnMessageBoxes()
         {
             var texts = new List<string>();
-            var timer = new Timer { Interval = 50 };
+            _messageBoxes?.Dispose();
+            var timer = _messageBoxes = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
