@@ -48,7 +48,7 @@ namespace Spirit.Tests
         {
             DataTable table = files("第一章12.txt", "abc");
             Assert.Equal(new[] { "21章一第.txt", "cba" }, run(new Funcs.CharactersReverse.Lord(), ref table));
-            DataTable folders = Driver.FoldersTable("/x/ab.cd");
+            DataTable folders = Driver.FoldersTable(Path.Combine(Driver.NewFolder("ab.cd/"), "ab.cd"));
             Assert.Equal(new[] { "dc.ba" }, run(new Funcs.CharactersReverse.Lord(), ref folders));
         }
 

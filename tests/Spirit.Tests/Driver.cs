@@ -32,34 +32,34 @@ namespace Spirit.Tests
             return root;
         }
 
-        /// <summary>The files window's table ("RenameData") holding the given paths, as its addToListView fills it.</summary>
+        /// <summary>The files window's table ("RenameData") holding the given paths, filled by the window itself.</summary>
         public static DataTable FilesTable(params string[] paths)
         {
-            var table = new DataTable("RenameData");
-            foreach (string column in new[] { "KeyId", "ColumnPathFile", "ColumnFileName", "ColumnFileNameTrim", "ColumnState" })
-            {
-                table.Columns.Add(column, typeof(string));
-            }
-            foreach (string path in paths)
-            {
-                string name = Path.GetFileName(path);
-                table.Rows.Add(path.ToLower(), path, name, name.Trim(), "");
-            }
-            return table;
+            return new FilesWindow().Add(paths);
         }
 
-        /// <summary>The folders window's table ("RenameFolder") holding the given paths, as its addToListView fills it.</summary>
+        /// <summary>The folders window's table ("RenameFolder") holding the given paths, filled by the window itself.</summary>
         public static DataTable FoldersTable(params string[] paths)
         {
-            var table = FilesTable(paths);
-            table.TableName = "RenameFolder";
-            table.Columns.Add("ColumnFolderPathDepth", typeof(int));
-            table.Columns.Add("ColumnPathDepth", typeof(int));
-            foreach (DataRow row in table.Rows)
+            return new FoldersWindow().Add(paths);
+        }
+
+        private class FilesWindow : Spirit.Forms.FrmRenameFiles
+        {
+            public DataTable Add(string[] paths)
             {
-                row["ColumnFolderPathDepth"] = Spirit.Utils.Common.General.GetPathDepth((string)row["ColumnPathFile"]);
+                addToListView(paths);
+                return _dataTable;
             }
-            return table;
+        }
+
+        private class FoldersWindow : Spirit.Forms.FrmRenameFolders
+        {
+            public DataTable Add(string[] paths)
+            {
+                addToListView(paths);
+                return _dataTable;
+            }
         }
 
         /// <summary>A ListView and status label as the windows hand them to a function.</summary>

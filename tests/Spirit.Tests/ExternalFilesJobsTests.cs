@@ -283,7 +283,10 @@ namespace Spirit.Tests
         public void CreatingFoldersByFileNamesMovesEachFileIntoTheFolderItsNameGives()
         {
             string root = Driver.NewFolder("张三\u00B7报告.txt", "李四\u00B7合同.doc", "无点.txt");
-            var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).Concat(new[] { Path.Combine(root, "没有.txt") }).ToArray());
+            string[] paths = files(root).Select(x => Path.Combine(root, x)).Concat(new[] { Path.Combine(root, "没有.txt") }).ToArray();
+            File.WriteAllText(paths[3], "");
+            var table = Driver.FilesTable(paths);
+            File.Delete(paths[3]);
             onDialog<Funcs.CreatingFoldersByFileNames.FrmMain>(f =>
             {
                 Driver.Get<TextBox>(f, "textBoxFileName").Text = "^(.+?)\u00B7.*$";

@@ -217,7 +217,8 @@ namespace Spirit.Tests
         [Fact]
         public void ResetNamesPutsTheCurrentNamesBack()
         {
-            DataTable files = Driver.FilesTable("/tmp/a.txt", "/tmp/b.txt");
+            string root = Driver.NewFolder("a.txt", "b.txt");
+            DataTable files = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"));
             SetNewNames(files, "x.txt", "y.txt");
             Run(new Funcs.ResetNames.Lord(), files);
             Assert.Equal(new[] { "a.txt", "b.txt" }, Column(files, "ColumnFileNameTrim"));

@@ -305,7 +305,8 @@ namespace Spirit.Tests
                 var found = PluginsFactory.Create(RenameType.File);
                 Assert.Equal(new[] { "序号前缀" }, found.Select(p => p.GetMenuItemText()));
 
-                DataTable table = Driver.FilesTable("/a/x.txt", "/a/y.txt");
+                string folder = Driver.NewFolder("x.txt", "y.txt");
+                DataTable table = Driver.FilesTable(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));
                 var status = new ToolStripStatusLabel();
                 found[0].Edit(Driver.ListFor(table), status, ref table);
                 Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
