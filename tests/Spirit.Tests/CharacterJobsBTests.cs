@@ -34,13 +34,30 @@ namespace Spirit.Tests
             ((ToolStripDropDownItem)toolButton).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
         }
 
+        /// <summary>关掉测试期间弹出的消息框；用完即停，不留给别的测试</summary>
+        private static Timer closeMessageBoxes()
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    form.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void CharactersInvalidRemovesFileNameCharsFromFiles()
         {
             DataTable table = files("第一章12.txt", "abc");
             table.Rows[0]["ColumnFileNameTrim"] = "第一/章12.txt";
-            Driver.OnMessageBoxes();
-            Assert.Equal(new[] { "第一章12.txt", "abc" }, run(new Funcs.CharactersInvalid.Lord(), ref table));
+            using (closeMessageBoxes())
+            {
+                Assert.Equal(new[] { "第一章12.txt", "abc" }, run(new Funcs.CharactersInvalid.Lord(), ref table));
+            }
         }
 
         [Fact]
@@ -81,7 +98,6 @@ namespace Spirit.Tests
         {
             DataTable table = files("第一章12.txt", "abc");
             bool refused = false;
-            Driver.OnMessageBoxes();
             Driver.OnDialog<Funcs.PrefixSuffix.FrmCfg>(f =>
             {
                 Driver.Get<TextBox>(f, "txtPrefix").Text = "";
@@ -92,7 +108,10 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtSuffix").Text = "_v2";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "新_第一章12_v2.txt", "新_abc_v2" }, run(new Funcs.PrefixSuffix.Lord(), ref table));
+            using (closeMessageBoxes())
+            {
+                Assert.Equal(new[] { "新_第一章12_v2.txt", "新_abc_v2" }, run(new Funcs.PrefixSuffix.Lord(), ref table));
+            }
             Assert.True(refused);
         }
 
@@ -101,7 +120,6 @@ namespace Spirit.Tests
         {
             DataTable table = files("第一 章__12.t_t", "abc_DEF");
             bool refused = false;
-            Driver.OnMessageBoxes();
             Driver.OnDialog<Funcs.SeparatorRenaming.FrmCfg>(f =>
             {
                 Driver.Get<TextBox>(f, "txtOld").Text = "";
@@ -111,7 +129,10 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtNew").Text = "-";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "第一-章-12.t_t", "abc-DEF" }, run(new Funcs.SeparatorRenaming.Lord(), ref table));
+            using (closeMessageBoxes())
+            {
+                Assert.Equal(new[] { "第一-章-12.t_t", "abc-DEF" }, run(new Funcs.SeparatorRenaming.Lord(), ref table));
+            }
             Assert.True(refused);
         }
 
@@ -120,7 +141,6 @@ namespace Spirit.Tests
         {
             DataTable table = files("第一章12.txt", "abcde");
             bool refused = false;
-            Driver.OnMessageBoxes();
             Driver.OnDialog<Funcs.IntervalInsertion.FrmCfg>(f =>
             {
                 Driver.Get<TextBox>(f, "txbInterval").Text = "0";
@@ -130,7 +150,10 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txbInterval").Text = "2";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(new Funcs.IntervalInsertion.Lord(), ref table));
+            using (closeMessageBoxes())
+            {
+                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(new Funcs.IntervalInsertion.Lord(), ref table));
+            }
             Assert.True(refused);
         }
 
