@@ -181,6 +181,45 @@ namespace Spirit.Tests
         }
 
         [Fact]
+        public void SortByRandomGivesTheFilesOfAFolderModificationTimesOneMinuteApartAfterRefusingAMissingFolder()
+        {
+            string root = Driver.NewFolder("a.txt", "b.txt", "c.txt", "sub/");
+            DataTable table = Files("x.txt");
+            List<string> refused = null;
+            var done = new List<string>();
+            Driver.OnDialog<Tools.RandomSort.FrmMain>(f =>
+            {
+                Type(f, "txtPath", Path.Combine(root, "none"));
+                Driver.Get<CheckBox>(f, "chk文件").Checked = true;
+                Driver.Get<CheckBox>(f, "chk目录").Checked = false;
+                Driver.Get<RadioButton>(f, "rdo修改").Checked = true;
+                refused = NextBox(f);
+                Click(f, "btn开始");
+                Type(f, "txtPath", root);
+                var wait = new Timer { Interval = 50 };
+                wait.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        wait.Dispose();
+                        done.Add(Driver.Get<string>(box, "msgbox_text"));
+                        box.Close();
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                wait.Start();
+                Click(f, "btn开始");
+            });
+            Run(new Funcs.SortByRandom.Lord(), ref table);
+
+            var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
+            Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
+            Assert.Contains(refused, b => b.Contains("工作地址设置尚未正确指定有效目录名"));
+            Assert.Contains(done, b => b.Contains("修改日期"));
+        }
+
+        [Fact]
         public void SortByNumberOrdersByTheChosenNumberCountingDecimals()
         {
             DataTable table = Files("2集 1.5分.txt", "1集 1.25分.txt", "3集 1.3分.txt");
