@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using Spirit.Funcs;
+using Spirit.Model;
 using Xunit;
 
 namespace Spirit.Tests
@@ -16,6 +18,74 @@ namespace Spirit.Tests
     /// <summary>表格改名、文本改名、生成BAT：按外部文件改名或生成文件。</summary>
     public class RenameByFilesTests
     {
+        static readonly Encoding Gb2312 = Encoding.GetEncoding("gb2312");
+
+        [Fact]
+        public void SaveAsBatWritesOneRenameLinePerRowInGb2312()
+        {
+            string root = Driver.NewFolder("a.txt", "b.txt");
+            var table = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"));
+            table.Rows[0]["ColumnFileNameTrim"] = "甲.txt";
+            FuncsLord lord = FuncsFactory.Create("生成BAT", RenameType.File);
+            string bat = Path.Combine(root, "ren.bat");
+
+            Driver.OnDialog<Funcs.SaveAsBAT.FrmCfg>(f =>
+            {
+                Driver.Get<CheckBox>(f, "checkBox_WithFullPath").Checked = false;
+                Driver.Get<Button>(f, "button_OK").PerformClick();
+            });
+            OnFileDialog(bat);
+            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            Assert.Equal(new[] { "ren \"a.txt\" \"甲.txt\"", "ren \"b.txt\" \"b.txt\"" }, File.ReadAllLines(bat, Gb2312));
+
+            bool asked = false;
+            Driver.OnMessageBoxes();
+            Driver.OnDialog<Funcs.SaveAsBAT.FrmCfg>(f =>
+            {
+                asked = true;
+                f.Close();
+            });
+            var empty = Driver.FilesTable();
+            lord.Run(Driver.ListFor(empty), new ToolStripStatusLabel(), ref empty);
+            Assert.False(asked);
+        }
+
+        [Fact]
+        public void RenameByTxtFileRenamesLineByLineAndWritesTheBat()
+        {
+            string root = Driver.NewFolder("a.txt", "b.txt", "sub/");
+            string oldNames = Path.Combine(root, "old.txt"), newNames = Path.Combine(root, "new.txt");
+            File.WriteAllLines(oldNames, new[] { "a.txt", "", "sub", "missing.txt", Path.Combine(root, "b.txt") }, Gb2312);
+            File.WriteAllLines(newNames, new[] { "甲.txt", "乙目录", "x.txt", "丙.txt" }, Gb2312);
+            string bat = Path.Combine(root, "ren.bat"), log = Path.Combine(root, "log.txt");
+            Driver.OnMessageBoxes();
+            var table = Driver.FilesTable();
+
+            Driver.OnDialog<Funcs.RenameByTxtFile.FrmMain>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtDefaultPath").Text = root;
+                Driver.Get<TextBox>(f, "txtOldNamesFileName").Text = oldNames;
+                Driver.Get<TextBox>(f, "txtNewNamesFileName").Text = newNames;
+                Driver.Get<TextBox>(f, "txtLogFileName").Text = log;
+                Driver.Get<RadioButton>(f, "rbGB2312").Checked = true;
+                Driver.OnDialog<Funcs.RenameByTxtFile.BAT.FrmMain>(b =>
+                {
+                    Driver.Get<CheckBox>(b, "checkBox_WithFullPath").Checked = true;
+                    Driver.Get<Button>(b, "button_OK").PerformClick();
+                });
+                OnFileDialog(bat);
+                Driver.Get<Button>(f, "btnSettings").PerformClick();
+                Driver.Get<Button>(f, "btnRun").PerformClick();
+                WaitFor(() => !Driver.Get<Thread>(f, "thread").IsAlive);
+                f.Close();
+            });
+            FuncsFactory.Create("文本改名", RenameType.File).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+
+            Assert.Equal("ren \"" + Path.Combine(root, "a.txt") + "\" \"甲.txt\"", File.ReadAllLines(bat, Gb2312)[0]);
+            Assert.True(File.Exists(Path.Combine(root, "甲.txt")) && File.Exists(Path.Combine(root, "丙.txt")) && Directory.Exists(Path.Combine(root, "乙目录")));
+            Assert.Equal(new[] { "失败", "成功", "成功", "成功" }, LogResults(log));
+        }
+
         [Fact]
         public void RenameByExcelFileExportsTheFilesListAndRenamesFromTheEditedSheet()
         {
@@ -24,7 +94,7 @@ namespace Spirit.Tests
             table.Rows[0]["ColumnFileNameTrim"] = "甲.txt";
             string xlsx = Path.Combine(root, "names.xlsx"), log = Path.Combine(root, "log.txt");
             Driver.OnMessageBoxes();
-            var lord = new Funcs.RenameByExcelFile.Lord();
+            FuncsLord lord = FuncsFactory.Create("表格改名", RenameType.File);
             lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
             var button = (ToolStripDropDownButton)lord.GetToolButton();
 
@@ -64,7 +134,7 @@ namespace Spirit.Tests
             var table = Driver.FoldersTable(Path.Combine(root, "d1"), Path.Combine(root, "d2"));
             string xlsx = Path.Combine(root, "names.xlsx"), xls = Path.Combine(root, "names.xls"), bat = Path.Combine(root, "ren.bat");
             Driver.OnMessageBoxes();
-            var lord = new Funcs.RenameByExcelFile.Lord();
+            FuncsLord lord = FuncsFactory.Create("表格改名", RenameType.Folder);
             var item = (ToolStripMenuItem)lord.GetMenuItem();
             lord.MenuItemDropDownOpening(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
 
