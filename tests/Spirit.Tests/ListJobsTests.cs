@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 using Spirit.Utils.Common;
 using Xunit;
 
@@ -32,6 +33,14 @@ namespace Spirit.Tests
             lord.Run(listView, new ToolStripStatusLabel(), ref table);
             form.Close();
             return table;
+        }
+
+        /// <summary>The function of that name as the window of that type builds it from its lists.</summary>
+        private static FuncsLord create(string name, RenameType renameType)
+        {
+            FuncsLord lord = FuncsFactory.Create(name, renameType);
+            Assert.Equal(name, lord.ButtonText);
+            return lord;
         }
 
         /// <summary>Answers the next file or folder dialog of Mono with the given paths, as if chosen and confirmed.</summary>
@@ -63,10 +72,10 @@ namespace Spirit.Tests
             timer.Start();
         }
 
-        /// <summary>Answers the next message box with Yes.</summary>
-        private static void onMessageBoxYes()
+        /// <summary>Answers every message box shown until disposed.</summary>
+        private static IDisposable onMessageBoxes(DialogResult answer)
         {
-            // the timers of Driver.OnMessageBoxes never stop: those of earlier tests would close it first (No); stop them
+            // the timers of Driver.OnMessageBoxes never stop: those of earlier tests would close the boxes first (No), often twice; stop them
             Assembly forms = typeof(Form).Assembly;
             var queues = (System.Collections.Hashtable)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var timers = (System.Collections.ArrayList)forms.GetType("System.Windows.Forms.XEventQueue").GetField("timer_list", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(queues[Thread.CurrentThread]);
@@ -78,19 +87,19 @@ namespace Spirit.Tests
                     old.Stop();
                 }
             }
-            // and skip the message boxes they closed: Mono keeps them in OpenForms, visible
+            // and skip the boxes they left: Mono keeps them in OpenForms, visible
             List<Form> shown = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 10 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !shown.Contains(f));
-                if (form != null)
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !shown.Contains(f)).ToList())
                 {
-                    timer.Stop();
-                    form.DialogResult = DialogResult.Yes;
+                    shown.Add(form);
+                    form.DialogResult = answer;
                 }
             };
             timer.Start();
+            return timer;
         }
 
         private static string[] column(DataTable table, string name)
@@ -103,8 +112,9 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("A.txt", "b.txt", ".hidden");
             DataTable table = Driver.FilesTable(Path.Combine(root, "A.txt"));
-            var lord = new Funcs.AddSelectedFiles.Lord();
-            Assert.False(lord.DataRequired);
+            var lord = create("添加文件", RenameType.File);
+            // the adds, the search and the import stay enabled in the menus while the list is empty
+            Assert.All(new[] { "添加文件", "选择目录", "目录嵌套", "添加目录", "一级目录", "多级目录", "文件搜索", "导入列表", "指定顺序添加名称" }, n => Assert.False(FuncsFactory.Create(n, RenameType.File).DataRequired));
             onPathDialog(Path.Combine(root, "A.txt"), Path.Combine(root, "b.txt"), Path.Combine(root, ".hidden"));
             table = run(lord, table);
             Assert.Equal(new[] { "A.txt", "b.txt" }, column(table, "ColumnFileNameTrim"));
@@ -116,7 +126,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("a.txt", "Sub/b.txt");
             onPathDialog(root);
-            DataTable table = run(new Funcs.AddTopFiles.Lord(), Driver.FilesTable());
+            DataTable table = run(create("选择目录", RenameType.File), Driver.FilesTable());
             Assert.Equal(new[] { Path.Combine(root, "a.txt") }, column(table, "ColumnPathFile"));
         }
 
@@ -125,7 +135,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("a.txt", "Sub/b.txt", "Sub/Deep/c.txt");
             onPathDialog(root);
-            DataTable table = run(new Funcs.AddAllFiles.Lord(), Driver.FilesTable());
+            DataTable table = run(create("目录嵌套", RenameType.File), Driver.FilesTable());
             Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, column(table, "ColumnFileName").OrderBy(n => n));
         }
 
@@ -135,7 +145,7 @@ namespace Spirit.Tests
             string root = Driver.NewFolder("My Folder/");
             string folder = Path.Combine(root, "My Folder");
             onPathDialog(folder);
-            DataTable table = run(new Funcs.AddSelectedFolders.Lord(), Driver.FoldersTable());
+            DataTable table = run(create("添加目录", RenameType.Folder), Driver.FoldersTable());
             Assert.Equal(new[] { "My Folder" }, column(table, "ColumnFileNameTrim"));
             Assert.Equal(folder.Count(c => c == Path.DirectorySeparatorChar), table.Rows[0]["ColumnFolderPathDepth"]);
         }
@@ -145,13 +155,15 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("Sub A/Deep/", "Sub B/", "Empty/");
             onPathDialog(root);
-            DataTable table = run(new Funcs.AddTopFolders.Lord(), Driver.FoldersTable());
+            DataTable table = run(create("一级目录", RenameType.Folder), Driver.FoldersTable());
             Assert.Equal(new[] { "Empty", "Sub A", "Sub B" }, column(table, "ColumnFileNameTrim").OrderBy(n => n));
             Assert.Equal(column(table, "ColumnFileName"), column(table, "ColumnFileNameTrim"));
 
-            Driver.OnMessageBoxes();
             onPathDialog(Path.Combine(root, "Empty"));
-            Assert.Equal(3, run(new Funcs.AddTopFolders.Lord(), table).Rows.Count);
+            using (onMessageBoxes(DialogResult.OK))
+            {
+                Assert.Equal(3, run(create("一级目录", RenameType.Folder), table).Rows.Count);
+            }
         }
 
         [Fact]
@@ -159,7 +171,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("Sub A/Deep One/", "Sub B/");
             onPathDialog(root);
-            DataTable table = run(new Funcs.AddAllFolders.Lord(), Driver.FoldersTable());
+            DataTable table = run(create("多级目录", RenameType.Folder), Driver.FoldersTable());
             Assert.Equal(new[] { "Deep One", "Sub A", "Sub B" }, column(table, "ColumnFileNameTrim").OrderBy(n => n));
             Assert.Contains(Path.Combine(root, "Sub A", "Deep One"), column(table, "ColumnPathFile"));
         }
@@ -170,7 +182,7 @@ namespace Spirit.Tests
             string deep = Driver.NewFolder("Report one.txt", "Sub/report two.txt", "other.txt");
             string top = Driver.NewFolder("report three.txt", "Sub/report four.txt");
             new Funcs.FilesSearching.ConfigInfo { Paths = new List<string> { deep + "\\A", top } }.Save();
-            Driver.OnMessageBoxes();
+            IDisposable boxes = onMessageBoxes(DialogResult.OK);
             DataTable table = null;
             for (int i = 0; i < 2; i++)
             {
@@ -188,8 +200,9 @@ namespace Spirit.Tests
                     Driver.Get<ToolStripButton>(frm, "tsAddToReplaceList").PerformClick();
                     frm.Close();
                 });
-                table = run(new Funcs.FilesSearching.Lord(), table);
+                table = run(create("文件搜索", RenameType.File), table);
             }
+            boxes.Dispose();
             Assert.Equal(new[] { "Report one.txt", "report three.txt", "report two.txt" }, column(table, "ColumnFileNameTrim").OrderBy(n => n));
         }
 
@@ -205,7 +218,7 @@ namespace Spirit.Tests
                 box.SetItemChecked(0, true);
                 Driver.Get<Button>(frm, "btnSure").PerformClick();
             });
-            table = run(new Funcs.FilesFilter.Lord(), table);
+            table = run(create("文件过滤", RenameType.File), table);
             Assert.Equal(new[] { "a.TXT", "c.txt" }, column(table, "ColumnFileName"));
         }
 
@@ -216,12 +229,12 @@ namespace Spirit.Tests
             DataTable folders = Driver.FoldersTable(Path.Combine(root, "Sub A"), Path.Combine(root, "Sub B"));
             folders.Rows[1]["ColumnFileNameTrim"] = "New B";
             string list = Path.Combine(root, "folders.lst");
-            Driver.OnMessageBoxes();
+            IDisposable boxes = onMessageBoxes(DialogResult.OK);
             onPathDialog(list);
-            run(new Funcs.ListExporting.Lord(), folders);
+            run(create("导出列表", RenameType.Folder), folders);
 
             onPathDialog(list);
-            DataTable imported = run(new Funcs.ListImporting.Lord(), Driver.FoldersTable());
+            DataTable imported = run(create("导入列表", RenameType.Folder), Driver.FoldersTable());
             Assert.Equal(new[] { "Sub A", "New B" }, column(imported, "ColumnFileNameTrim"));
             Assert.Equal(typeof(int), imported.Columns["ColumnFolderPathDepth"].DataType);
             Assert.Equal(folders.Rows[1]["ColumnFolderPathDepth"], imported.Rows[1]["ColumnFolderPathDepth"]);
@@ -232,16 +245,17 @@ namespace Spirit.Tests
             {
                 File.WriteAllText(list, content);
                 onPathDialog(list);
-                Assert.Same(files, run(new Funcs.ListImporting.Lord(), files));
+                Assert.Same(files, run(create("导入列表", RenameType.File), files));
                 onPathDialog(list);
-                Assert.Same(folders, run(new Funcs.ListImporting.Lord(), folders));
+                Assert.Same(folders, run(create("导入列表", RenameType.Folder), folders));
             }
+            boxes.Dispose();
         }
 
         [Fact]
         public void ListClearingEmptiesTheList()
         {
-            DataTable table = run(new Funcs.ListClearing.Lord(), Driver.FilesTable("/a/x.txt", "/a/y.txt"));
+            DataTable table = run(create("清空列表", RenameType.File), Driver.FilesTable("/a/x.txt", "/a/y.txt"));
             Assert.Equal(0, table.Rows.Count);
         }
 
@@ -250,7 +264,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt", "d.txt");
             string[] paths = Directory.GetFiles(root).OrderBy(f => f).ToArray();
-            DataTable table = run(new Funcs.DeleteFromNamesList.Lord(), Driver.FilesTable(paths), 0, 2);
+            DataTable table = run(create("从列表中删除", RenameType.File), Driver.FilesTable(paths), 0, 2);
             Assert.Equal(new[] { "b.txt", "d.txt" }, column(table, "ColumnFileName"));
             Assert.All(paths, p => Assert.True(File.Exists(p)));
         }
@@ -260,14 +274,14 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt", "d.txt", "F1/x.txt", "F2/", "F3/");
             string[] files = Directory.GetFiles(root).OrderBy(f => f).ToArray();
-            onMessageBoxYes();
-            DataTable table = run(new Funcs.DeleteFromComputer.Lord(), Driver.FilesTable(files), 0, 2);
+            IDisposable boxes = onMessageBoxes(DialogResult.Yes);
+            DataTable table = run(create("删除文件或文件夹", RenameType.File), Driver.FilesTable(files), 0, 2);
             Assert.Equal(new[] { "b.txt", "d.txt" }, column(table, "ColumnFileName"));
             Assert.Equal(new[] { files[1], files[3] }, Directory.GetFiles(root).OrderBy(f => f));
 
             string[] folders = Directory.GetDirectories(root).OrderBy(f => f).ToArray();
-            onMessageBoxYes();
-            table = run(new Funcs.DeleteFromComputer.Lord(), Driver.FoldersTable(folders), 0, 1);
+            table = run(create("删除文件或文件夹", RenameType.Folder), Driver.FoldersTable(folders), 0, 1);
+            boxes.Dispose();
             Assert.Equal(new[] { "F3" }, column(table, "ColumnFileName"));
             Assert.Equal(new[] { folders[2] }, Directory.GetDirectories(root));
         }
@@ -277,7 +291,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt");
             string[] paths = Directory.GetFiles(root).OrderBy(f => f).ToArray();
-            run(new Funcs.CopyToClipboard.Lord(), Driver.FilesTable(paths), 0, 2);
+            run(create("复制", RenameType.File), Driver.FilesTable(paths), 0, 2);
             Assert.Equal(new[] { paths[0], paths[2] }, Clipboard.GetFileDropList().Cast<string>());
         }
 
@@ -288,8 +302,8 @@ namespace Spirit.Tests
             string[] paths = Directory.GetFiles(root).OrderBy(f => f).ToArray();
             string log = Environment.GetEnvironmentVariable("SPIRIT_SHELL_LOG");
             File.Delete(log);
-            run(new Funcs.Open.Lord(), Driver.FilesTable(paths), 1);
-            run(new Funcs.OpenPath.Lord(), Driver.FilesTable(paths), 0);
+            run(create("打开", RenameType.File), Driver.FilesTable(paths), 1);
+            run(create("打开路径", RenameType.File), Driver.FilesTable(paths), 0);
             Thread.Sleep(500);
             Assert.Equal(new[] { "xdg-open " + paths[1], "explorer /select," + paths[0] }, File.ReadAllLines(log));
         }
@@ -306,7 +320,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(frm, "btnUp").PerformClick();
                 Driver.Get<Button>(frm, "btnOK").PerformClick();
             });
-            DataTable table = run(new Funcs.DragNamesByOrder.Lord(), Driver.FilesTable(Path.Combine(root, "a.txt")));
+            DataTable table = run(create("指定顺序添加名称", RenameType.File), Driver.FilesTable(Path.Combine(root, "a.txt")));
             Assert.Equal(new[] { "a.txt", "c.txt", "b.txt" }, column(table, "ColumnFileNameTrim"));
         }
 
@@ -322,11 +336,55 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(frm, "rbtn_SelectedFiles").Checked = true;
                 Driver.Get<Button>(frm, "btnSaveConfig").PerformClick();
             });
-            run(new Funcs.DragDropFilesSetting.Lord(), Driver.FilesTable());
+            run(create("拖放文件设置", RenameType.File), Driver.FilesTable());
             var config = new Funcs.DragDropFilesSetting.ConfigInfo().Get();
             Assert.True(config.SelectedFiles);
             Assert.True(config.ShowingNextTime);
             Assert.False(config.NotShowingAgain);
+        }
+
+        [Fact]
+        public void DragDropExpandsTheDroppedFoldersAsTheSettingsOfEachWindowSay()
+        {
+            string root = Driver.NewFolder("a.txt", "D/b.txt", "D/E/c.txt", "D/E/F/");
+            string a = Path.Combine(root, "a.txt"), d = Path.Combine(root, "D"), e = Path.Combine(d, "E");
+            var data = new DataObject(DataFormats.FileDrop, new[] { a, d });
+            Func<DataTable, string[]> drop = table =>
+            {
+                string[] added = null;
+                Spirit.Utils.DragDrop.ListViewDragDrop.DragDrop(new Form(), new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy), table, (paths, autoClear) => added = paths);
+                return added.Select(p => p.Substring(root.Length + 1)).OrderBy(p => p, StringComparer.Ordinal).ToArray();
+            };
+            new Funcs.DragDropFilesSetting.ConfigInfo { SelectedFiles = true }.Save();
+            Assert.Equal(new[] { "a.txt" }, drop(Driver.FilesTable()));
+            new Funcs.DragDropFilesSetting.ConfigInfo { TopDirectory = true, AllDirectories = false }.Save();
+            Assert.Equal(new[] { "D/b.txt", "a.txt" }, drop(Driver.FilesTable()));
+            new Funcs.DragDropFilesSetting.ConfigInfo().Save();
+            Assert.Equal(new[] { "D/E/c.txt", "D/b.txt", "a.txt" }, drop(Driver.FilesTable()));
+
+            new Funcs.DragDropFoldersSetting.ConfigInfo { SelectedDirectory = true, AllDirectories = false }.Save();
+            Assert.Equal(new[] { "D" }, drop(Driver.FoldersTable()));
+            new Funcs.DragDropFoldersSetting.ConfigInfo { TopDirectory = true, AllDirectories = false }.Save();
+            Assert.Equal(new[] { "D/E" }, drop(Driver.FoldersTable()));
+            new Funcs.DragDropFoldersSetting.ConfigInfo().Save();
+            Assert.Equal(new[] { "D/E", "D/E/F" }, drop(Driver.FoldersTable()));
+        }
+
+        [Fact]
+        public void DragDropFoldersSettingShowsAndSavesTheChosenMode()
+        {
+            new Funcs.DragDropFoldersSetting.ConfigInfo { SelectedDirectory = true, AllDirectories = false }.Save();
+            Driver.OnDialog<Funcs.DragDropFoldersSetting.FrmCfg>(frm =>
+            {
+                Assert.True(Driver.Get<RadioButton>(frm, "_rbSelectedDirectory").Checked);
+                Driver.Get<RadioButton>(frm, "rbTopDirectoryOnlyFile").Checked = true;
+                Driver.Get<CheckBox>(frm, "cbShowingNextTimeYes").Checked = true;
+                Driver.Get<Button>(frm, "buttonOk").PerformClick();
+            });
+            run(create("拖放文件夹设置", RenameType.Folder), Driver.FoldersTable());
+            var config = new Funcs.DragDropFoldersSetting.ConfigInfo().Get();
+            Assert.True(config.TopDirectory && config.ShowingNextTime);
+            Assert.False(config.SelectedDirectory || config.AllDirectories);
         }
     }
 }
