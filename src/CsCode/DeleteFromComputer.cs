@@ -161,7 +161,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 		public Lord()
 		{
 			base.ButtonText = (base.MenuItemText = (base.ImageKey = "删除文件或文件夹"));
-			ShortCut = Keys.None.ToString();
+			ShortCut = string.Empty;
 			base.IsTool = true;
 			base.RenameModel = RenameModel.Both;
 			Suffix = string.Empty;

@@ -75,6 +75,18 @@ namespace Spirit.Tests
         /// <summary>Answers every message box shown until disposed.</summary>
         private static IDisposable onMessageBoxes(DialogResult answer)
         {
+            // Mono keeps the boxes that Driver.OnMessageBoxes closed in OpenForms, visible: skip those
+            List<Form> shown = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new System.Windows.Forms.Timer { Interval = 10 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !shown.Contains(f)).ToList())
+                {
+                    shown.Add(form);
+                    form.DialogResult = answer;
+                }
+            };
+            timer.Start();
             // the timers of Driver.OnMessageBoxes never stop: those of earlier tests would close the boxes first (No), often twice; stop them
             Assembly forms = typeof(Form).Assembly;
             var queues = (System.Collections.Hashtable)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
@@ -87,18 +99,6 @@ namespace Spirit.Tests
                     old.Stop();
                 }
             }
-            // and skip the boxes they left: Mono keeps them in OpenForms, visible
-            List<Form> shown = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new System.Windows.Forms.Timer { Interval = 10 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !shown.Contains(f)).ToList())
-                {
-                    shown.Add(form);
-                    form.DialogResult = answer;
-                }
-            };
-            timer.Start();
             return timer;
         }
 
@@ -192,6 +192,7 @@ namespace Spirit.Tests
                     Driver.Get<ToolStripTextBox>(frm, "tstxtKeywords").Text = "REPORT";
                     frm.GetType().GetMethod("tstxtKeywords_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, new KeyEventArgs(Keys.Return) });
                     Driver.Get<Thread>(frm, "ts2").Join();
+                    Application.DoEvents();
                     ListView results = Driver.Get<ListView>(frm, "listView1");
                     for (int j = 0; j < results.Items.Count; j++)
                     {

@@ -191,11 +191,14 @@ namespace Spirit.Funcs.FilesSearching
 
 			try
 			{
+				BeginInvoke(new MethodInvoker(delegate
+				{
 				this.Cursor = Cursors.WaitCursor;
 				toolStrip1.Enabled = false;
 				listView1.Enabled = false;
 				tstxtKeywords.Enabled = false;
 				tslblMessage.Text = "Searching...";
+				}));
 
 				keywordsTemp = tstxtKeywords.Text;
 				if (keywordsTemp.Trim() == "")
@@ -292,6 +295,8 @@ namespace Spirit.Funcs.FilesSearching
 			}
 			finally
 			{
+				BeginInvoke(new MethodInvoker(delegate
+				{
 				this.Cursor = Cursors.Default;
 				toolStrip1.Enabled = true;
 				listView1.Enabled = true;
@@ -301,6 +306,7 @@ namespace Spirit.Funcs.FilesSearching
 				listView1.Invalidate();
 
 				tslblMessage.Text = "Count : " + dataTable.Rows.Count + ".";
+				}));
 			}
 		}
 
@@ -607,6 +613,7 @@ namespace Spirit.Funcs.FilesSearching
 			lvwImageProvider = new IconImageProvider(listView1.SmallImageList);
 
 			tstxtKeywords.KeyUp += new KeyEventHandler(tstxtKeywords_KeyUp);
+			ActiveControl = tstxtKeywords.Control;
 
 			ConfigInfo configInfo = Cfg.Get<ConfigInfo>(new ConfigInfo(), null);
 			if (configInfo.RegexMatch == false)
@@ -873,6 +880,7 @@ namespace Spirit.Funcs.FilesSearching
 			// 
 			// tstxtKeywords
 			// 
+			this.tstxtKeywords.AutoSize = false;
 			this.tstxtKeywords.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.tstxtKeywords.Font = new System.Drawing.Font("新宋体", 9F);
 			this.tstxtKeywords.Name = "tstxtKeywords";

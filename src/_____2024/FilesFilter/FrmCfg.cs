@@ -112,7 +112,7 @@ namespace Spirit.Funcs.FilesFilter
             this.MinimizeBox = false;
             this.Name = "FrmCfg";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "文件过滤";
             this.ResumeLayout(false);
             this.PerformLayout();

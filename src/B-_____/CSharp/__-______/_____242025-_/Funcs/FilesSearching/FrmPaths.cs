@@ -446,7 +446,7 @@ namespace Spirit.Funcs.FilesSearching
         {
             try
             {
-                Process.Start("http://docs.example/wordpress/?p=93");
+                General.ShellOpen("http://docs.example/wordpress/?p=93");
             }
             catch
             {
@@ -694,7 +694,7 @@ namespace Spirit.Funcs.FilesSearching
             // 
             this.imgList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("imgList.ImageStream");
             this.imgList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imgList.Images.SetKeyName(0, "folder.png");
+            this.imgList.Images.Add("folder.png", Spirit.Images.ImagesFactory.GetImage("folder.png"));
             // 
             // CMS_Main
             // 
