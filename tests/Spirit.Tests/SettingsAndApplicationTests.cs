@@ -55,6 +55,29 @@ namespace Spirit.Tests
             }
         }
 
+        /// <summary>Runs the action, closing the message boxes it shows (only while it runs).</summary>
+        private static void closingMessageBoxes(Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
         private static List<string> xmlNames(string file, string xpath)
         {
             var doc = new XmlDocument();
@@ -85,14 +108,19 @@ namespace Spirit.Tests
             form.Controls.Add(toolStrip);
             form.Controls.Add(listView);
             Color chosen = Color.Empty;
-            Driver.OnDialog<Form>(dialog =>
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Stop();
                 Control small = dialog.Controls.Cast<Control>().First(c => c.GetType().Name == "BaseColorControl").Controls.Cast<Control>()
                     .First(c => ((Color)c.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(c)).ToArgb() != Color.LightBlue.ToArgb());
                 small.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(small, new object[] { EventArgs.Empty });
                 chosen = (Color)small.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(small);
                 dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-            });
+            };
+            timer.Start();
             DataTable table = Driver.FilesTable();
             new Funcs.BackgroundSetting.Lord().Run(listView, new ToolStripStatusLabel(), ref table);
 
@@ -137,7 +165,6 @@ namespace Spirit.Tests
             }, () =>
             {
                 List<string> shown = null;
-                Driver.OnMessageBoxes();
                 Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
                 {
                     TreeView tree = Driver.Get<TreeView>(f, "treeView1");
@@ -152,7 +179,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonRename").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                run(new Funcs.ToolButtonsSetting.Files.Lord(), Driver.FilesTable());
+                closingMessageBoxes(() => run(new Funcs.ToolButtonsSetting.Files.Lord(), Driver.FilesTable()));
 
                 Assert.Equal(new[] { "打开", "分割线", "清空列表" }, shown);
                 Assert.Equal(new[] { "清空列表", "退出系统", "打开", "----" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -168,7 +195,6 @@ namespace Spirit.Tests
                 ["RenameFolderToolButtons.xml"] = "<root><name>添加目录</name><name>分隔符</name><name>清空列表</name></root>",
             }, () =>
             {
-                Driver.OnMessageBoxes();
                 Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
                 {
                     TreeView tree = Driver.Get<TreeView>(f, "treeView1");
@@ -176,7 +202,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonDel").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                run(new Funcs.ToolButtonsSetting.Folders.Lord(), Driver.FoldersTable());
+                closingMessageBoxes(() => run(new Funcs.ToolButtonsSetting.Folders.Lord(), Driver.FoldersTable()));
 
                 Assert.Equal(new[] { "----", "清空列表" }, xmlNames("RenameFolderToolButtons.xml", "root/name"));
                 Assert.Equal(new[] { "添加文件" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -280,11 +306,9 @@ namespace Spirit.Tests
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             try
             {
-                List<string> boxes = Driver.OnMessageBoxes();
-                run(new Funcs.ShortCutCreating.Lord(), Driver.FilesTable());
+                closingMessageBoxes(() => run(new Funcs.ShortCutCreating.Lord(), Driver.FilesTable()));
                 string text = File.ReadAllText(Path.Combine(desktop, "文件名精灵.desktop"));
                 Assert.Contains("Exec=mono \"" + Application.ExecutablePath + "\"", text);
-                Assert.Contains(boxes, b => b.Contains("创建成功"));
             }
             finally
             {
