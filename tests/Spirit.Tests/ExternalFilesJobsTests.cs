@@ -21,15 +21,19 @@ namespace Spirit.Tests
     public class ExternalFilesJobsTests : IDisposable
     {
         private readonly List<Form> shown = new List<Form>();
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
+        /// <summary>Closes the message boxes of this test only (the timer ends with the test).</summary>
         public ExternalFilesJobsTests()
         {
-            Driver.OnMessageBoxes();
+            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            closer.Start();
         }
 
         /// <summary>Mono's finalizer fails on an undisposed dialog that had an owner: dispose the dialogs a test answered.</summary>
         public void Dispose()
         {
+            closer.Dispose();
             shown.ForEach(f => f.Dispose());
         }
 
