@@ -11,6 +11,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Spirit.Funcs;
+using Spirit.Model;
 using Xunit;
 
 namespace Spirit.Tests
@@ -44,6 +45,11 @@ namespace Spirit.Tests
                 shown.Add(f);
                 action(f);
             });
+        }
+
+        private static FuncsLord create(string name, RenameType renameType = RenameType.File)
+        {
+            return FuncsFactory.Create(name, renameType);
         }
 
         private static DataTable run(FuncsLord lord, DataTable table)
@@ -121,7 +127,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btn_OK").PerformClick();
             });
 
-            table = run(new Funcs.RenameByFolderName.Lord(), table);
+            table = run(create("文件夹名称转文件名称"), table);
 
             Assert.True(refused);
             Assert.Equal(new[] { "2024-05-20.doc", "2025-01-21.txt", "c.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
@@ -146,7 +152,7 @@ namespace Spirit.Tests
                 endThenClose(f, "thr");
             });
 
-            run(new Funcs.RenameByFileName.Lord(), table);
+            run(create("文件名称转文件夹名称"), table);
 
             Assert.True(refused);
             Assert.Equal(new[] { "log.txt", "乙/b-乙/b.doc", "甲/a-甲/a.txt" }, files(root));
@@ -159,7 +165,7 @@ namespace Spirit.Tests
             var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).ToArray());
             string names = Path.Combine(root, "names.txt");
             File.WriteAllLines(names, new[] { "甲", "", "乙.md" }, Encoding.GetEncoding("gb2312"));
-            var lord = new Funcs.NamesImporting.Lord();
+            var lord = create("导入名称");
             var button = (ToolStripDropDownButton)lord.GetToolButton();
             bool refused = false;
             onDialog<Tools.NamesImporting.FromText.Files.FrmCfg>(f =>
@@ -187,7 +193,7 @@ namespace Spirit.Tests
             var fileTable = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"));
             string xls = excel(Path.Combine(root, "names.xls"), new[] { "序号", "名称" }, new[] { "1", "新甲" }, new[] { "2", "新乙" });
             string xlsx = excel(Path.Combine(root, "names.xlsx"), new[] { "名称" }, new[] { "丙" }, new[] { "丁.md" });
-            var lord = new Funcs.NamesImporting.Lord();
+            var lord = create("导入名称");
             var menu = (ToolStripMenuItem)lord.GetMenuItem();
             lord.MenuItemDropDownOpening(Driver.ListFor(folders), new ToolStripStatusLabel(), ref folders);
             onDialog<Tools.NamesImporting.FromExcel.Folders.FrmCfg>(f =>
@@ -219,7 +225,7 @@ namespace Spirit.Tests
             var fileTable = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.doc"));
             string xls = Path.Combine(root, "folders.xls"), txt = Path.Combine(root, "files.txt");
 
-            var lord = new Funcs.NamesExporting.Lord(Model.RenameType.Folder);
+            var lord = create("导出名称", RenameType.Folder);
             var button = (ToolStripDropDownButton)lord.GetToolButton();
             run(lord, folders);
             onDialog<Tools.NamesExporting.Folders.FrmFileSaving>(f =>
@@ -230,7 +236,7 @@ namespace Spirit.Tests
             onFileDialog(xls);
             button.DropDownItems[0].PerformClick();
 
-            lord = new Funcs.NamesExporting.Lord(Model.RenameType.File);
+            lord = create("导出名称");
             button = (ToolStripDropDownButton)lord.GetToolButton();
             run(lord, fileTable);
             onDialog<Tools.NamesExporting.Files.FrmFileSaving>(f => Driver.Get<Button>(f, "btnOK").PerformClick());
@@ -250,7 +256,7 @@ namespace Spirit.Tests
             string txt = Path.Combine(root, "dirs.txt");
             File.WriteAllLines(txt, new[] { "一", "", "二/三" });
             string target = Path.Combine(root, "out");
-            var button = (ToolStripDropDownButton)new Funcs.BatchCreating.Lord().GetToolButton();
+            var button = (ToolStripDropDownButton)create("批量新建").GetToolButton();
 
             bool refused = false;
             onDialog<Funcs.BatchCreating.BatchCreatingFiles.FrmMain>(f =>
@@ -299,7 +305,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "buttonOk").PerformClick();
             });
 
-            table = run(new Funcs.CreatingFoldersByFileNames.Lord(), table);
+            table = run(create("根据文件创建文件夹"), table);
 
             Assert.Equal(new[] { "张三/张三\u00B7报告.txt", "无点/无点.txt", "李四/李四\u00B7合同.doc" }, files(root));
             Assert.Equal(Path.Combine(root, "张三", "张三\u00B7报告.txt"), table.Rows[0]["ColumnPathFile"]);
@@ -325,7 +331,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
 
-            run(new Funcs.FolderSplitting.Lord(), Driver.FilesTable());
+            run(create("文件夹拆分"), Driver.FilesTable());
 
             Assert.True(refused);
             Assert.Equal(new[] { "6.doc", "第1组/1.txt", "第1组/2.txt", "第2组/3.txt", "第2组/4.txt", "第3组/5.txt" }, files(root));
