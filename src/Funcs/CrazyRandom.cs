@@ -163,7 +163,7 @@ namespace Spirit.Funcs.CrazyRandom
 				string text = Path.Combine(Application.StartupPath, "可以使用的快捷键还有：F5（预览）、F6（执行操作）、Ctrl + Delete键（删除并排序）.txt");
 				if (!File.Exists(text))
 				{
-					FrmMain frmMain = new FrmMain();
+					using FrmMain frmMain = new FrmMain();
 					if (frmMain.ShowDialog() == DialogResult.OK && frmMain.DontShowItAgainNextTime)
 					{
 						File.WriteAllText(text, "");

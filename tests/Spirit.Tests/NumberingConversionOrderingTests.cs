@@ -199,7 +199,7 @@ namespace Spirit.Tests
                 var wait = new Timer { Interval = 50 };
                 wait.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name == "MessageBoxForm");
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => (Driver.Get<string>(b, "msgbox_text") ?? "").Contains("资源管理器"));
                     if (box != null)
                     {
                         wait.Dispose();
@@ -216,7 +216,7 @@ namespace Spirit.Tests
             var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
             Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
             Assert.Contains(refused, b => b.Contains("工作地址设置尚未正确指定有效目录名"));
-            Assert.Contains(done, b => b.Contains("修改日期"));
+            Assert.Contains(done, b => b.Contains("“修改日期”"));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Spirit.Funcs.SortByNumber
             }
 
             ConfigInfo configInfo = CfgsHelper.Get<ConfigInfo>(new ConfigInfo());
-            FrmCfg frmCfg = new FrmCfg(configInfo);
+            using FrmCfg frmCfg = new FrmCfg(configInfo);
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;

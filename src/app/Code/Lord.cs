@@ -28,7 +28,7 @@ namespace Spirit.Funcs.Number
                 return;
             }
 
-            FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
+            using FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;

@@ -37,7 +37,7 @@ namespace Spirit.Funcs.SimplifiedTraditional
                 return;
             }
 
-            FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
+            using FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -125,7 +125,8 @@ namespace Spirit.Funcs.SimplifiedTraditional
 
         private void btnCustom_Click(object sender, EventArgs e)
         {
-            new FrmCustom().ShowDialog(this);
+            using FrmCustom frmCustom = new FrmCustom();
+            frmCustom.ShowDialog(this);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

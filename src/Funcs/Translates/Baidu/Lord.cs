@@ -37,7 +37,7 @@ namespace Spirit.Funcs.Translates.Baidu
                 return;
             }
 
-            FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
+            using FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;

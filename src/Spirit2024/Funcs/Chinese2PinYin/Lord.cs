@@ -33,7 +33,7 @@ namespace Spirit.Funcs.Chinese2PinYin
 
             ConfigInfo config = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
 
-            FrmCfg wfrm = new FrmCfg(config);
+            using FrmCfg wfrm = new FrmCfg(config);
 
             if (wfrm.ShowDialog() != DialogResult.OK)
             {

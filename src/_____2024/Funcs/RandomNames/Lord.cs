@@ -35,7 +35,7 @@ namespace Spirit.Funcs.RandomNames
                 return;
             }
 
-            FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
+            using FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo()));
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;

@@ -42,7 +42,7 @@ namespace Spirit.Funcs.Number2Chinese
 			}
 			
 			ConfigInfo configInfo = CfgsHelper.Get<ConfigInfo>(new ConfigInfo());
-			FrmCfg frmCfg = new FrmCfg(configInfo);
+			using FrmCfg frmCfg = new FrmCfg(configInfo);
 			
 			if(frmCfg.ShowDialog() != DialogResult.OK){
 				return;

@@ -25,7 +25,7 @@ namespace Spirit.Funcs.SortByRandom
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
-            FrmMain frmMain = new FrmMain();
+            using FrmMain frmMain = new FrmMain();
             frmMain.ShowDialog();
         }
     }

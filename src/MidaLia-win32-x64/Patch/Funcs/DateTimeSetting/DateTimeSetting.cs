@@ -39,18 +39,16 @@ namespace Spirit.Funcs.DateTimeSetting
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             ConfigInfo cfg = CfgsHelper.Get(new ConfigInfo());
-            // 用后释放：Mono 在终结器中释放带 DateTimePicker 的窗体会出错
-            using (FrmCfg frm = new FrmCfg(cfg))
-            {
-                if (frm.ShowDialog() == DialogResult.OK)
-                {
-                    CfgsHelper.Save(frm.Config);
+            using FrmCfg frm = new FrmCfg(cfg);
 
-                    FrmRun frmRun = new FrmRun(dataTable, frm.Config);
-                    if (frmRun.ShowDialog() == DialogResult.OK)
-                    {
-                        MessageBox.Show(T.YouCanUseWindowsExplorerToViewItIfItNeeded, T.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    }
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                CfgsHelper.Save(frm.Config);
+
+                FrmRun frmRun = new FrmRun(dataTable, frm.Config);
+                if (frmRun.ShowDialog() == DialogResult.OK)
+                {
+                    MessageBox.Show(T.YouCanUseWindowsExplorerToViewItIfItNeeded, T.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
         }
