@@ -39,7 +39,7 @@ namespace Spirit.Funcs.DateTimeSetting
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             ConfigInfo cfg = CfgsHelper.Get(new ConfigInfo());
-            FrmCfg frm = new FrmCfg(cfg);
+            using FrmCfg frm = new FrmCfg(cfg);
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
