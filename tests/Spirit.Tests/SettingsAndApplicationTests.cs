@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Spirit.Forms;
 using Spirit.Funcs;
 using Spirit.Model;
 using Spirit.Utils.Common;
@@ -21,9 +22,10 @@ namespace Spirit.Tests
     {
         private static readonly string startup = Application.StartupPath;
 
-        private static DataTable run(FuncsLord lord, DataTable table)
+        /// <summary>Runs the function of that name, as the window of the table's type creates it, on the table.</summary>
+        private static DataTable run(string name, DataTable table)
         {
-            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            FuncsFactory.Create(name, RenameHelper.GetRenameType(table)).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
             return table;
         }
 
@@ -122,7 +124,7 @@ namespace Spirit.Tests
             };
             timer.Start();
             DataTable table = Driver.FilesTable();
-            new Funcs.BackgroundSetting.Lord().Run(listView, new ToolStripStatusLabel(), ref table);
+            FuncsFactory.Create("当前软件界面颜色设置", RenameType.File).Run(listView, new ToolStripStatusLabel(), ref table);
 
             var config = CfgsHelper.Get(new Funcs.BackgroundSetting.ConfigInfo());
             Assert.Equal(chosen.ToArgb(), config.FileColor.ToArgb());
@@ -147,7 +149,7 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "C_rbtn_OpenFile").Checked = true;
                 Driver.Get<Button>(f, "btnSaveConfig").PerformClick();
             });
-            run(new Funcs.DoubleClickSetting.Lord(), Driver.FilesTable());
+            run("双击列表设置", Driver.FilesTable());
 
             var config = CfgsHelper.Get(new Funcs.DoubleClickSetting.ConfigInfo());
             Assert.True(config.Open);
@@ -179,7 +181,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonRename").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                closingMessageBoxes(() => run(new Funcs.ToolButtonsSetting.Files.Lord(), Driver.FilesTable()));
+                closingMessageBoxes(() => run("文件工具栏按钮设置", Driver.FilesTable()));
 
                 Assert.Equal(new[] { "打开", "分割线", "清空列表" }, shown);
                 Assert.Equal(new[] { "清空列表", "退出系统", "打开", "----" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -202,7 +204,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonDel").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                closingMessageBoxes(() => run(new Funcs.ToolButtonsSetting.Folders.Lord(), Driver.FoldersTable()));
+                closingMessageBoxes(() => run("文件夹工具栏按钮设置", Driver.FoldersTable()));
 
                 Assert.Equal(new[] { "----", "清空列表" }, xmlNames("RenameFolderToolButtons.xml", "root/name"));
                 Assert.Equal(new[] { "添加文件" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -218,7 +220,7 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rdb2").Checked = true;
                 Driver.Get<Button>(f, "btn_save").PerformClick();
             });
-            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            run("软件启动设置", Driver.FilesTable());
             var config = CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo());
             Assert.True(config.FolderModel && !config.FileModel && !config.ShowOption);
 
@@ -231,7 +233,7 @@ namespace Spirit.Tests
                 closed = f.DialogResult == DialogResult.Cancel;
                 if (!closed) f.Close();
             });
-            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            run("软件启动设置", Driver.FilesTable());
             Assert.True(shownSaved);
             Assert.True(closed);
             Assert.True(CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo()).FolderModel);
@@ -265,7 +267,7 @@ namespace Spirit.Tests
         {
             bool shown = false;
             Driver.OnDialog<Funcs.ContactUs.FrmMain>(f => { shown = true; Driver.Get<Button>(f, "btnOK").PerformClick(); });
-            run(new Funcs.PluginsCustomize.Lord(), Driver.FilesTable());
+            run("功能定制", Driver.FilesTable());
             Assert.True(shown);
         }
 
@@ -279,14 +281,14 @@ namespace Spirit.Tests
                     .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
                 f.Close();
             });
-            run(new Funcs.ContactUs.Lord(), Driver.FilesTable());
+            run("联系客服", Driver.FilesTable());
             Assert.True(shellLogGets("xdg-open mailto:contact@tools.example"));
         }
 
         [Fact]
         public void OfficialWebsiteHandsTheHomePageToTheShell()
         {
-            run(new Funcs.OfficialWebsite.Lord(), Driver.FilesTable());
+            run("官方网站", Driver.FilesTable());
             Assert.True(shellLogGets("xdg-open http://software.example"));
         }
 
@@ -295,7 +297,7 @@ namespace Spirit.Tests
         {
             string text = null;
             Driver.OnDialog<Funcs.Sponsor.FrmMain>(f => { text = f.Text; f.Close(); });
-            run(new Funcs.Sponsor.Lord(), Driver.FilesTable());
+            run("捐赠赞助", Driver.FilesTable());
             Assert.Equal("捐赠赞助支持本软件", text);
         }
 
@@ -306,7 +308,7 @@ namespace Spirit.Tests
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             try
             {
-                closingMessageBoxes(() => run(new Funcs.ShortCutCreating.Lord(), Driver.FilesTable()));
+                closingMessageBoxes(() => run("创建桌面快捷方式", Driver.FilesTable()));
                 string text = File.ReadAllText(Path.Combine(desktop, "文件名精灵.desktop"));
                 Assert.Contains("Exec=mono \"" + Application.ExecutablePath + "\"", text);
             }
@@ -316,38 +318,61 @@ namespace Spirit.Tests
             }
         }
 
+        private class Window : FrmRenameFiles
+        {
+            public DataTable Add(params string[] paths)
+            {
+                addToListView(paths);
+                return _dataTable;
+            }
+        }
+
+        private static string[] newNames(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
+        }
+
         [Fact]
-        public void PluginsFromThePluginsFolderEditTheList()
+        public void PluginMenuItemNumbersTheListAndOtherNamesComeFromRenamedllFiles()
         {
             string plugins = Path.Combine(startup, "Plugins");
             string dll = Path.Combine(startup, "NumberingPlugin.dll");
             Directory.CreateDirectory(plugins);
+            File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
+            var window = new Window();
             try
             {
                 File.Copy(dll, Path.Combine(plugins, "NumberingPlugin.dll"), true);
                 File.WriteAllText(Path.Combine(plugins, "order.txt"), "NumberingPlugin\n");
-                var found = PluginsFactory.Create(RenameType.File);
-                Assert.Equal(new[] { "序号前缀" }, found.Select(p => p.GetMenuItemText()));
-
+                window.Show();
                 string folder = Driver.NewFolder("x.txt", "y.txt");
-                DataTable table = Driver.FilesTable(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));
-                var status = new ToolStripStatusLabel();
-                found[0].Edit(Driver.ListFor(table), status, ref table);
-                Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
+                DataTable table = window.Add(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));
+                Driver.Get<ToolStripMenuItem>(window, "pluginMenu").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "序号前缀").PerformClick();
+                Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, newNames(table));
 
-                // 其他名称由 Plugins/<名称>.renamedll 提供
+                // 工厂不认识的名称由 Plugins/<名称>.renamedll 提供
                 File.Copy(dll, Path.Combine(plugins, "序号前缀.renamedll"), true);
-                bool exists = true;
-                var lord = new Funcs.Plugins.Lord("序号前缀", ref exists);
-                Assert.True(exists);
-                Assert.Equal(new[] { "01_01_x.txt", "02_02_y.txt" }, run(lord, table).Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
-                new Funcs.Plugins.Lord("没有的插件", ref exists);
-                Assert.False(exists);
+                Assert.Equal(new[] { "01_01_x.txt", "02_02_y.txt" }, newNames(run("序号前缀", table)));
+                Assert.Null(FuncsFactory.Create("没有的插件", RenameType.File));
             }
             finally
             {
+                window.Hide();
                 Directory.Delete(plugins, true);
             }
+        }
+
+        [Fact]
+        public void SwitchSoftwareShowsTheOtherWindow()
+        {
+            File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
+            run("切换界面", Driver.FilesTable());
+            Assert.True(FrmRenameFolders.Instance.Visible);
+            FrmRenameFolders.Instance.Hide();
+
+            run("切换界面", Driver.FoldersTable());
+            Assert.True(FrmRenameFiles.Instance.Visible);
+            FrmRenameFiles.Instance.Hide();
         }
 
         [Fact]
