@@ -378,6 +378,11 @@ namespace Spirit.Tests
         [Fact]
         public void UpgradeCheckingReadsTheServersAnswer()
         {
+            // 已显示的文件窗口的检测线程先结束，免得它们也问到这个服务
+            foreach (FrmRenameFiles window in Application.OpenForms.OfType<FrmRenameFiles>().ToList())
+            {
+                Driver.Get<Thread>(window, "_thread_update_check")?.Join();
+            }
             var server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(startup, "../../../../../stubs/UpgradeServer/upgrade_server.py") + "\" 1.2.0 1.1.0 --port 0")
             {
                 UseShellExecute = false,

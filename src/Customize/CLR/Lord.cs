@@ -20,6 +20,7 @@ namespace Spirit.Funcs.PluginsCustomize
             ShortCut = "Alt + C";
             RenameModel = RenameModel.Both;
             IsTool = true;
+            DataRequired = false;
         }
         #endregion
 

@@ -19,6 +19,7 @@ namespace Spirit.Funcs.StartupSetting
             IsTool = true;
             this.RenameModel = RenameModel.Both;
             Suffix = string.Empty;
+            DataRequired = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
