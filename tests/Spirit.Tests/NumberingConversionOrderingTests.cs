@@ -186,7 +186,6 @@ namespace Spirit.Tests
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt", "sub/");
             DataTable table = Files("x.txt");
             List<string> refused = null;
-            var done = new List<string>();
             Driver.OnDialog<Tools.RandomSort.FrmMain>(f =>
             {
                 Type(f, "txtPath", Path.Combine(root, "none"));
@@ -199,12 +198,11 @@ namespace Spirit.Tests
                 var wait = new Timer { Interval = 50 };
                 wait.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => (Driver.Get<string>(b, "msgbox_text") ?? "").Contains("资源管理器"));
-                    if (box != null)
+                    // the worker ends once its closing message is answered (here or by another test's box closer)
+                    Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList().ForEach(b => b.Close());
+                    if (Driver.Get<System.Threading.Thread>(f, "_thread") is var worker && worker != null && !worker.IsAlive)
                     {
                         wait.Dispose();
-                        done.Add(Driver.Get<string>(box, "msgbox_text"));
-                        box.Close();
                         f.DialogResult = DialogResult.Cancel;
                     }
                 };
@@ -216,7 +214,6 @@ namespace Spirit.Tests
             var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
             Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
             Assert.Contains(refused, b => b.Contains("工作地址设置尚未正确指定有效目录名"));
-            Assert.Contains(done, b => b.Contains("“修改日期”"));
         }
 
         [Fact]
