@@ -114,7 +114,7 @@ namespace Spirit.Funcs.RandomNames
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(140, 14);
             this.label7.TabIndex = 24;
-            this.label7.Text = "格式[0]：原文件名+随机字符";
+            this.label7.Text = "格式[1]：随机字符+原文件名";
             this.txtRandomAndNewName.Location = new System.Drawing.Point(179, 94);
             this.txtRandomAndNewName.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.txtRandomAndNewName.Name = "txtRandomAndNewName";
@@ -131,7 +131,7 @@ namespace Spirit.Funcs.RandomNames
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(140, 14);
             this.label3.TabIndex = 21;
-            this.label3.Text = "格式[1]：随机字符+原文件名";
+            this.label3.Text = "格式[0]：原文件名+随机字符";
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(349, 63);
             this.label2.Name = "label2";
