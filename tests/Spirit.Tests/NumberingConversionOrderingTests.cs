@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 using Xunit;
 
 namespace Spirit.Tests
@@ -33,6 +34,12 @@ namespace Spirit.Tests
         {
             lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
             return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
+        }
+
+        /// <summary>The job as the window creates it from its name.</summary>
+        private static FuncsLord Lord(string name, RenameType renameType = RenameType.File)
+        {
+            return FuncsFactory.Create(name, renameType);
         }
 
         private static void NoConfig<T>()
@@ -84,7 +91,7 @@ namespace Spirit.Tests
                 Type(f, "txtCustom", "[原名]-第{0}集");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Run(new Funcs.Number.Lord(), ref table));
+            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Run(Lord("数字编号"), ref table));
             Assert.Contains(boxes, b => b.Contains("请输入要替换的编号"));
         }
 
@@ -94,11 +101,11 @@ namespace Spirit.Tests
             NoConfig<Funcs.Number2Chinese.ConfigInfo>();
             DataTable files = Files("第12集.txt", "版本1.2.3.txt", "第0话.txt");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));
-            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt" }, Run(new Funcs.Number2Chinese.Lord(), ref files));
+            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt" }, Run(Lord("数字转中文"), ref files));
 
             DataTable folders = Folders("2024.05", "卷-3");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));
-            Assert.Equal(new[] { "二〇二四.〇五", "卷负三" }, Run(new Funcs.Number2Chinese.Lord(), ref folders));
+            Assert.Equal(new[] { "二〇二四.〇五", "卷负三" }, Run(Lord("数字转中文", RenameType.Folder), ref folders));
         }
 
         [Fact]
@@ -111,7 +118,7 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "checkSeparateWithSpace").Checked = true;
                 Click(f, "buttonOK");
             });
-            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Run(new Funcs.Chinese2PinYin.Lord(), ref table));
+            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Run(Lord("汉字转拼音"), ref table));
         }
 
         [Fact]
@@ -124,14 +131,14 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rbtnToSimplified").Checked = true;
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "乾隆与电脑.txt", "软体.doc" }, Run(new Funcs.SimplifiedTraditional.Lord(), ref table));
+            Assert.Equal(new[] { "乾隆与电脑.txt", "软体.doc" }, Run(Lord("繁简转换"), ref table));
 
             Driver.OnDialog<Funcs.SimplifiedTraditional.FrmCfg>(f =>
             {
                 Driver.Get<RadioButton>(f, "rbtnToTraditional").Checked = true;
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "乾隆與電腦.txt", "軟體.doc" }, Run(new Funcs.SimplifiedTraditional.Lord(), ref table));
+            Assert.Equal(new[] { "乾隆與電腦.txt", "軟體.doc" }, Run(Lord("繁简转换"), ref table));
         }
 
         [Fact]
@@ -153,7 +160,7 @@ namespace Spirit.Tests
                 Type(f, "txtMinMax", "4");
                 Click(f, "btnOk");
             });
-            string[] names = Run(new Funcs.RandomNames.Lord(), ref table);
+            string[] names = Run(Lord("随机命名"), ref table);
             Assert.All(names.Zip(new[] { "a", "b", "c" }, (n, o) => Regex.IsMatch(n, "^" + o + @"\d{4}\.txt$")), Assert.True);
             Assert.Contains(boxes, b => b.Contains("左值要比右值小"));
         }
@@ -165,7 +172,7 @@ namespace Spirit.Tests
             ListView list = Driver.ListFor(one);
             List<string> boxes = NextBox(list);
             DataTable same = one;
-            new Funcs.CrazyRandom.Lord().Run(list, new ToolStripStatusLabel(), ref same);
+            Lord("疯狂乱序").Run(list, new ToolStripStatusLabel(), ref same);
             Assert.Contains(boxes, b => b.Contains("只有一行数据"));
 
             string[] names = Enumerable.Range(1, 12).Select(i => i + ".txt").ToArray();
@@ -175,7 +182,7 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "checkBox1").Checked = true;
                 Click(f, "button1");
             });
-            string[] order = Run(new Funcs.CrazyRandom.Lord(), ref table);
+            string[] order = Run(Lord("疯狂乱序"), ref table);
             Assert.NotEqual(names, order);
             Assert.Equal(names.OrderBy(n => n), order.OrderBy(n => n));
         }
@@ -209,7 +216,7 @@ namespace Spirit.Tests
                 wait.Start();
                 Click(f, "btn开始");
             });
-            Run(new Funcs.SortByRandom.Lord(), ref table);
+            Run(Lord("随机排序"), ref table);
 
             var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
             Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
@@ -228,7 +235,7 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "chkWithDecimal").Checked = true;
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Run(new Funcs.SortByNumber.Lord(), ref table));
+            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Run(Lord("数字排序"), ref table));
         }
 
         [Fact]
@@ -256,7 +263,7 @@ namespace Spirit.Tests
                     Driver.Get<DateTimePicker>(f, "dtpLastWriteTimeDate").Value = when;
                     Click(f, "btnOK");
                 });
-                Run(new Funcs.DateTimeSetting.Lord(), ref t);
+                Run(Lord("修改时间"), ref t);
             }
             closer.Dispose();
             Assert.All(files.Rows.Cast<DataRow>(), r => Assert.Equal(when, File.GetLastWriteTime((string)r["ColumnPathFile"])));
@@ -292,7 +299,7 @@ namespace Spirit.Tests
                     Driver.Get<ComboBox>(f, "cboTo").Text = "en";
                     Click(f, "btnOK");
                 });
-                Assert.Equal(new[] { "my photo.jpg", "travel 2024.txt" }, Run(new Funcs.Translates.Baidu.Lord(), ref table));
+                Assert.Equal(new[] { "my photo.jpg", "travel 2024.txt" }, Run(Lord("自动翻译"), ref table));
                 Assert.Contains(boxes, b => b.Contains("请填写服务地址"));
             }
             finally
