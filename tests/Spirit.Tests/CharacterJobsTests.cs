@@ -146,14 +146,14 @@ namespace Spirit.Tests
         }
 
         [Fact]
-        public void QuickDeleteSubMenuDeletesDigits()
+        public void QuickDeleteToolButtonDeletesDigits()
         {
             var lord = new Funcs.CharactersQuickDelete.Lord();
+            var button = (ToolStripDropDownButton)lord.GetToolButton();
+            Assert.Equal("快速删除", button.Text);
             var table = Files(Names);
-            var top = (ToolStripMenuItem)lord.GetMenuItem();
-            Assert.Equal("快速删除", top.Text);
-            lord.MenuItemDropDownOpening(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
-            var digits = top.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "数字");
+            Run(lord, table);
+            var digits = button.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "数字");
             digits.DropDownItems[0].PerformClick();
             Assert.Equal(new[] { "报告 a.txt", "Read me", "A版[初稿]-.md" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
         }

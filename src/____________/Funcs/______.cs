@@ -63,6 +63,23 @@ namespace Spirit.Funcs.CharactersQuickDelete
             return top;
         }
 
+        /// <summary>
+        /// 工具栏按钮：下拉出与菜单相同的子项
+        /// </summary>
+        public override ToolStripItem GetToolButton()
+        {
+            if (string.IsNullOrEmpty(ButtonText))
+                return new ToolStripSeparator();
+
+            var button = new ToolStripDropDownButton(ButtonText, Images.ImagesFactory.GetImage(ImageKey)) { Tag = this };
+            button.TextImageRelation = TextImageRelation.ImageAboveText;
+            var menuItem = (ToolStripMenuItem)GetMenuItem();
+            var items = new ToolStripItem[menuItem.DropDownItems.Count];
+            menuItem.DropDownItems.CopyTo(items, 0);
+            button.DropDownItems.AddRange(items);
+            return button;
+        }
+
         private void DoRegex(object sender, EventArgs e)
         {
             var toolStripMenuItem = sender as ToolStripMenuItem;
