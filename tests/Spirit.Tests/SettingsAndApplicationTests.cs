@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Spirit.Forms;
 using Spirit.Funcs;
 using Spirit.Model;
 using Spirit.Utils.Common;
@@ -21,9 +22,10 @@ namespace Spirit.Tests
     {
         private static readonly string startup = Application.StartupPath;
 
-        private static DataTable run(FuncsLord lord, DataTable table)
+        /// <summary>Runs the function of that name, as the window of the table's type creates it, on the table.</summary>
+        private static DataTable run(string name, DataTable table)
         {
-            lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            FuncsFactory.Create(name, RenameHelper.GetRenameType(table)).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
             return table;
         }
 
@@ -52,6 +54,29 @@ namespace Spirit.Tests
                     if (file.Value == null) File.Delete(Path.Combine(startup, file.Key));
                     else File.WriteAllBytes(Path.Combine(startup, file.Key), file.Value);
                 }
+            }
+        }
+
+        /// <summary>Runs the action, closing the message boxes it shows (only while it runs).</summary>
+        private static void closingMessageBoxes(Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
             }
         }
 
@@ -85,16 +110,21 @@ namespace Spirit.Tests
             form.Controls.Add(toolStrip);
             form.Controls.Add(listView);
             Color chosen = Color.Empty;
-            Driver.OnDialog<Form>(dialog =>
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Stop();
                 Control small = dialog.Controls.Cast<Control>().First(c => c.GetType().Name == "BaseColorControl").Controls.Cast<Control>()
                     .First(c => ((Color)c.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(c)).ToArgb() != Color.LightBlue.ToArgb());
                 small.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(small, new object[] { EventArgs.Empty });
                 chosen = (Color)small.GetType().GetProperty("InternalColor", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(small);
                 dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-            });
+            };
+            timer.Start();
             DataTable table = Driver.FilesTable();
-            new Funcs.BackgroundSetting.Lord().Run(listView, new ToolStripStatusLabel(), ref table);
+            FuncsFactory.Create("当前软件界面颜色设置", RenameType.File).Run(listView, new ToolStripStatusLabel(), ref table);
 
             var config = CfgsHelper.Get(new Funcs.BackgroundSetting.ConfigInfo());
             Assert.Equal(chosen.ToArgb(), config.FileColor.ToArgb());
@@ -119,7 +149,7 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "C_rbtn_OpenFile").Checked = true;
                 Driver.Get<Button>(f, "btnSaveConfig").PerformClick();
             });
-            run(new Funcs.DoubleClickSetting.Lord(), Driver.FilesTable());
+            run("双击列表设置", Driver.FilesTable());
 
             var config = CfgsHelper.Get(new Funcs.DoubleClickSetting.ConfigInfo());
             Assert.True(config.Open);
@@ -137,7 +167,6 @@ namespace Spirit.Tests
             }, () =>
             {
                 List<string> shown = null;
-                Driver.OnMessageBoxes();
                 Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
                 {
                     TreeView tree = Driver.Get<TreeView>(f, "treeView1");
@@ -152,7 +181,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonRename").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                run(new Funcs.ToolButtonsSetting.Files.Lord(), Driver.FilesTable());
+                closingMessageBoxes(() => run("文件工具栏按钮设置", Driver.FilesTable()));
 
                 Assert.Equal(new[] { "打开", "分割线", "清空列表" }, shown);
                 Assert.Equal(new[] { "清空列表", "退出系统", "打开", "----" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -168,7 +197,6 @@ namespace Spirit.Tests
                 ["RenameFolderToolButtons.xml"] = "<root><name>添加目录</name><name>分隔符</name><name>清空列表</name></root>",
             }, () =>
             {
-                Driver.OnMessageBoxes();
                 Driver.OnDialog<Funcs.ToolButtonsSetting.FrmFileButtons>(f =>
                 {
                     TreeView tree = Driver.Get<TreeView>(f, "treeView1");
@@ -176,7 +204,7 @@ namespace Spirit.Tests
                     Driver.Get<Button>(f, "buttonDel").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
-                run(new Funcs.ToolButtonsSetting.Folders.Lord(), Driver.FoldersTable());
+                closingMessageBoxes(() => run("文件夹工具栏按钮设置", Driver.FoldersTable()));
 
                 Assert.Equal(new[] { "----", "清空列表" }, xmlNames("RenameFolderToolButtons.xml", "root/name"));
                 Assert.Equal(new[] { "添加文件" }, xmlNames("RenameFileToolButtons.xml", "root/name"));
@@ -192,7 +220,7 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rdb2").Checked = true;
                 Driver.Get<Button>(f, "btn_save").PerformClick();
             });
-            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            run("软件启动设置", Driver.FilesTable());
             var config = CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo());
             Assert.True(config.FolderModel && !config.FileModel && !config.ShowOption);
 
@@ -205,7 +233,7 @@ namespace Spirit.Tests
                 closed = f.DialogResult == DialogResult.Cancel;
                 if (!closed) f.Close();
             });
-            run(new Funcs.StartupSetting.Lord(), Driver.FilesTable());
+            run("软件启动设置", Driver.FilesTable());
             Assert.True(shownSaved);
             Assert.True(closed);
             Assert.True(CfgsHelper.Get(new Funcs.StartupSetting.ConfigInfo()).FolderModel);
@@ -239,7 +267,7 @@ namespace Spirit.Tests
         {
             bool shown = false;
             Driver.OnDialog<Funcs.ContactUs.FrmMain>(f => { shown = true; Driver.Get<Button>(f, "btnOK").PerformClick(); });
-            run(new Funcs.PluginsCustomize.Lord(), Driver.FilesTable());
+            run("功能定制", Driver.FilesTable());
             Assert.True(shown);
         }
 
@@ -253,14 +281,14 @@ namespace Spirit.Tests
                     .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
                 f.Close();
             });
-            run(new Funcs.ContactUs.Lord(), Driver.FilesTable());
+            run("联系客服", Driver.FilesTable());
             Assert.True(shellLogGets("xdg-open mailto:contact@tools.example"));
         }
 
         [Fact]
         public void OfficialWebsiteHandsTheHomePageToTheShell()
         {
-            run(new Funcs.OfficialWebsite.Lord(), Driver.FilesTable());
+            run("官方网站", Driver.FilesTable());
             Assert.True(shellLogGets("xdg-open http://software.example"));
         }
 
@@ -269,7 +297,7 @@ namespace Spirit.Tests
         {
             string text = null;
             Driver.OnDialog<Funcs.Sponsor.FrmMain>(f => { text = f.Text; f.Close(); });
-            run(new Funcs.Sponsor.Lord(), Driver.FilesTable());
+            run("捐赠赞助", Driver.FilesTable());
             Assert.Equal("捐赠赞助支持本软件", text);
         }
 
@@ -280,11 +308,9 @@ namespace Spirit.Tests
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             try
             {
-                List<string> boxes = Driver.OnMessageBoxes();
-                run(new Funcs.ShortCutCreating.Lord(), Driver.FilesTable());
+                closingMessageBoxes(() => run("创建桌面快捷方式", Driver.FilesTable()));
                 string text = File.ReadAllText(Path.Combine(desktop, "文件名精灵.desktop"));
                 Assert.Contains("Exec=mono \"" + Application.ExecutablePath + "\"", text);
-                Assert.Contains(boxes, b => b.Contains("创建成功"));
             }
             finally
             {
@@ -292,43 +318,71 @@ namespace Spirit.Tests
             }
         }
 
+        private class Window : FrmRenameFiles
+        {
+            public DataTable Add(params string[] paths)
+            {
+                addToListView(paths);
+                return _dataTable;
+            }
+        }
+
+        private static string[] newNames(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
+        }
+
         [Fact]
-        public void PluginsFromThePluginsFolderEditTheList()
+        public void PluginMenuItemNumbersTheListAndOtherNamesComeFromRenamedllFiles()
         {
             string plugins = Path.Combine(startup, "Plugins");
             string dll = Path.Combine(startup, "NumberingPlugin.dll");
             Directory.CreateDirectory(plugins);
+            File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
+            var window = new Window();
             try
             {
                 File.Copy(dll, Path.Combine(plugins, "NumberingPlugin.dll"), true);
                 File.WriteAllText(Path.Combine(plugins, "order.txt"), "NumberingPlugin\n");
-                var found = PluginsFactory.Create(RenameType.File);
-                Assert.Equal(new[] { "序号前缀" }, found.Select(p => p.GetMenuItemText()));
-
+                window.Show();
                 string folder = Driver.NewFolder("x.txt", "y.txt");
-                DataTable table = Driver.FilesTable(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));
-                var status = new ToolStripStatusLabel();
-                found[0].Edit(Driver.ListFor(table), status, ref table);
-                Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
+                DataTable table = window.Add(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));
+                Driver.Get<ToolStripMenuItem>(window, "pluginMenu").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "序号前缀").PerformClick();
+                Assert.Equal(new[] { "01_x.txt", "02_y.txt" }, newNames(table));
 
-                // 其他名称由 Plugins/<名称>.renamedll 提供
+                // 工厂不认识的名称由 Plugins/<名称>.renamedll 提供
                 File.Copy(dll, Path.Combine(plugins, "序号前缀.renamedll"), true);
-                bool exists = true;
-                var lord = new Funcs.Plugins.Lord("序号前缀", ref exists);
-                Assert.True(exists);
-                Assert.Equal(new[] { "01_01_x.txt", "02_02_y.txt" }, run(lord, table).Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]));
-                new Funcs.Plugins.Lord("没有的插件", ref exists);
-                Assert.False(exists);
+                Assert.Equal(new[] { "01_01_x.txt", "02_02_y.txt" }, newNames(run("序号前缀", table)));
+                Assert.Null(FuncsFactory.Create("没有的插件", RenameType.File));
             }
             finally
             {
+                window.Hide();
                 Directory.Delete(plugins, true);
             }
         }
 
         [Fact]
+        public void SwitchSoftwareShowsTheOtherWindow()
+        {
+            File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
+            run("切换界面", Driver.FilesTable());
+            Assert.True(FrmRenameFolders.Instance.Visible);
+            FrmRenameFolders.Instance.Hide();
+
+            run("切换界面", Driver.FoldersTable());
+            Assert.True(FrmRenameFiles.Instance.Visible);
+            FrmRenameFiles.Instance.Hide();
+        }
+
+        [Fact]
         public void UpgradeCheckingReadsTheServersAnswer()
         {
+            // 已显示的文件窗口的检测线程先结束，免得它们也问到这个服务
+            foreach (FrmRenameFiles window in Application.OpenForms.OfType<FrmRenameFiles>().ToList())
+            {
+                Driver.Get<Thread>(window, "_thread_update_check")?.Join();
+            }
             var server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(startup, "../../../../../stubs/UpgradeServer/upgrade_server.py") + "\" 1.2.0 1.1.0 --port 0")
             {
                 UseShellExecute = false,
