@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 using Xunit;
 
 namespace Spirit.Tests
@@ -56,7 +57,7 @@ namespace Spirit.Tests
             table.Rows[0]["ColumnFileNameTrim"] = "第一/章12.txt";
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "第一章12.txt", "abc" }, run(new Funcs.CharactersInvalid.Lord(), ref table));
+                Assert.Equal(new[] { "第一章12.txt", "abc" }, run(FuncsFactory.Create("一键删除无效字符", RenameType.File), ref table));
             }
         }
 
@@ -64,9 +65,9 @@ namespace Spirit.Tests
         public void CharactersReverseKeepsTheExtensionOfFilesOnly()
         {
             DataTable table = files("第一章12.txt", "abc");
-            Assert.Equal(new[] { "21章一第.txt", "cba" }, run(new Funcs.CharactersReverse.Lord(), ref table));
+            Assert.Equal(new[] { "21章一第.txt", "cba" }, run(FuncsFactory.Create("字符反转", RenameType.File), ref table));
             DataTable folders = Driver.FoldersTable(Path.Combine(Driver.NewFolder("ab.cd/"), "ab.cd"));
-            Assert.Equal(new[] { "dc.ba" }, run(new Funcs.CharactersReverse.Lord(), ref folders));
+            Assert.Equal(new[] { "dc.ba" }, run(FuncsFactory.Create("字符反转", RenameType.Folder), ref folders));
         }
 
         [Fact]
@@ -78,14 +79,14 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtPattern").Text = "{<d2>}{<h>}-{<w>}{}";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "22第一章-abc第一章.txt", "-xx" }, run(new Funcs.CharactersRearrange.Lord(), ref table));
+            Assert.Equal(new[] { "22第一章-abc第一章.txt", "-xx" }, run(FuncsFactory.Create("字符重排", RenameType.File), ref table));
         }
 
         [Fact]
         public void CharactersQuickExchangeSwapsTheTwoRunsFromTheToolbar()
         {
             DataTable table = files("第一章12.txt", "abc12", "12abc");
-            var lord = new Funcs.CharactersQuickExchange.Lord();
+            var lord = FuncsFactory.Create("快速交换字符", RenameType.File);
             ToolStripItem button = lord.GetToolButton();
             run(lord, ref table);
             click(button, "汉字数字 → 数字汉字");
@@ -110,7 +111,7 @@ namespace Spirit.Tests
             });
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "新_第一章12_v2.txt", "新_abc_v2" }, run(new Funcs.PrefixSuffix.Lord(), ref table));
+                Assert.Equal(new[] { "新_第一章12_v2.txt", "新_abc_v2" }, run(FuncsFactory.Create("前缀后缀", RenameType.File), ref table));
             }
             Assert.True(refused);
         }
@@ -131,7 +132,7 @@ namespace Spirit.Tests
             });
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "第一-章-12.t_t", "abc-DEF" }, run(new Funcs.SeparatorRenaming.Lord(), ref table));
+                Assert.Equal(new[] { "第一-章-12.t_t", "abc-DEF" }, run(FuncsFactory.Create("分隔符改名", RenameType.File), ref table));
             }
             Assert.True(refused);
         }
@@ -152,7 +153,7 @@ namespace Spirit.Tests
             });
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(new Funcs.IntervalInsertion.Lord(), ref table));
+                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(FuncsFactory.Create("间隔插入字符", RenameType.File), ref table));
             }
             Assert.True(refused);
         }
@@ -161,7 +162,7 @@ namespace Spirit.Tests
         public void FirstLetterChangingWorksFromTheToolbar()
         {
             DataTable table = files("hello.txt", "abc_DEF", "第一章12.txt");
-            var lord = new Funcs.FirstLetterChanging.Lord();
+            var lord = FuncsFactory.Create("首字符大小写", RenameType.File);
             ToolStripItem button = lord.GetToolButton();
             run(lord, ref table);
             click(button, "首字符大写");
@@ -178,7 +179,7 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rbtnELowercase").Checked = true;
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, run(new Funcs.UppercaseLowercase.Lord(), ref table));
+            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, run(FuncsFactory.Create("大写小写", RenameType.File), ref table));
         }
 
         [Fact]
@@ -192,7 +193,7 @@ namespace Spirit.Tests
                 f.txtNewExt.Text = "md";
                 Driver.Get<Button>(f, "btnSure").PerformClick();
             });
-            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, run(new Funcs.Extention.Lord(), ref table));
+            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, run(FuncsFactory.Create("扩展名称", RenameType.File), ref table));
         }
     }
 }

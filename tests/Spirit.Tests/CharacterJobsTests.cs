@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 using Xunit;
 
 namespace Spirit.Tests
@@ -73,7 +74,7 @@ namespace Spirit.Tests
                 Check(f, "chbRegex", false);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(new Funcs.CharactersReplace.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -90,7 +91,7 @@ namespace Spirit.Tests
                 Set(f, "txtIndexFront", "2");
                 Click(f, "btnSelect");
             });
-            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(new Funcs.CharactersInsert.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -107,7 +108,7 @@ namespace Spirit.Tests
                 Set(f, "txtCountBack", "2");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(new Funcs.CharactersDelete.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(FuncsFactory.Create("删除字符", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -125,7 +126,7 @@ namespace Spirit.Tests
                 Check(f, "chbDelSelf", true);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(new Funcs.CharactersDeletePlus.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(FuncsFactory.Create("增强删除字符", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -148,7 +149,7 @@ namespace Spirit.Tests
         [Fact]
         public void QuickDeleteToolButtonDeletesDigits()
         {
-            var lord = new Funcs.CharactersQuickDelete.Lord();
+            var lord = FuncsFactory.Create("快速删除", RenameType.File);
             var button = (ToolStripDropDownButton)lord.GetToolButton();
             Assert.Equal("快速删除", button.Text);
             var table = Files(Names);
@@ -174,7 +175,7 @@ namespace Spirit.Tests
                 Set(f, "txtextra", "[]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(new Funcs.CharactersQuickKeep.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(FuncsFactory.Create("快速保留字符", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -191,7 +192,7 @@ namespace Spirit.Tests
                 Set(f, "txtMiddleEnd", "]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(new Funcs.CharactersMidReplace.Lord(), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(FuncsFactory.Create("中间替换", RenameType.File), Files(Names)));
             Assert.True(refused);
         }
 
@@ -206,10 +207,10 @@ namespace Spirit.Tests
                 Set(f, "TXTPatterns", "报告★Report\r\n \r\n\r\na★A");
                 Click(f, "btnOk");
             });
-            Assert.Equal(new[] { "ReportA.txt", "ReAdme", "A版[初稿]-2024.md" }, Run(new Funcs.CharactersBatchReplace.Lord(), Files(Names)));
+            Assert.Equal(new[] { "ReportA.txt", "ReAdme", "A版[初稿]-2024.md" }, Run(FuncsFactory.Create("批量删除替换字符", RenameType.File), Files(Names)));
             Driver.OnDialog<Funcs.CharactersBatchReplace.FrmCfg>(f => Click(f, "btnOk"));
             string root = Driver.NewFolder("v1.a/");
-            Assert.Equal(new[] { "v1.A" }, Run(new Funcs.CharactersBatchReplace.Lord(), Driver.FoldersTable(Path.Combine(root, "v1.a"))));
+            Assert.Equal(new[] { "v1.A" }, Run(FuncsFactory.Create("批量删除替换字符", RenameType.Folder), Driver.FoldersTable(Path.Combine(root, "v1.a"))));
             Assert.True(refused);
         }
     }

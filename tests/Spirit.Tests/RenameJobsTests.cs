@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Spirit.Funcs;
+using Spirit.Model;
 using Spirit.Utils.Common;
 using Xunit;
 
@@ -47,7 +48,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtNewName").Text = "  c.txt ";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Run(new Funcs.ManualRenaming.Lord(), files, 1);
+            Run(FuncsFactory.Create("手动改名", RenameType.File), files, 1);
             Assert.Equal(new[] { "a.txt", "c.txt" }, Column(files, "ColumnFileNameTrim"));
 
             DataTable folders = Driver.FoldersTable(Path.Combine(root, "d"));
@@ -56,7 +57,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtNewName").Text = "e";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Run(new Funcs.ManualRenaming.Lord(), folders, 0);
+            Run(FuncsFactory.Create("手动改名", RenameType.Folder), folders, 0);
             Assert.Equal("e", folders.Rows[0]["ColumnFileNameTrim"]);
 
             new Funcs.DoubleClickSetting.ConfigInfo { Open = true, Edit = false }.Save();
@@ -127,7 +128,7 @@ namespace Spirit.Tests
         private static DataTable Execute(DataTable table)
         {
             Driver.OnDialog<Funcs.WarningForm.FrmRun>(f => Driver.Get<Button>(f, "btnYes").PerformClick());
-            return Run(new Funcs.Execute.Lord(), table);
+            return Run(FuncsFactory.Create("执行修改", RenameType.File), table);
         }
 
         [Fact]
@@ -136,7 +137,7 @@ namespace Spirit.Tests
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt");
             DataTable files = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"), Path.Combine(root, "c.txt"));
             SetNewNames(files, "x.txt", "X.txt", "c.txt");
-            ClosingMessageBoxes(() => Run(new Funcs.DuplicateNameCheck.Lord(), files));
+            ClosingMessageBoxes(() => Run(FuncsFactory.Create("重名检查", RenameType.File), files));
             Assert.Equal(new[] { "重名", "重名", "" }, Column(files, "ColumnState"));
         }
 
@@ -192,7 +193,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "tbPattern").Text = "(*)";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            ClosingMessageBoxes(() => Run(new Funcs.NamesRepeatedSetting.Lord(), new DataTable("RenameData")));
+            ClosingMessageBoxes(() => Run(FuncsFactory.Create("重名设置", RenameType.File), new DataTable("RenameData")));
             Assert.Equal(DialogResult.None, refused);
             try
             {
@@ -220,7 +221,7 @@ namespace Spirit.Tests
             string root = Driver.NewFolder("a.txt", "b.txt");
             DataTable files = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"));
             SetNewNames(files, "x.txt", "y.txt");
-            Run(new Funcs.ResetNames.Lord(), files);
+            Run(FuncsFactory.Create("恢复原名", RenameType.File), files);
             Assert.Equal(new[] { "a.txt", "b.txt" }, Column(files, "ColumnFileNameTrim"));
         }
 
@@ -239,7 +240,7 @@ namespace Spirit.Tests
                 backedUp = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray();
                 Driver.Get<Button>(f, "btnClose").PerformClick();
             });
-            ClosingMessageBoxes(() => Run(new Funcs.Backup.Lord(), files));
+            ClosingMessageBoxes(() => Run(FuncsFactory.Create("备份还原", RenameType.File), files));
             Assert.Equal(2, added.Length);
             Assert.All(added.Concat(backedUp), text => Assert.NotEqual("", text));
             Assert.True(File.Exists(Path.Combine(root, "a.txt")) && File.Exists(Path.Combine(root, "b.txt")));
