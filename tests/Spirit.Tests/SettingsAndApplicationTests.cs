@@ -366,13 +366,19 @@ namespace Spirit.Tests
         public void SwitchSoftwareShowsTheOtherWindow()
         {
             File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
-            run("切换界面", Driver.FilesTable());
-            Assert.True(FrmRenameFolders.Instance.Visible);
-            FrmRenameFolders.Instance.Hide();
+            var files = new FrmRenameFiles();
+            var folders = new FrmRenameFolders();
+            files.Show();
+            switchButton(files).PerformClick();
+            Assert.True(folders.Visible && !files.Visible);
+            switchButton(folders).PerformClick();
+            Assert.True(files.Visible && !folders.Visible);
+            files.Hide();
+        }
 
-            run("切换界面", Driver.FoldersTable());
-            Assert.True(FrmRenameFiles.Instance.Visible);
-            FrmRenameFiles.Instance.Hide();
+        private static ToolStripItem switchButton(Form window)
+        {
+            return Driver.Get<ToolStrip>(window, "toolStrip").Items.Cast<ToolStripItem>().First(item => item.Text == "切换界面");
         }
 
         [Fact]

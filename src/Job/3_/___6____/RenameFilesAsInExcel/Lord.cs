@@ -26,13 +26,14 @@ namespace Spirit.Funcs.SwitchSoftware
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
 		{
+			listView.FindForm().Hide();
 			if (Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable) == RenameType.File)
 			{
-				(FrmRenameFolders.Instance ?? new FrmRenameFolders()).Show();
+				FrmRenameFolders.Instance.Show();
 			}
 			else
 			{
-				(FrmRenameFiles.Instance ?? new FrmRenameFiles()).Show();
+				FrmRenameFiles.Instance.Show();
 			}
 		}
 	}
