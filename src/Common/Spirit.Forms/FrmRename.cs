@@ -387,6 +387,7 @@ namespace Spirit.Forms
             {
                 int index = this.listView.SelectedIndices[0];
                 Funcs.ManualRenaming.Lord.KeyboardEnterClick((DataRow)this.listView.Items[index].Tag);
+                this.listView.Invalidate();
             }
         }
 
