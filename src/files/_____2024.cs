@@ -345,7 +345,7 @@ namespace Spirit.Funcs.Execute
 		/// <summary>
 		/// 文件夹改名后，列表中其下的路径跟着改。
 		/// </summary>
-		private static void MoveChildren(DataTable dataTable, string oldPath, string newPath)
+		protected virtual void MoveChildren(DataTable dataTable, string oldPath, string newPath)
 		{
 			string prefix = oldPath + Path.DirectorySeparatorChar;
 			foreach (DataRow row in dataTable.Rows) {
@@ -437,6 +437,13 @@ namespace Spirit.Funcs.Execute
 		protected override void Rename(Computer computer, string path, string newName)
 		{
 			computer.FileSystem.RenameFile(path, newName);
+		}
+
+		/// <summary>
+		/// 文件下没有列表中的项。
+		/// </summary>
+		protected override void MoveChildren(DataTable dataTable, string oldPath, string newPath)
+		{
 		}
 
 		protected override string GetUniqueName(string path, string name, string pattern)
