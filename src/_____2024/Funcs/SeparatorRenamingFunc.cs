@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -71,7 +70,6 @@ namespace Spirit.Funcs.SeparatorRenaming
     public class FrmCfg : Form
     {
         ConfigInfo configInfo;
-        private IContainer components;
         Label lblOld;
         TextBox txtOld;
         Label lblNew;
@@ -103,15 +101,6 @@ namespace Spirit.Funcs.SeparatorRenaming
             }
             configInfo = new ConfigInfo { OldSeparators = txtOld.Text, NewSeparator = txtNew.Text };
             DialogResult = DialogResult.OK;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
