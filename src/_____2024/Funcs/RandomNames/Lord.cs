@@ -83,7 +83,7 @@ namespace Spirit.Funcs.RandomNames
             if (config.LowerCase) sets.Add("abcdefghijklmnopqrstuvwxyz");
             if (config.UpperCase) sets.Add("ABCDEFGHIJKLMNOPQRSTUVWXYZ");
             if (config.Number) sets.Add("0123456789");
-            if (config.Custom && !string.IsNullOrEmpty(config.Defined)) sets.Add(config.Defined);
+            if (config.Custom) sets.Add(config.Defined);
             if (config.Chinese) sets.Add(null);
 
             int length = config.Minimun <= 0 ? config.Maximum : random.Next(config.Minimun, config.Maximum + 1);
