@@ -14,12 +14,13 @@ from urllib.parse import parse_qs, urlparse
 
 port, appid, key, wordlist = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4]
 words = dict(line.rstrip("\n").split("\t", 1) for line in open(wordlist, encoding="utf-8") if "\t" in line)
+longest_first = sorted(words, key=len, reverse=True)
 
 
 def translate(text):
     out, plain, i = [], "", 0
     while i < len(text):
-        hit = next((w for w in sorted(words, key=len, reverse=True) if text.startswith(w, i)), None)
+        hit = next((w for w in longest_first if text.startswith(w, i)), None)
         if hit is None:
             plain += text[i]
             i += 1
