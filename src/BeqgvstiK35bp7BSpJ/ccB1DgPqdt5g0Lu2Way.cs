@@ -32,9 +32,12 @@ namespace Spirit.Funcs.Backup.Forms
             this._thread = new Thread(new ThreadStart(() =>
             {
                 Thread.Sleep(100);
-                Invoke((MethodInvoker)delegate { this.prbProcess.Value = 0; });
-                Invoke((MethodInvoker)delegate { this.prbProcess.Minimum = 0; });
-                Invoke((MethodInvoker)delegate { this.prbProcess.Maximum = _dataTable.Rows.Count; });
+                Invoke((MethodInvoker)delegate
+                {
+                    this.prbProcess.Value = 0;
+                    this.prbProcess.Minimum = 0;
+                    this.prbProcess.Maximum = _dataTable.Rows.Count;
+                });
                 Computer computer = new Computer();
                 foreach (DataRow dr in _dataTable.Rows)
                 {

@@ -48,9 +48,12 @@ public class FrmAddFiles : Form
 			string item = (string)((System.Data.DataRow)row)["路径2"];
 			list.Add(item);
 		}
-		Invoke((MethodInvoker)delegate { progressBar.Value = 0; });
-		Invoke((MethodInvoker)delegate { progressBar.Minimum = 0; });
-		Invoke((MethodInvoker)delegate { progressBar.Maximum = _fileNames.Length; });
+		Invoke((MethodInvoker)delegate
+		{
+			progressBar.Value = 0;
+			progressBar.Minimum = 0;
+			progressBar.Maximum = _fileNames.Length;
+		});
 		string[] fileNames = _fileNames;
 		foreach (string text in fileNames)
 		{

@@ -38,9 +38,12 @@ public class FrmClearBackup : Form
 	private void Process()
 	{
 		Thread.Sleep(100);
-		Invoke((MethodInvoker)delegate { barProcess.Value = 0; });
-		Invoke((MethodInvoker)delegate { barProcess.Minimum = 0; });
-		Invoke((MethodInvoker)delegate { barProcess.Maximum = dataTable.Rows.Count; });
+		Invoke((MethodInvoker)delegate
+		{
+			barProcess.Value = 0;
+			barProcess.Minimum = 0;
+			barProcess.Maximum = dataTable.Rows.Count;
+		});
 		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
 			string path = (string)row["路径1"];
