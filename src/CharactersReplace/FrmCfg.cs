@@ -51,11 +51,6 @@ namespace Spirit.Funcs.CharactersReplace
 
         void BtnOkClick(object sender, EventArgs e)
         {
-            if (this.txtFind.Text == "")
-            {
-                MsgBoxs.ShowWarning("请输入要查找的字符。");
-                return;
-            }
             _configInfo.Find = this.txtFind.Text;
             _configInfo.Replace = this.txtReplace.Text;
             _configInfo.Case = this.chbCase.Checked;

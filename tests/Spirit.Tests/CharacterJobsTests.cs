@@ -61,13 +61,10 @@ namespace Spirit.Tests
         }
 
         [Fact]
-        public void ReplaceChangesTheNamePartAndRefusesAnEmptyFind()
+        public void ReplaceChangesTheNamePart()
         {
-            bool refused = false;
             Driver.OnDialog<Funcs.CharactersReplace.FrmCfg>(f =>
             {
-                Set(f, "txtFind", "");
-                refused = Refused(f, "btnOK");
                 Set(f, "txtFind", "A");
                 Set(f, "txtReplace", "乙");
                 Check(f, "chbCase", false);
@@ -75,7 +72,6 @@ namespace Spirit.Tests
                 Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names)));
-            Assert.True(refused);
         }
 
         [Fact]
