@@ -67,7 +67,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 					}
 				}
 				NamesImportingHelper.Import(list, ref dataTable);
-				DialogResult = DialogResult.OK;
 			}
 			catch (ThreadAbortException)
 			{
@@ -75,11 +74,13 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
 			}
 			finally
 			{
 				Cursor = Cursors.Default;
 			}
+			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -190,10 +190,12 @@ namespace Spirit.Tests
                 Driver.OnDialog<Funcs.FilesSearching.FrmMain>(frm =>
                 {
                     Driver.Get<ToolStripTextBox>(frm, "tstxtKeywords").Text = "REPORT";
-                    frm.GetType().GetMethod("tstxtKeywords_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, new KeyEventArgs(Keys.Return) });
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Driver.Get<ToolStripTextBox>(frm, "tstxtKeywords").Control, new object[] { new KeyEventArgs(Keys.Return) });
                     Driver.Get<Thread>(frm, "ts2").Join();
+                    Thread.Sleep(500);
                     Application.DoEvents();
                     ListView results = Driver.Get<ListView>(frm, "listView1");
+                    Assert.Equal(3, results.Items.Count);
                     for (int j = 0; j < results.Items.Count; j++)
                     {
                         results.SelectedIndices.Add(j);

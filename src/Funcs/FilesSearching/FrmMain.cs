@@ -612,6 +612,7 @@ namespace Spirit.Funcs.FilesSearching
 			InitListView();
 			lvwImageProvider = new IconImageProvider(listView1.SmallImageList);
 
+			tstxtKeywords.KeyUp -= new KeyEventHandler(tstxtKeywords_KeyUp);
 			tstxtKeywords.KeyUp += new KeyEventHandler(tstxtKeywords_KeyUp);
 			ActiveControl = tstxtKeywords.Control;
 

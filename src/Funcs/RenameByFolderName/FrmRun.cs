@@ -54,7 +54,7 @@ public class FrmRun : Form
             Regex regex = new Regex(_configInfo.Pattern);
             bool isFile = _dataTable.GetRenameType() == RenameType.File;
             DataTable newDataTable = _dataTable.Copy();
-            progressBar.Maximum = newDataTable.Rows.Count;
+            Invoke((MethodInvoker)delegate { progressBar.Maximum = newDataTable.Rows.Count; });
             foreach (DataRow row in newDataTable.Rows)
             {
                 string path = (string)row[General.FileName];
@@ -63,10 +63,9 @@ public class FrmRun : Form
                 {
                     row[General.NewFileName] = General.Trim(isFile ? match.Value + Path.GetExtension(path) : match.Value);
                 }
-                progressBar.Value++;
+                Invoke((MethodInvoker)delegate { progressBar.Value++; });
             }
             NewDataTable = newDataTable;
-            this.DialogResult = DialogResult.OK;
         }
         catch (ThreadAbortException)
         {
@@ -74,11 +73,13 @@ public class FrmRun : Form
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return;
         }
         finally
         {
             this.Cursor = Cursors.Default;
         }
+        BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
     }
 
     protected override void Dispose(bool disposing)

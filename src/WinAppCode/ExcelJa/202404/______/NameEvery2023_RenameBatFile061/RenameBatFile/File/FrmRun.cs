@@ -50,8 +50,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
                 }
 
                 NamesImportingHelper.Import(list, ref dt);
-
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch(ThreadAbortException)
             {
@@ -60,11 +58,13 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke(new MethodInvoker(delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; }));
         }
 
         private void FrmRun_Load(object sender, EventArgs e)
