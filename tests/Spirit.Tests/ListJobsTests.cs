@@ -196,6 +196,9 @@ namespace Spirit.Tests
                     Application.DoEvents();
                     ListView results = Driver.Get<ListView>(frm, "listView1");
                     Assert.Equal(3, results.Items.Count);
+                    typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(results, new object[] { new ColumnClickEventArgs(0) });
+                    string[] sorted = { "Report one.txt", "report three.txt", "report two.txt" };
+                    Assert.Equal(i == 0 ? sorted : Enumerable.Reverse(sorted).ToArray(), Enumerable.Range(0, 3).Select(j => results.Items[j].Text));
                     for (int j = 0; j < results.Items.Count; j++)
                     {
                         results.SelectedIndices.Add(j);

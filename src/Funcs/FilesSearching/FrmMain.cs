@@ -73,6 +73,10 @@ namespace Spirit.Funcs.FilesSearching
 			InitializeComponent();
 			this.dataTableSep = dataTable;
 			InitDataTable();
+			InitListView();
+			lvwImageProvider = new IconImageProvider(listView1.SmallImageList);
+
+			tstxtKeywords.KeyUp += new KeyEventHandler(tstxtKeywords_KeyUp);
 		}
 
 		static FrmMain frmMain = null;
@@ -123,7 +127,7 @@ namespace Spirit.Funcs.FilesSearching
 
 				string columnName = column.Name;
 				DataTable dataTable2 = this.dataTable.Clone();
-				foreach (DataRow row in this.dataTable.Select("", columnName + " " + order))
+				foreach (DataRow row in this.dataTable.Select("", columnName + (order == SortOrder.Ascending.ToString() ? " ASC" : " DESC")))
 				{
 					dataTable2.ImportRow(row);
 				}
@@ -609,11 +613,6 @@ namespace Spirit.Funcs.FilesSearching
 		private void FrmSearchingFiles_Load(object sender, EventArgs e)
 		{
 			tslblMessage.Text = "";
-			InitListView();
-			lvwImageProvider = new IconImageProvider(listView1.SmallImageList);
-
-			tstxtKeywords.KeyUp -= new KeyEventHandler(tstxtKeywords_KeyUp);
-			tstxtKeywords.KeyUp += new KeyEventHandler(tstxtKeywords_KeyUp);
 			ActiveControl = tstxtKeywords.Control;
 
 			ConfigInfo configInfo = Cfg.Get<ConfigInfo>(new ConfigInfo(), null);
