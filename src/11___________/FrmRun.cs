@@ -88,8 +88,6 @@ namespace Spirit.Funcs.CharactersRearrange
                     dr[fileName] = newValue + extension;
                 }
 
-                DialogResult = DialogResult.OK;
-                return;
             }
             catch(ThreadAbortException ex )
             {
@@ -98,11 +96,13 @@ namespace Spirit.Funcs.CharactersRearrange
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
         /// <summary>

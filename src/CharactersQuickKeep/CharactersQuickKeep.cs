@@ -101,8 +101,6 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
                             row[column1] = General.Trim(result + ext);
                         }
-
-                        this.DialogResult = DialogResult.OK;
                     }
                 }
                 catch (Exception ex)
@@ -116,7 +114,6 @@ namespace Spirit.Funcs.CharactersQuickKeep
                     this.Cursor = Cursors.Default;
                 }
 
-                this.DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
@@ -125,11 +122,13 @@ namespace Spirit.Funcs.CharactersQuickKeep
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
 
         private static string GetFilters(ConfigInfo configInfo)

@@ -99,17 +99,18 @@ namespace Spirit.Funcs.CharactersReplace
                     row[columnName] = General.Trim(pureName2 + extension);
                 }
 
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "文件名精灵", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_Load(object sender, EventArgs e)

@@ -210,11 +210,11 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                         this.Failure++;
                     }
                 }
-                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex2)
             {
                 MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             finally
             {
@@ -225,6 +225,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                 }
                 base.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -90,18 +90,19 @@ namespace Spirit.Funcs.SortByNumber
                     MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             { }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
         /// <summary>

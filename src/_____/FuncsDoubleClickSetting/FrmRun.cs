@@ -52,17 +52,18 @@ namespace Spirit.Funcs.DateTimeSetting
                         break;
                 }
 
-                this.DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "工作异常", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
 
         private void FrmRun_Load(object sender, EventArgs e)

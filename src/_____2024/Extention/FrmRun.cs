@@ -64,7 +64,6 @@ namespace Spirit.Funcs.Extention
                     }
                 }
 
-                this.DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
@@ -72,11 +71,13 @@ namespace Spirit.Funcs.Extention
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
         private void FrmRun_Load(object sender, EventArgs e)
         {

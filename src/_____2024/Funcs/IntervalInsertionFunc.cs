@@ -74,7 +74,6 @@ namespace Spirit.Funcs.IntervalInsertion
                     strFileName = sb.ToString();
                     dr[columnName] = General.Trim(strFileName + ext);
                 }
-                DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
@@ -83,11 +82,13 @@ namespace Spirit.Funcs.IntervalInsertion
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = System.Windows.Forms.DialogResult.OK; });
         }
 
         /// <summary>

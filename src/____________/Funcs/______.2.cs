@@ -89,7 +89,6 @@ namespace Spirit.Funcs.CharactersMidReplace
                     // 重命名
                     item[columnName] = General.Trim(fileOrDirName + ext);
                 }
-                this.DialogResult = DialogResult.OK;
             }
             catch(ThreadAbortException)
             {
@@ -97,11 +96,13 @@ namespace Spirit.Funcs.CharactersMidReplace
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
 
         /// <summary>

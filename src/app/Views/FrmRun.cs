@@ -162,7 +162,6 @@ namespace Spirit.Funcs.Number
                 {
                     MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
@@ -172,12 +171,14 @@ namespace Spirit.Funcs.Number
             catch (Exception err)
             {
                 MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 // 光标恢复正常
                 Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
         #endregion 方法

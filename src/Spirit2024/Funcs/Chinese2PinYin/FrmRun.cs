@@ -101,7 +101,6 @@ namespace Spirit.Funcs.Chinese2PinYin
                         row[columnName] = General.Trim(newValue + end);
                     }
 
-                    DialogResult = DialogResult.OK;
 
                 }
                 catch (Exception error)
@@ -118,17 +117,18 @@ namespace Spirit.Funcs.Chinese2PinYin
                 }
 
 
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException) { }
             catch (Exception error)
             {
                 MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
         private void OnFormLoad(object sender, EventArgs e)
         {

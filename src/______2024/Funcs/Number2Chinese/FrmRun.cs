@@ -88,7 +88,6 @@ namespace Spirit.Funcs.Number2Chinese
 						dr[columnName] = General.Trim(newNumbFileName + ExName);
 					}
 					
-					this.DialogResult = DialogResult.OK;
 				}
 				catch(Exception ex){
 					MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -98,15 +97,16 @@ namespace Spirit.Funcs.Number2Chinese
 					this.Cursor = Cursors.Default;
 				}
 				
-				this.DialogResult = DialogResult.OK;
 			}
 			catch(ThreadAbortException){}
 			catch(Exception ex) {
 				MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
 			}
 			finally {
 				this.Cursor = Cursors.Default;
 			}
+			BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
 		}
 		#region Event handling
 		void Form_Load(object sender, EventArgs e) {

@@ -105,7 +105,6 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                 NamesImportingHelper.Import(myList, ref this.mDataTable);
 
                 // 设置对话框结果。
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -114,12 +113,14 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             {
                 MessageBox.Show(e.Message, "提示",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 // 设置鼠标状态。
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; });
         }
 
         /// <summary>

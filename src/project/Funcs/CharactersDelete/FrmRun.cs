@@ -143,7 +143,6 @@ namespace Spirit.Funcs.CharactersDelete
                     dataRow[columnName] = General.Trim(newFileName) + suffix;
                 }
                 //设置返回
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
@@ -152,12 +151,14 @@ namespace Spirit.Funcs.CharactersDelete
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "出错了！", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 //恢复指针
                 this.Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
         /// <summary>

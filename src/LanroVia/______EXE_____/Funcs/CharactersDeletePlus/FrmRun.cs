@@ -102,17 +102,18 @@ namespace Spirit.Funcs.CharactersDeletePlus
                     }
                 }
 
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
                 Cursor = Cursors.Default;
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
         public static string DeleteSubstring(string input, int start, int count)

@@ -245,7 +245,6 @@ namespace Spirit.Funcs.UppercaseLowercase
                         dr[colNewName] = General.Trim(newName);
                     }
 
-                    this.DialogResult = DialogResult.OK;
                 }
                 catch (ThreadAbortException)
                 {
@@ -254,11 +253,13 @@ namespace Spirit.Funcs.UppercaseLowercase
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                    return;
                 }
                 finally
                 {
                     this.Cursor = Cursors.Default;
                 }
+                BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
             }
 
             private void FrmRun_Load(object sender, EventArgs e)
