@@ -113,30 +113,7 @@ namespace Spirit.Funcs.FilesSearching
 			listView1.VirtualMode = true;
 			listView1.ColumnClick += delegate(object sender, ColumnClickEventArgs e)
 			{
-				if (listView1.Items.Count == 0)
-					return;
-
-				ColumnHeader column = listView1.Columns[e.Column];
-				string order = column.Tag == null ? "" : (string)column.Tag;
-				if (order == "" || order == SortOrder.Descending.ToString())
-					order = SortOrder.Ascending.ToString();
-				else
-					order = SortOrder.Descending.ToString();
-
-				column.Tag = order;
-
-				string columnName = column.Name;
-				DataTable dataTable2 = this.dataTable.Clone();
-				foreach (DataRow row in this.dataTable.Select("", columnName + (order == SortOrder.Ascending.ToString() ? " ASC" : " DESC")))
-				{
-					dataTable2.ImportRow(row);
-				}
-
-				dataTable2.AcceptChanges();
-
-                this.dataTable = dataTable2;
-                listView1.VirtualListSize = this.dataTable.Rows.Count;
-				listView1.Invalidate();
+				Spirit.Utils.Common.DataListViewHelper.SortByColumn(listView1, e, ref this.dataTable);
 			};
 
 			listView1.RetrieveVirtualItem += delegate(object sender, System.Windows.Forms.RetrieveVirtualItemEventArgs e)

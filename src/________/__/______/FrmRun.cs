@@ -103,8 +103,6 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                 //========== 导入名称 ==========
 
                 NamesImportingHelper.Import(myList, ref this.mDataTable);
-
-                // 设置对话框结果。
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -120,6 +118,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                 // 设置鼠标状态。
                 this.Cursor = Cursors.Default;
             }
+            // 设置对话框结果。
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; });
         }
 

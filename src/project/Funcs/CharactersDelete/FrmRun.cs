@@ -142,7 +142,6 @@ namespace Spirit.Funcs.CharactersDelete
                     //赋值新名称
                     dataRow[columnName] = General.Trim(newFileName) + suffix;
                 }
-                //设置返回
             }
             catch (ThreadAbortException)
             {
@@ -158,6 +157,7 @@ namespace Spirit.Funcs.CharactersDelete
                 //恢复指针
                 this.Cursor = Cursors.Default;
             }
+            //设置返回
             BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }
 
