@@ -34,6 +34,10 @@ namespace Spirit.Funcs.DeleteFromComputer
 
 		private ProgressBar progressBar1;
 
+		private List<DataRow> rows;
+
+		private int deleted;
+
 		public DataTable NewDataTable
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,19 +65,9 @@ namespace Spirit.Funcs.DeleteFromComputer
 		{
 			try
 			{
-				base.Cursor = Cursors.Default;
-				progressBar1.Value = 0;
-				progressBar1.Minimum = 0;
-				progressBar1.Maximum = listView_0.SelectedIndices.Count;
 				RenameType renameType = RenameHelper.GetRenameType(dataTable_0);
-				List<DataRow> rows = new List<DataRow>();
-				foreach (int selectedIndex in listView_0.SelectedIndices)
-				{
-					rows.Add((DataRow)listView_0.Items[selectedIndex].Tag);
-				}
 				foreach (DataRow dataRow in rows)
 				{
-					progressBar1.Value++;
 					string text = (string)dataRow[Row.Path];
 					if (renameType == RenameType.File)
 					{
@@ -86,9 +80,9 @@ namespace Spirit.Funcs.DeleteFromComputer
 					{
 						Directory.Delete(text, recursive: true);
 					}
-					dataTable_0.Rows.Remove(dataRow);
+					deleted++;
+					BeginInvoke(new MethodInvoker(delegate { progressBar1.Value++; }));
 				}
-				BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 			}
 			catch (ThreadAbortException)
 			{
@@ -97,15 +91,22 @@ namespace Spirit.Funcs.DeleteFromComputer
 			{
 				MessageBox.Show(ex.Message, "删除文件或文件夹", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
-			finally
-			{
-				base.Cursor = Cursors.Default;
-			}
+			// 删除出错后也关闭窗口；列表行在界面线程中移除（FrmRun_FormClosing）
+			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmRun_Load(object sender, EventArgs e)
 		{
+			base.Cursor = Cursors.Default;
+			rows = new List<DataRow>();
+			foreach (int selectedIndex in listView_0.SelectedIndices)
+			{
+				rows.Add((DataRow)listView_0.Items[selectedIndex].Tag);
+			}
+			progressBar1.Value = 0;
+			progressBar1.Minimum = 0;
+			progressBar1.Maximum = rows.Count;
 			base.FormClosing += FrmRun_FormClosing;
 			thread_0 = new Thread(Delete);
 			thread_0.Start();
@@ -118,6 +119,11 @@ namespace Spirit.Funcs.DeleteFromComputer
 			{
 				thread_0.Abort();
 			}
+			for (int i = 0; i < deleted; i++)
+			{
+				dataTable_0.Rows.Remove(rows[i]);
+			}
+			listView_0.VirtualListSize = dataTable_0.Rows.Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

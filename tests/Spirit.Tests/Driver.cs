@@ -44,7 +44,7 @@ namespace Spirit.Tests
             return new FoldersWindow().Add(paths);
         }
 
-        private class FilesWindow : Spirit.Forms.FrmRenameFiles
+        internal class FilesWindow : Spirit.Forms.FrmRenameFiles
         {
             public DataTable Add(string[] paths)
             {

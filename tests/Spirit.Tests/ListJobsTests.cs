@@ -278,12 +278,35 @@ namespace Spirit.Tests
         [Fact]
         public void DeleteFromComputerDeletesExactlyTheSelectedFilesOrFolders()
         {
-            string root = Driver.NewFolder("a.txt", "b.txt", "c.txt", "d.txt", "F1/x.txt", "F2/", "F3/");
+            string root = Driver.NewFolder(Enumerable.Range(0, 300).Select(i => i.ToString("000") + ".txt").Concat(new[] { "F1/x.txt", "F2/", "F3/" }).ToArray());
             string[] files = Directory.GetFiles(root).OrderBy(f => f).ToArray();
             IDisposable boxes = onMessageBoxes(DialogResult.Yes);
-            DataTable table = run(create("删除文件或文件夹", RenameType.File), Driver.FilesTable(files), 0, 2);
-            Assert.Equal(new[] { "b.txt", "d.txt" }, column(table, "ColumnFileName"));
-            Assert.Equal(new[] { files[1], files[3] }, Directory.GetFiles(root).OrderBy(f => f));
+            // 在显示着的文件窗口里从右键菜单删除（删除时窗口列表在重绘）：除第 2 个外全部选中，最后一个删不掉
+            files = files.Concat(new[] { "/proc/version" }).ToArray();
+            File.WriteAllText(Path.Combine(Application.StartupPath, "FirstUsingTip.txt"), "");
+            var window = new Driver.FilesWindow();
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler onError = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += onError;
+            window.Show();
+            DataTable table = window.Add(files);
+            try
+            {
+                foreach (int index in Enumerable.Range(0, 301).Where(i => i != 1))
+                {
+                    window.listView.SelectedIndices.Add(index);
+                }
+                Driver.Get<ContextMenuStrip>(window, "contextMenu").Items.Cast<ToolStripItem>().First(i => i.Text == "删除文件或文件夹").PerformClick();
+                Application.DoEvents();
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+                window.Hide();
+            }
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "001.txt", "version" }, column(table, "ColumnFileName"));
+            Assert.Equal(new[] { files[1] }, Directory.GetFiles(root));
 
             string[] folders = Directory.GetDirectories(root).OrderBy(f => f).ToArray();
             table = run(create("删除文件或文件夹", RenameType.Folder), Driver.FoldersTable(folders), 0, 1);
