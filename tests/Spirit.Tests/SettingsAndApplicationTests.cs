@@ -241,6 +241,24 @@ namespace Spirit.Tests
         }
 
         [Fact]
+        public void StartRunsTheWindowOfTheStartupSettingOrTheOneChosen()
+        {
+            var files = new FrmRenameFiles();
+            var folders = new FrmRenameFolders();
+            CfgsHelper.Save(new Funcs.StartupSetting.ConfigInfo { FileModel = true, ShowOption = false });
+            Assert.Same(files, Program.GetStartForm(files, folders));
+            CfgsHelper.Save(new Funcs.StartupSetting.ConfigInfo { FolderModel = true, ShowOption = false });
+            Assert.Same(folders, Program.GetStartForm(files, folders));
+
+            // 默认“显示选择界面”：选择文件夹改名界面；关闭选择界面而未选择则不运行窗口
+            deleteConfig<Funcs.StartupSetting.ConfigInfo>();
+            Driver.OnDialog<Funcs.StartupSetting.FrmOption>(f => Driver.Get<Button>(f, "btnFolders").PerformClick());
+            Assert.Same(folders, Program.GetStartForm(files, folders));
+            Driver.OnDialog<Funcs.StartupSetting.FrmOption>(f => f.Close());
+            Assert.Null(Program.GetStartForm(files, folders));
+        }
+
+        [Fact]
         public void FirstUsingTipShowsUntilDontShowAgainIsTicked()
         {
             string flag = Path.Combine(startup, "FirstUsingTip.txt");
