@@ -46,7 +46,7 @@ namespace Spirit.Tests
 
         internal class FilesWindow : Spirit.Forms.FrmRenameFiles
         {
-            public DataTable Add(string[] paths)
+            public DataTable Add(params string[] paths)
             {
                 addToListView(paths);
                 return _dataTable;

@@ -336,15 +336,6 @@ namespace Spirit.Tests
             }
         }
 
-        private class Window : FrmRenameFiles
-        {
-            public DataTable Add(params string[] paths)
-            {
-                addToListView(paths);
-                return _dataTable;
-            }
-        }
-
         private static string[] newNames(DataTable table)
         {
             return table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray();
@@ -357,7 +348,7 @@ namespace Spirit.Tests
             string dll = Path.Combine(startup, "NumberingPlugin.dll");
             Directory.CreateDirectory(plugins);
             File.WriteAllText(Path.Combine(startup, "FirstUsingTip.txt"), "");
-            var window = new Window();
+            var window = new Driver.FilesWindow();
             try
             {
                 File.Copy(dll, Path.Combine(plugins, "NumberingPlugin.dll"), true);
