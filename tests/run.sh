@@ -4,7 +4,7 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/Spirit.Tests -v q -nologo
 out=tests/Spirit.Tests/bin/Debug/net48
-export PATH="$PWD/stubs/bin:$PATH" SPIRIT_SHELL_LOG="$PWD/$out/shell.log"
+export PATH="$PWD/stubs/bin:$PATH" SPIRIT_SHELL_LOG="$PWD/$out/shell.log" LD_LIBRARY_PATH="$PWD/$out"
 # Mono's WinForms now and then dies in its own painting code: a run that ends without the runner's summary runs once more.
 for attempt in 1 2; do
 	rm -rf "$out/work" "$out"/config/*.json

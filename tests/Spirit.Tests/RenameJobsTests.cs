@@ -226,24 +226,37 @@ namespace Spirit.Tests
         }
 
         [Fact]
-        public void BackupWindowReportsEachFileAndStaysUsableWithoutCom()
+        public void BackupKeepsTheNamesWithTheFilesAndRestoresThemAfterARename()
         {
             string root = Driver.NewFolder("a.txt", "b.txt");
-            DataTable files = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"));
-            string[] added = null, backedUp = null;
-            When<Funcs.Backup.FrmMain>(f => Driver.Get<ListView>(f, "listView").Items.Count == 2, f =>
+            List<string> messages = Driver.OnMessageBoxes();
+            // opens 备份还原 on the files, clicks the button; gives the 备份 column before and after the click
+            string[][] Window(string button, params string[] names)
             {
-                ListView list = Driver.Get<ListView>(f, "listView");
-                added = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray();
-                Driver.Get<Button>(f, "btnBackup").PerformClick();
-                Driver.Get<Button>(f, "btnRestore").PerformClick();
-                backedUp = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray();
-                Driver.Get<Button>(f, "btnClose").PerformClick();
-            });
-            ClosingMessageBoxes(() => Run(FuncsFactory.Create("备份还原", RenameType.File), files));
-            Assert.Equal(2, added.Length);
-            Assert.All(added.Concat(backedUp), text => Assert.NotEqual("", text));
-            Assert.True(File.Exists(Path.Combine(root, "a.txt")) && File.Exists(Path.Combine(root, "b.txt")));
+                var columns = new string[2][];
+                When<Funcs.Backup.FrmMain>(f => Driver.Get<ListView>(f, "listView").Items.Count == names.Length, f =>
+                {
+                    ListView list = Driver.Get<ListView>(f, "listView");
+                    columns[0] = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                    Driver.Get<Button>(f, button).PerformClick();
+                    columns[1] = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                    Driver.Get<Button>(f, "btnClose").PerformClick();
+                });
+                Run(FuncsFactory.Create("备份还原", RenameType.File), Driver.FilesTable(names.Select(n => Path.Combine(root, n)).ToArray()));
+                return columns;
+            }
+
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Window("btnBackup", "a.txt", "b.txt")[1]);
+            Assert.Contains(messages, m => m.Contains("备份成功 2 个，失败 0 个"));
+            Assert.DoesNotContain(messages, m => m.Contains("文件不存在"));
+
+            File.Move(Path.Combine(root, "a.txt"), Path.Combine(root, "x.txt"));
+            File.Move(Path.Combine(root, "b.txt"), Path.Combine(root, "y.txt"));
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Window("btnRestore", "x.txt", "y.txt")[0]);
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Directory.GetFiles(root).Select(Path.GetFileName).OrderBy(n => n));
+
+            Window("btnClear", "a.txt", "b.txt");
+            Assert.Equal(new[] { "", "" }, Window("btnClose", "a.txt", "b.txt")[0]);
         }
     }
 }
