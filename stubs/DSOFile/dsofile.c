@@ -51,6 +51,11 @@ typedef struct { Object base; char *path; Entry *first, **last; int open; } Docu
 /* A CustomProperty, or the CustomProperties (no entry), or their enumerator (the entry it stands on) of a document. */
 typedef struct { Object base; Document *doc; Entry *entry; int started; } Property;
 
+static uint32_t AddRef(Object *self)
+{
+	return __atomic_add_fetch(&self->refs, 1, __ATOMIC_SEQ_CST);
+}
+
 static HRESULT QueryInterface(Object *self, const GUID *riid, void **out)
 {
 	if (memcmp(riid, &IID_IUnknown, sizeof(GUID)) && memcmp(riid, &IID_IDispatch, sizeof(GUID)) && memcmp(riid, self->iid, sizeof(GUID)))
@@ -58,14 +63,9 @@ static HRESULT QueryInterface(Object *self, const GUID *riid, void **out)
 		*out = NULL;
 		return E_NOINTERFACE;
 	}
-	__atomic_add_fetch(&self->refs, 1, __ATOMIC_SEQ_CST);
+	AddRef(self);
 	*out = self;
 	return S_OK;
-}
-
-static uint32_t AddRef(Object *self)
-{
-	return __atomic_add_fetch(&self->refs, 1, __ATOMIC_SEQ_CST);
 }
 
 static uint32_t Release(Object *self)
@@ -282,8 +282,9 @@ static HRESULT Document_Save(Document *self)
 		char *attribute = AttributeName(entry->name);
 		int failed = entry->removed ? removexattr(self->path, attribute) != 0 && errno != ENODATA
 			: entry->changed && setxattr(self->path, attribute, entry->value, strlen(entry->value), 0) != 0;
+		HRESULT hr = failed ? FromErrno() : S_OK;
 		free(attribute);
-		if (failed) return FromErrno();
+		if (failed) return hr;
 		entry->changed = 0;
 		entry->closed = entry->removed;
 	}
