@@ -39,10 +39,13 @@ namespace Spirit.Funcs.CharactersRearrange
                     NewDataTable.ImportRow(dr);
                 }
                
-                this.Cursor = Cursors.Default;
-                this.progressBar1.Value = 0;
-                this.progressBar1.Minimum = 0;
-                this.progressBar1.Maximum = NewDataTable.Rows.Count;
+                Invoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.Default;
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Minimum = 0;
+                    this.progressBar1.Maximum = NewDataTable.Rows.Count;
+                });
 
                 General.GetColumnName(NewDataTable);
                 Regex CutStr = new Regex(@"(?<={).*?(?=})");
@@ -100,7 +103,7 @@ namespace Spirit.Funcs.CharactersRearrange
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
         }

@@ -79,7 +79,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtPattern").Text = "{<d2>}{<h>}-{<w>}{}";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "22第一章-abc第一章.txt", "-xx" }, run(FuncsFactory.Create("字符重排", RenameType.File), ref table));
+            Assert.Equal(new[] { "22第一章-abc第一章.txt", "-xx" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("字符重排", RenameType.File), ref table)));
         }
 
         [Fact]

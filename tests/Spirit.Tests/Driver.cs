@@ -108,6 +108,20 @@ namespace Spirit.Tests
             return texts;
         }
 
+        /// <summary>Runs the action with WinForms' cross-thread check on, as under a debugger: a worker that touches a control throws.</summary>
+        public static T ThreadChecked<T>(Func<T> action)
+        {
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+        }
+
         /// <summary>A field (usually a control) of a form, by name.</summary>
         public static T Get<T>(object owner, string name)
         {
