@@ -89,7 +89,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message, "删除文件或文件夹", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message, "删除文件或文件夹", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }));
 			}
 			// 删除出错后也关闭窗口；列表行在界面线程中移除（FrmRun_FormClosing）
 			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
@@ -118,6 +118,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 			if (thread_0 != null && thread_0.IsAlive)
 			{
 				thread_0.Abort();
+				thread_0.Join();
 			}
 			for (int i = 0; i < deleted; i++)
 			{
@@ -182,7 +183,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 			}
 			try
 			{
-				FrmRun frmRun = new FrmRun(dataTable, listView);
+				using FrmRun frmRun = new FrmRun(dataTable, listView);
 				frmRun.ShowDialog();
 			}
 			catch (Exception ex)

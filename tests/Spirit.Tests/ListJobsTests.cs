@@ -296,7 +296,7 @@ namespace Spirit.Tests
                 {
                     window.listView.SelectedIndices.Add(index);
                 }
-                Driver.Get<ContextMenuStrip>(window, "contextMenu").Items.Cast<ToolStripItem>().First(i => i.Text == "删除文件或文件夹").PerformClick();
+                Driver.ThreadChecked(() => { Driver.Get<ContextMenuStrip>(window, "contextMenu").Items.Cast<ToolStripItem>().First(i => i.Text == "删除文件或文件夹").PerformClick(); return 0; });
                 Application.DoEvents();
             }
             finally
