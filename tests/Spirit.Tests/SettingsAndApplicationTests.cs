@@ -353,6 +353,8 @@ namespace Spirit.Tests
             {
                 File.Copy(dll, Path.Combine(plugins, "NumberingPlugin.dll"), true);
                 File.WriteAllText(Path.Combine(plugins, "order.txt"), "NumberingPlugin\n");
+                // 插件随附的接口程序集导出接口本身，不是插件
+                File.Copy(typeof(SpiritPlugins.IRenameEcdove).Assembly.Location, Path.Combine(plugins, "SpiritPlugins.dll"), true);
                 window.Show();
                 string folder = Driver.NewFolder("x.txt", "y.txt");
                 DataTable table = window.Add(Path.Combine(folder, "x.txt"), Path.Combine(folder, "y.txt"));

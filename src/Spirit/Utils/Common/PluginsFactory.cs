@@ -81,7 +81,7 @@ namespace Spirit.Utils.Common
                 Type[] _types = _assembly.GetExportedTypes();
                 foreach (Type t in _types)
                 {
-                    if (typeof(IRenameEcdove).IsAssignableFrom(t))
+                    if (typeof(IRenameEcdove).IsAssignableFrom(t) && !t.IsAbstract)
                     {
                         IRenameEcdove plugins = (IRenameEcdove)Activator.CreateInstance(t);
                         _plugins.Add(plugins);
