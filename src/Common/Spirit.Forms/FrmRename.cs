@@ -69,7 +69,7 @@ namespace Spirit.Forms
             pluginMenu.Visible = true;
             pluginMenu.DropDownItems.Clear(); // 清空按钮
 
-            foreach (IRenameEcdove pluginObject in PluginsFactory.Create(RenameType.File))
+            foreach (IRenameEcdove pluginObject in PluginsFactory.Create(_renameType))
             {
                 var plugin = pluginObject;
                 string text = plugin.GetButtonText();
