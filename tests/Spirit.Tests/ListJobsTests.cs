@@ -210,6 +210,24 @@ namespace Spirit.Tests
             }
             boxes.Dispose();
             Assert.Equal(new[] { "Report one.txt", "report three.txt", "report two.txt" }, column(table, "ColumnFileNameTrim").OrderBy(n => n));
+
+            // 路径列表窗口：不存在的已存路径显示为“不存在”，关闭后仍保存着
+            string gone = Path.Combine(top, "gone");
+            new Funcs.FilesSearching.ConfigInfo { Paths = new List<string> { top, gone + "\\A" } }.Save();
+            string[] states = null;
+            Driver.OnDialog<Funcs.FilesSearching.FrmMain>(frm =>
+            {
+                Driver.OnDialog<Funcs.FilesSearching.FrmPaths>(paths =>
+                {
+                    states = Driver.Get<ListView>(paths, "lvwMain").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray();
+                    paths.Close();
+                });
+                Driver.Get<ToolStripButton>(frm, "tsPaths").PerformClick();
+                frm.Close();
+            });
+            run(create("文件搜索", RenameType.File), Driver.FilesTable());
+            Assert.Equal(new[] { top + " 存在", gone + " 不存在" }, states);
+            Assert.Equal(new[] { top, gone + "\\A" }, new Funcs.FilesSearching.ConfigInfo().Get().Paths);
         }
 
         [Fact]

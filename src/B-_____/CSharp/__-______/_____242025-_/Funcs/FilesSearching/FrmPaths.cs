@@ -191,7 +191,7 @@ namespace Spirit.Funcs.FilesSearching
                 try
                 {
                     DirectoryInfo df = new DirectoryInfo(Path);
-                    if ((df.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
+                    if (df.Exists && (df.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
                     {
                         continue;
                     }
