@@ -24,13 +24,14 @@ namespace Spirit.Utils.Common
             else
             {
                 TreeNode recNode = treeView.SelectedNode;
+                TreeNodeCollection nodes = recNode.Parent?.Nodes ?? treeView.Nodes;
                 int index = treeView.SelectedNode.Index;
                 int up = index - 1;
                 if (up >= 0)
                 {
                     treeView.BeginUpdate();
-                    treeView.Nodes.RemoveAt(index);
-                    treeView.Nodes.Insert(up, recNode);
+                    nodes.RemoveAt(index);
+                    nodes.Insert(up, recNode);
                     treeView.EndUpdate();
                 }
                 treeView.SelectedNode = recNode;
@@ -53,11 +54,12 @@ namespace Spirit.Utils.Common
             {
                 TreeNode recNode = treeView.SelectedNode;
                 TreeNode cloneNode = (TreeNode)recNode.Clone();
+                TreeNodeCollection nodes = recNode.Parent?.Nodes ?? treeView.Nodes;
                 int index = recNode.Index + 2;
-                if (index <= treeView.Nodes.Count)
+                if (index <= nodes.Count)
                 {
                     treeView.BeginUpdate();
-                    treeView.Nodes.Insert(index, cloneNode);
+                    nodes.Insert(index, cloneNode);
                     recNode.Remove();
                     treeView.SelectedNode = cloneNode;
                     treeView.EndUpdate();
@@ -81,10 +83,11 @@ namespace Spirit.Utils.Common
             {
                 TreeNode recNode = treeView.SelectedNode;
                 TreeNode cloneNode = (TreeNode)recNode.Clone();
+                TreeNodeCollection nodes = recNode.Parent?.Nodes ?? treeView.Nodes;
                 if (recNode.Index != 0)
                 {
                     treeView.BeginUpdate();
-                    treeView.Nodes.Insert(0, cloneNode);
+                    nodes.Insert(0, cloneNode);
                     recNode.Remove();
                     treeView.SelectedNode = cloneNode;
                     treeView.EndUpdate();
@@ -108,11 +111,12 @@ namespace Spirit.Utils.Common
             {
                 TreeNode recNode = treeView.SelectedNode;
                 TreeNode cloneNode = (TreeNode)recNode.Clone();
-                int index = treeView.Nodes.Count;
+                TreeNodeCollection nodes = recNode.Parent?.Nodes ?? treeView.Nodes;
+                int index = nodes.Count;
                 if (index != recNode.Index)
                 {
                     treeView.BeginUpdate();
-                    treeView.Nodes.Insert(index, cloneNode);
+                    nodes.Insert(index, cloneNode);
                     recNode.Remove();
                     treeView.SelectedNode = cloneNode;
                     treeView.EndUpdate();
