@@ -46,7 +46,7 @@ namespace Spirit.Funcs.Backup.Forms
                         string file = (string)dr[StringTable.Get(49946)];
                         string oldFileName = Path.GetFileName(file);
                         string newFileName = (string)dr[StringTable.Get(50002)];
-                        if (oldFileName.ToLower().Trim() != newFileName.ToLower().Trim())
+                        if (oldFileName.Trim() != newFileName.Trim())
                         {
                             computer.FileSystem.RenameFile(file, newFileName);
                         }

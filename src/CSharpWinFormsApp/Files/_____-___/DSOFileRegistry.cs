@@ -44,9 +44,14 @@ public class DSOFileRegistry
 			process.StartInfo.Arguments = "-s \"" + text + "\"";
 			process.Start();
 			process.WaitForExit();
+			bool registered = process.ExitCode == 0;
 			process.Close();
 			process.Dispose();
-			return true;
+			if (!registered)
+			{
+				MessageBox.Show("请以管理员身份运行程序！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			return registered;
 		}
 		catch
 		{

@@ -27,7 +27,7 @@ public class Lord : FuncsLord
 				stringBuilder.AppendLine((string)r["ColumnPathFile"]);
 			}
 			System.IO.File.WriteAllText(tempFileName, stringBuilder.ToString().Trim(), System.Text.Encoding.UTF8);
-			FrmMain frmMain = new FrmMain(tempFileName);
+			using FrmMain frmMain = new FrmMain(tempFileName);
 			frmMain.ShowDialog();
 		}
 		catch (Exception ex)
