@@ -33,7 +33,7 @@ namespace Spirit.Utils.DragDrop
                 var config = CfgsHelper.Get(new Funcs.DragDropFilesSetting.ConfigInfo());
                 if (config.ShowingNextTime)
                 {
-                    var frm = new Funcs.DragDropFilesSetting.FrmCfg(config, true);
+                    using var frm = new Funcs.DragDropFilesSetting.FrmCfg(config, true);
                     if (frm.ShowDialog(form) != DialogResult.OK)
                     {
                         return;
@@ -50,7 +50,7 @@ namespace Spirit.Utils.DragDrop
                 var config = CfgsHelper.Get(new Funcs.DragDropFoldersSetting.ConfigInfo());
                 if (config.ShowingNextTime)
                 {
-                    var frm = new Funcs.DragDropFoldersSetting.FrmCfg(config, true);
+                    using var frm = new Funcs.DragDropFoldersSetting.FrmCfg(config, true);
                     if (frm.ShowDialog(form) != DialogResult.OK)
                     {
                         return;
@@ -80,7 +80,14 @@ namespace Spirit.Utils.DragDrop
                 }
                 else if (!selected)
                 {
-                    result.AddRange(files ? Directory.GetFiles(path, "*", option) : Directory.GetDirectories(path, "*", option));
+                    try
+                    {
+                        result.AddRange(files ? Directory.GetFiles(path, "*", option) : Directory.GetDirectories(path, "*", option));
+                    }
+                    catch (System.UnauthorizedAccessException ex)
+                    {
+                        MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    }
                 }
             }
             completed(result.ToArray(), autoClear);
