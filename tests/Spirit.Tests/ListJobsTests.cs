@@ -380,7 +380,7 @@ namespace Spirit.Tests
                 CheckBox notShowing = Driver.Get<CheckBox>(frm, "chkShowingNextTime");
                 Assert.True(notShowing.Checked);
                 notShowing.Checked = false;
-                Driver.Get<CheckBox>(frm, "rbtn_SelectedFiles").Checked = true;
+                Driver.Get<RadioButton>(frm, "rbtn_SelectedFiles").Checked = true;
                 Driver.Get<Button>(frm, "btnSaveConfig").PerformClick();
             });
             run(create("拖放文件设置", RenameType.File), Driver.FilesTable());

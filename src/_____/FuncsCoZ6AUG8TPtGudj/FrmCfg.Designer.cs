@@ -35,7 +35,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
             this.rbtn_TopDirectory = new System.Windows.Forms.RadioButton();
             this.rbtn_AllDirectories = new System.Windows.Forms.RadioButton();
             this.chkAutoClear = new System.Windows.Forms.CheckBox();
-            this.rbtn_SelectedFiles = new System.Windows.Forms.CheckBox();
+            this.rbtn_SelectedFiles = new System.Windows.Forms.RadioButton();
             this.chkShowingNextTime = new System.Windows.Forms.CheckBox();
             this.lblCaption = new System.Windows.Forms.Label();
             this.lnkGetMoreFunction = new System.Windows.Forms.LinkLabel();
@@ -180,7 +180,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
         private System.Windows.Forms.RadioButton rbtn_TopDirectory;
         private System.Windows.Forms.RadioButton rbtn_AllDirectories;
         private System.Windows.Forms.CheckBox chkAutoClear;
-        private System.Windows.Forms.CheckBox rbtn_SelectedFiles;
+        private System.Windows.Forms.RadioButton rbtn_SelectedFiles;
         private System.Windows.Forms.CheckBox chkShowingNextTime;
         private System.Windows.Forms.Label lblCaption;
         private System.Windows.Forms.LinkLabel lnkGetMoreFunction;

@@ -19,7 +19,7 @@ namespace Spirit.Funcs.DragDropFilesSetting
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
-            FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo(), null), false);
+            using FrmCfg frmCfg = new FrmCfg(CfgsHelper.Get(new ConfigInfo(), null), false);
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;
