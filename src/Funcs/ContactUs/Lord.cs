@@ -23,7 +23,8 @@ namespace Spirit.Funcs.ContactUs
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
-            new FrmMain().ShowDialog();
+            using FrmMain frmMain = new FrmMain();
+            frmMain.ShowDialog();
         }
     }
 }

@@ -218,7 +218,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
 
         private void buttonRename_Click(object sender, EventArgs e)
         {
-            FrmFuncs frmFuncs = new FrmFuncs();
+            using FrmFuncs frmFuncs = new FrmFuncs();
             if (frmFuncs.ShowDialog() != DialogResult.OK) return;
 
             int iIndex = treeView1.SelectedNode == null ? treeView1.Nodes.Count : treeView1.SelectedNode.Index + 1;
