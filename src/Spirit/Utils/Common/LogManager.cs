@@ -23,7 +23,7 @@ namespace Spirit.Utils.Common
             {
                 using (StreamWriter sw = new StreamWriter(fs))
                 {
-                    string content = "" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.fff") + " : " + caption + " : " + message + "";
+                    string content = "" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " : " + caption + " : " + message + "";
                     sw.WriteLine(content);
                     sw.Flush();
                 }
@@ -52,7 +52,7 @@ namespace Spirit.Utils.Common
             {
                 using (StreamWriter sw = new StreamWriter(fs))
                 {
-                    string content = "" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.fff") + " : " + caption + " : " + message + "";
+                    string content = "" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " : " + caption + " : " + message + "";
                     sw.WriteLine(content);
                     sw.Flush();
                 }
