@@ -23,7 +23,7 @@ namespace Spirit.Utils.Common
         public static bool ConvertPNGToIcon(string inputPath, string outputPath, int size = 256, bool preserveAspectRatio = true)
         {
             using (var input = new FileStream(inputPath, FileMode.Open))
-            using (var output = new FileStream(outputPath, FileMode.OpenOrCreate))
+            using (var output = new FileStream(outputPath, FileMode.Create))
             {
                 return ConvertPNGToIcon(input, output, size, preserveAspectRatio);
             }
