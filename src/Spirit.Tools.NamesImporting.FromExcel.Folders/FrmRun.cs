@@ -49,13 +49,16 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		{
 			try
 			{
-				Cursor = Cursors.WaitCursor;
-				Cursor = Cursors.WaitCursor;
-				foreach (object control in Controls)
+				Invoke((MethodInvoker)delegate
 				{
-					((Control)control).Enabled = false;
-				}
-				Cursor = Cursors.WaitCursor;
+					Cursor = Cursors.WaitCursor;
+					Cursor = Cursors.WaitCursor;
+					foreach (object control in Controls)
+					{
+						((Control)control).Enabled = false;
+					}
+					Cursor = Cursors.WaitCursor;
+				});
 				DataTable table = ExcelImport.GetDataTable(config.FileName, config.ColumnIndex);
 				List<string> list = new List<string>();
 				foreach (object row in table.Rows)
@@ -66,19 +69,20 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 						list.Add(text);
 					}
 				}
-				NamesImportingHelper.Import(list, ref dataTable);
+				Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(list, ref dataTable); });
 			}
 			catch (ThreadAbortException)
 			{
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+				BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.Cancel; });
 				return;
 			}
 			finally
 			{
-				Cursor = Cursors.Default;
+				Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
 			}
 			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 		}
@@ -88,7 +92,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		{
 			FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
 			importThread = new Thread(ImportNames);
-			importThread.Start();
+			BeginInvoke((MethodInvoker)delegate { importThread.Start(); });
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

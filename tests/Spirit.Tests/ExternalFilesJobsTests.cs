@@ -179,7 +179,7 @@ namespace Spirit.Tests
             });
 
             table = run(lord, table);
-            button.DropDownItems[0].PerformClick();
+            Driver.ThreadChecked(() => { button.DropDownItems[0].PerformClick(); return true; });
 
             Assert.True(refused);
             Assert.Equal(new[] { "甲.txt", "乙.md", "c.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
@@ -202,7 +202,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "TxTColumnIndex").Text = "2";
                 Driver.Get<Button>(f, "OKb").PerformClick();
             });
-            menu.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
 
             lord.MenuItemDropDownOpening(Driver.ListFor(fileTable), new ToolStripStatusLabel(), ref fileTable);
             onDialog<Tools.NamesImporting.FromExcel.Files.FrmCfg>(f =>
@@ -211,10 +211,21 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtColumnIndex").Text = "1";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            menu.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
 
             Assert.Equal(new[] { "新甲", "新乙" }, folders.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
             Assert.Equal(new[] { "丙.txt", "丁.md" }, fileTable.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
+
+            string upper = excel(Path.Combine(root, "NAMES.XLS"), new[] { "名称" }, new[] { "大甲" }, new[] { "大乙" });
+            lord.MenuItemDropDownOpening(Driver.ListFor(folders), new ToolStripStatusLabel(), ref folders);
+            onDialog<Tools.NamesImporting.FromExcel.Folders.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "TxtFileName").Text = upper;
+                Driver.Get<TextBox>(f, "TxTColumnIndex").Text = "1";
+                Driver.Get<Button>(f, "OKb").PerformClick();
+            });
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
+            Assert.Equal(new[] { "大甲", "大乙" }, folders.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
         }
 
         [Fact]

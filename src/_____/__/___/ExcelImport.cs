@@ -28,7 +28,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel
                 throw new Exception("指定的数据文件“" + Path.GetFileName(path) + "”不存在，请确认文件名和路径是否正确。");
             }
 
-            string fileName = Path.GetFileName(path);
+            string fileName = Path.GetFileName(path).ToLower();
 
             using (FileStream fs = File.OpenRead(path))
             {

@@ -68,7 +68,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                 //========== 准备数据 ==========
 
                 // 设置鼠标状态。
-                this.Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 
                 // 创建副本。
                 this.NewDataTable = this.mDataTable.Clone();
@@ -102,21 +102,22 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
 
                 //========== 导入名称 ==========
 
-                NamesImportingHelper.Import(myList, ref this.mDataTable);
+                Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(myList, ref this.mDataTable); });
             }
             catch (System.Threading.ThreadAbortException)
             {
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, "提示",
-                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(e.Message, "提示",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.Cancel; });
                 return;
             }
             finally
             {
                 // 设置鼠标状态。
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             // 设置对话框结果。
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; });
@@ -134,7 +135,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
 
             // 创建线程对象。
             this.mThread = new Thread(new ThreadStart(ThreadMethod));
-            this.mThread.Start();
+            BeginInvoke((MethodInvoker)delegate { this.mThread.Start(); });
         }
 
         /// <summary>

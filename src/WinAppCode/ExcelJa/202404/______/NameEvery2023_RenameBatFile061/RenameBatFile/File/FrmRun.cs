@@ -30,12 +30,15 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
         {
             try
             {
-                this.Cursor = Cursors.WaitCursor;
-                foreach (var ctrl in this.Controls)
+                Invoke((MethodInvoker)delegate
                 {
-                    ((Control)ctrl).Enabled = false;
-                }
-                this.Cursor = Cursors.WaitCursor;
+                    this.Cursor = Cursors.WaitCursor;
+                    foreach (var ctrl in this.Controls)
+                    {
+                        ((Control)ctrl).Enabled = false;
+                    }
+                    this.Cursor = Cursors.WaitCursor;
+                });
 
                 var newDataTable = ExcelImport.GetDataTable(configInfo.FileName, configInfo.ColumnIndex);
                 var list = new List<string>();
@@ -49,7 +52,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
                     list.Add(utf8String);
                 }
 
-                NamesImportingHelper.Import(list, ref dt);
+                Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(list, ref dt); });
             }
             catch(ThreadAbortException)
             {
@@ -57,12 +60,13 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.Cancel; });
                 return;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke(new MethodInvoker(delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; }));
         }
@@ -72,7 +76,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             this.FormClosing += FrmRun_FormClosing;
 
             this.myThread = new Thread(WorkRun);
-            this.myThread.Start();
+            BeginInvoke((MethodInvoker)delegate { this.myThread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
