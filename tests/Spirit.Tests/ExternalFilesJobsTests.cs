@@ -117,6 +117,12 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("2025-01-21 星期二 见文件夹/a.txt", "2024-05-20 数学/b.doc", "无日期/c.txt");
             var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).ToArray());
+            onDialog<Funcs.RenameByFolderName.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "tb_pattern").Text = "(";
+                Driver.Get<Button>(f, "btn_OK").PerformClick();
+            });
+            Assert.Same(table, Driver.ThreadChecked(() => run(create("文件夹名称转文件名称"), table)));
             bool refused = false;
             onDialog<Funcs.RenameByFolderName.FrmCfg>(f =>
             {
@@ -127,7 +133,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btn_OK").PerformClick();
             });
 
-            table = run(create("文件夹名称转文件名称"), table);
+            table = Driver.ThreadChecked(() => run(create("文件夹名称转文件名称"), table));
 
             Assert.True(refused);
             Assert.Equal(new[] { "2024-05-20.doc", "2025-01-21.txt", "c.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());

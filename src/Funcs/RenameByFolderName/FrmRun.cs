@@ -35,7 +35,7 @@ public class FrmRun : Form
     {
         this.FormClosing += FrmRun_FormClosing;
         _thread = new Thread(DoRun);
-        _thread.Start();
+        BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
     }
 
     private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
@@ -50,7 +50,7 @@ public class FrmRun : Form
     {
         try
         {
-            this.Cursor = Cursors.WaitCursor;
+            Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
             Regex regex = new Regex(_configInfo.Pattern);
             bool isFile = _dataTable.GetRenameType() == RenameType.File;
             DataTable newDataTable = _dataTable.Copy();
@@ -72,12 +72,13 @@ public class FrmRun : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.Cancel; });
             return;
         }
         finally
         {
-            this.Cursor = Cursors.Default;
+            Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
         }
         BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
     }
