@@ -135,25 +135,29 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private void doRename()
 		{
-			foreach (Control control in base.Controls)
+			string text = null, text2 = null, text3 = null, text4 = null;
+			Invoke((MethodInvoker)delegate
 			{
-				control.Enabled = false;
-			}
-			base.Cursor = Cursors.WaitCursor;
-			pgBar.Enabled = true;
-			pgBar.Minimum = 0;
-			pgBar.Maximum = dt.Rows.Count;
-			pgBar.Value = 0;
-			string text = textBox_Four.Text.Trim();
-			string text2 = textBox_Umpteen.Text.Trim();
-			string text3 = textBox_Tribe.Text.Trim();
-			string text4 = textBox_Zero.Text.Trim();
-			if (File.Exists(text4))
-			{
-				File.Delete(text4);
-			}
+				foreach (Control control in base.Controls)
+				{
+					control.Enabled = false;
+				}
+				base.Cursor = Cursors.WaitCursor;
+				pgBar.Enabled = true;
+				pgBar.Minimum = 0;
+				pgBar.Maximum = dt.Rows.Count;
+				pgBar.Value = 0;
+				text = textBox_Four.Text.Trim();
+				text2 = textBox_Umpteen.Text.Trim();
+				text3 = textBox_Tribe.Text.Trim();
+				text4 = textBox_Zero.Text.Trim();
+			});
 			try
 			{
+				if (File.Exists(text4))
+				{
+					File.Delete(text4);
+				}
 				foreach (DataRow row in dt.Rows)
 				{
 					string text5 = (string)row[General.FileName];
@@ -169,7 +173,7 @@ namespace Spirit.Funcs.RenameByFileName
 					string text7 = GetLevelFolderName(text5, 1);
 					string text8 = GetLevelFolderName(text5, 2);
 					string text9 = GetLevelFolderName(text5, 3);
-					pgBar.Value++;
+					Invoke((MethodInvoker)delegate { pgBar.Value++; });
 					if (text != "" && text != "{A}")
 					{
 						if (directoryInfo == null)
@@ -210,22 +214,25 @@ namespace Spirit.Funcs.RenameByFileName
 					string newFileName3 = GetNewFileName(text3, text7, text8, text9, text6, extension);
 					ReName(directoryInfo2.FullName, newFileName3, text4);
 				}
-				MessageBox.Show("处理完毕！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				Invoke((MethodInvoker)delegate { MessageBox.Show("处理完毕！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
 			}
 			catch (ThreadAbortException)
 			{
 			}
 			catch (Exception ex2)
 			{
-				MessageBox.Show(ex2.Message, "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 			}
 			finally
 			{
-				foreach (Control control2 in base.Controls)
+				Invoke((MethodInvoker)delegate
 				{
-					control2.Enabled = true;
-				}
-				base.Cursor = Cursors.Default;
+					foreach (Control control2 in base.Controls)
+					{
+						control2.Enabled = true;
+					}
+					base.Cursor = Cursors.Default;
+				});
 			}
 		}
 

@@ -144,7 +144,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("甲/一/a.txt", "乙/二/b.doc");
             var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).ToArray());
-            bool refused = false;
+            bool refused = false, kept = false;
             onDialog<Funcs.RenameByFileName.FrmMain>(f =>
             {
                 Driver.Get<TextBox>(f, "textBox_Four").Text = "{D}-{B}";
@@ -153,14 +153,23 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "textBox_Zero").Text = "";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 refused = Driver.Get<Thread>(f, "thr") == null;
+                Driver.Get<TextBox>(f, "textBox_Zero").Text = "/proc/version";
+                Driver.Get<Button>(f, "button_OK").PerformClick();
+                while (Driver.Get<Thread>(f, "thr").IsAlive)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                kept = files(root).SequenceEqual(new[] { "乙/二/b.doc", "甲/一/a.txt" });
                 Driver.Get<TextBox>(f, "textBox_Zero").Text = Path.Combine(root, "log.txt");
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 endThenClose(f, "thr");
             });
 
-            run(create("文件名称转文件夹名称"), table);
+            Driver.ThreadChecked(() => run(create("文件名称转文件夹名称"), table));
 
             Assert.True(refused);
+            Assert.True(kept);
             Assert.Equal(new[] { "log.txt", "乙/b-乙/b.doc", "甲/a-甲/a.txt" }, files(root));
         }
 

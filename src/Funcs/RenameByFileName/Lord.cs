@@ -15,7 +15,7 @@ public class Lord : FuncsLord
 
     protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
     {
-        FrmMain frmMain = new FrmMain(dataTable);
+        using FrmMain frmMain = new FrmMain(dataTable);
         frmMain.ShowDialog();
     }
 }
