@@ -140,22 +140,33 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
         {
             try
             {
-                foreach (object obj in base.Controls)
+                string folderName = null, fileName = null;
+                bool deleteFile = false;
+                Invoke((MethodInvoker)delegate
                 {
-                    Control control = (Control)obj;
-                    control.Enabled = false;
-                }
-                this.progressBar.Enabled = true;
-                base.Cursor = Cursors.WaitCursor;
+                    foreach (object obj in base.Controls)
+                    {
+                        Control control = (Control)obj;
+                        control.Enabled = false;
+                    }
+                    this.progressBar.Enabled = true;
+                    base.Cursor = Cursors.WaitCursor;
+                    folderName = this.textBoxFolderName.Text.Trim();
+                    fileName = this.textBoxFileName.Text.Trim();
+                    deleteFile = this.checkBoxDeleteFile.Checked;
+                });
                 this.NewDataTable = this.sourceTable.Clone();
-                this.progressBar.Minimum = 0;
-                this.progressBar.Value = 0;
-                this.progressBar.Maximum = this.sourceTable.Rows.Count;
+                Invoke((MethodInvoker)delegate
+                {
+                    this.progressBar.Minimum = 0;
+                    this.progressBar.Value = 0;
+                    this.progressBar.Maximum = this.sourceTable.Rows.Count;
+                });
                 foreach (DataRow dataRow in this.sourceTable.Rows)
                 {
                     try
                     {
-                        this.progressBar.Value++;
+                        Invoke((MethodInvoker)delegate { this.progressBar.Value++; });
                         string text = (string)dataRow[StringTable.Get(2410)];
                         if (File.Exists(text))
                         {
@@ -165,9 +176,9 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                                 '.'
                             });
                             string directoryName = Path.GetDirectoryName(text);
-                            string text3 = this.textBoxFolderName.Text.Trim();
+                            string text3 = folderName;
                             text3 = text3.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
-                            string pattern = this.textBoxFileName.Text.Trim().Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
+                            string pattern = fileName.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
                             if (pattern != "")
                             {
                                 text3 = Regex.Replace(fileNameWithoutExtension, pattern, text3);
@@ -177,7 +188,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                             {
                                 Directory.CreateDirectory(text4);
                             }
-                            if (this.checkBoxDeleteFile.Checked)
+                            if (deleteFile)
                             {
                                 File.Delete(text);
                             }
@@ -213,17 +224,20 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             }
             catch (Exception ex2)
             {
-                MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
                 return;
             }
             finally
             {
-                foreach (object obj2 in base.Controls)
+                Invoke((MethodInvoker)delegate
                 {
-                    Control control2 = (Control)obj2;
-                    control2.Enabled = true;
-                }
-                base.Cursor = Cursors.Default;
+                    foreach (object obj2 in base.Controls)
+                    {
+                        Control control2 = (Control)obj2;
+                        control2.Enabled = true;
+                    }
+                    base.Cursor = Cursors.Default;
+                });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }

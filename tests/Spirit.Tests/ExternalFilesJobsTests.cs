@@ -331,7 +331,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "buttonOk").PerformClick();
             });
 
-            table = run(create("根据文件创建文件夹"), table);
+            table = Driver.ThreadChecked(() => run(create("根据文件创建文件夹"), table));
 
             Assert.Equal(new[] { "张三/张三\u00B7报告.txt", "无点/无点.txt", "李四/李四\u00B7合同.doc" }, files(root));
             Assert.Equal(Path.Combine(root, "张三", "张三\u00B7报告.txt"), table.Rows[0]["ColumnPathFile"]);

@@ -43,7 +43,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                 return;
             }
 
-            FrmMain form = new FrmMain(dataTable);
+            using FrmMain form = new FrmMain(dataTable);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 dataTable = form.NewDataTable;
