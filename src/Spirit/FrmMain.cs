@@ -407,30 +407,41 @@ namespace Spirit.Funcs.RenameByTxtFile
 		{
 			try
 			{
-				foreach (object obj in this.Controls)
+				string text = null, text2 = null, text3 = null, text4 = null;
+				Encoding encoding = null;
+				Invoke((MethodInvoker)delegate
 				{
-					((Control)obj).Enabled = false;
-				}
-				this.progressBar1.Enabled = true;
-				base.Cursor = Cursors.WaitCursor;
-				string text = this.txtLogFileName.Text.Trim();
+					foreach (object obj in this.Controls)
+					{
+						((Control)obj).Enabled = false;
+					}
+					this.progressBar1.Enabled = true;
+					base.Cursor = Cursors.WaitCursor;
+					text = this.txtLogFileName.Text.Trim();
+				});
 				if (File.Exists(text))
 				{
 					File.Delete(text);
 				}
-				string text2 = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
+				Invoke((MethodInvoker)delegate
 				{
-					'\\'
+					text2 = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
+					{
+						'\\'
+					});
+					text3 = this.txtNewNamesFileName.Text.Trim();
+					text4 = this.txtOldNamesFileName.Text.Trim();
+					encoding = this.getEncoding();
 				});
-				string text3 = this.txtNewNamesFileName.Text.Trim();
-				string text4 = this.txtOldNamesFileName.Text.Trim();
-				Encoding encoding = this.getEncoding();
 				List<string> list = FrmMain.GetNameListFromFile(text4, encoding);
 				List<string> list2 = FrmMain.GetNameListFromFile(text3, encoding);
 				if (list.Count == 0)
 				{
-					MessageBox.Show(StringTable.Get(30010), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					this.txtOldNamesFileName.Focus();
+					Invoke((MethodInvoker)delegate
+					{
+						MessageBox.Show(StringTable.Get(30010), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						this.txtOldNamesFileName.Focus();
+					});
 				}
 				else
 				{
@@ -438,18 +449,21 @@ namespace Spirit.Funcs.RenameByTxtFile
 					{
 						if (list.Count != list2.Count)
 						{
-							MessageBox.Show(StringTable.Get(30130) + list.Count.ToString() + StringTable.Get(30210) + list2.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							Invoke((MethodInvoker)delegate { MessageBox.Show(StringTable.Get(30130) + list.Count.ToString() + StringTable.Get(30210) + list2.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 							return;
 						}
-						this.progressBar1.Minimum = 0;
-						this.progressBar1.Maximum = list.Count;
-						this.progressBar1.Value = 0;
+						Invoke((MethodInvoker)delegate
+						{
+							this.progressBar1.Minimum = 0;
+							this.progressBar1.Maximum = list.Count;
+							this.progressBar1.Value = 0;
+						});
 						Computer computer = new Computer();
 						int num = 0;
 						int num2 = 0;
 						for (int i = 0; i < list.Count; i++)
 						{
-							this.progressBar1.Value++;
+							Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
 							string text5 = list[i];
 							string text6 = list2[i];
 							text5 = text5.TrimStart(new char[]
@@ -499,24 +513,30 @@ namespace Spirit.Funcs.RenameByTxtFile
 								num2++;
 							}
 						}
-						MessageBox.Show(string.Format(StringTable.Get(30512), num, num2), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						Invoke((MethodInvoker)delegate { MessageBox.Show(string.Format(StringTable.Get(30512), num, num2), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
 						return;
 					}
-					MessageBox.Show(StringTable.Get(30070), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					this.txtNewNamesFileName.Focus();
+					Invoke((MethodInvoker)delegate
+					{
+						MessageBox.Show(StringTable.Get(30070), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						this.txtNewNamesFileName.Focus();
+					});
 				}
 			}
 			catch (Exception ex2)
 			{
-				MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 			}
 			finally
 			{
-				foreach (object obj2 in this.Controls)
+				Invoke((MethodInvoker)delegate
 				{
-					((Control)obj2).Enabled = true;
-				}
-				base.Cursor = Cursors.Default;
+					foreach (object obj2 in this.Controls)
+					{
+						((Control)obj2).Enabled = true;
+					}
+					base.Cursor = Cursors.Default;
+				});
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -79,7 +79,7 @@ namespace Spirit.Tests
                 WaitFor(() => !Driver.Get<Thread>(f, "thread").IsAlive);
                 f.Close();
             });
-            FuncsFactory.Create("文本改名", RenameType.File).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+            Driver.ThreadChecked(() => { FuncsFactory.Create("文本改名", RenameType.File).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table); return table; });
 
             Assert.Equal("ren \"" + Path.Combine(root, "a.txt") + "\" \"甲.txt\"", File.ReadAllLines(bat, Gb2312)[0]);
             Assert.True(File.Exists(Path.Combine(root, "甲.txt")) && File.Exists(Path.Combine(root, "丙.txt")) && Directory.Exists(Path.Combine(root, "乙目录")));
