@@ -29,13 +29,13 @@ namespace Spirit.Funcs.SaveAsBAT
             if (Spirit.Utils.Common.General.IsEmptyListView(listView)) return;
             ConfigInfo configInfo = Spirit.Utils.Common.CfgsHelper.Get(new ConfigInfo());
 
-            FrmCfg frmCfg = new FrmCfg(Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable), configInfo);
+            using FrmCfg frmCfg = new FrmCfg(Spirit.Utils.Common.RenameHelper.GetRenameType(dataTable), configInfo);
             if (frmCfg.ShowDialog() != DialogResult.OK) return;
 
             ConfigInfo config = frmCfg.Config;
             Spirit.Utils.Common.CfgsHelper.Save(config);
 
-            System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
+            using System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
             sfd.Filter = StringTable.Get(19478);
 
             if (sfd.ShowDialog() != DialogResult.OK) return;
