@@ -58,8 +58,17 @@ namespace Spirit.Funcs.FolderSplitting
             CfgsHelper.Save(config);
 
             string savePath = config.SavePath == "" ? config.Path : config.SavePath;
-            string[] files = Directory.GetFiles(config.Path, config.SearchPattern,
-                config.AllDirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+            string[] files;
+            try
+            {
+                files = Directory.GetFiles(config.Path, config.SearchPattern,
+                    config.AllDirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             Array.Sort(files, StringComparer.OrdinalIgnoreCase);
             int size = config.ByCopies ? (files.Length + config.Copies - 1) / config.Copies : config.Count;
             int moved = 0, failed = 0, groups = 0;
