@@ -117,6 +117,12 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("2025-01-21 星期二 见文件夹/a.txt", "2024-05-20 数学/b.doc", "无日期/c.txt");
             var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).ToArray());
+            onDialog<Funcs.RenameByFolderName.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "tb_pattern").Text = "(";
+                Driver.Get<Button>(f, "btn_OK").PerformClick();
+            });
+            Assert.Same(table, Driver.ThreadChecked(() => run(create("文件夹名称转文件名称"), table)));
             bool refused = false;
             onDialog<Funcs.RenameByFolderName.FrmCfg>(f =>
             {
@@ -127,7 +133,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btn_OK").PerformClick();
             });
 
-            table = run(create("文件夹名称转文件名称"), table);
+            table = Driver.ThreadChecked(() => run(create("文件夹名称转文件名称"), table));
 
             Assert.True(refused);
             Assert.Equal(new[] { "2024-05-20.doc", "2025-01-21.txt", "c.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
@@ -138,7 +144,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("甲/一/a.txt", "乙/二/b.doc");
             var table = Driver.FilesTable(files(root).Select(x => Path.Combine(root, x)).ToArray());
-            bool refused = false;
+            bool refused = false, kept = false;
             onDialog<Funcs.RenameByFileName.FrmMain>(f =>
             {
                 Driver.Get<TextBox>(f, "textBox_Four").Text = "{D}-{B}";
@@ -147,14 +153,23 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "textBox_Zero").Text = "";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 refused = Driver.Get<Thread>(f, "thr") == null;
+                Driver.Get<TextBox>(f, "textBox_Zero").Text = "/proc/version";
+                Driver.Get<Button>(f, "button_OK").PerformClick();
+                while (Driver.Get<Thread>(f, "thr").IsAlive)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                kept = files(root).SequenceEqual(new[] { "乙/二/b.doc", "甲/一/a.txt" });
                 Driver.Get<TextBox>(f, "textBox_Zero").Text = Path.Combine(root, "log.txt");
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 endThenClose(f, "thr");
             });
 
-            run(create("文件名称转文件夹名称"), table);
+            Driver.ThreadChecked(() => run(create("文件名称转文件夹名称"), table));
 
             Assert.True(refused);
+            Assert.True(kept);
             Assert.Equal(new[] { "log.txt", "乙/b-乙/b.doc", "甲/a-甲/a.txt" }, files(root));
         }
 
@@ -179,7 +194,7 @@ namespace Spirit.Tests
             });
 
             table = run(lord, table);
-            button.DropDownItems[0].PerformClick();
+            Driver.ThreadChecked(() => { button.DropDownItems[0].PerformClick(); return true; });
 
             Assert.True(refused);
             Assert.Equal(new[] { "甲.txt", "乙.md", "c.txt" }, table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
@@ -202,7 +217,7 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "TxTColumnIndex").Text = "2";
                 Driver.Get<Button>(f, "OKb").PerformClick();
             });
-            menu.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
 
             lord.MenuItemDropDownOpening(Driver.ListFor(fileTable), new ToolStripStatusLabel(), ref fileTable);
             onDialog<Tools.NamesImporting.FromExcel.Files.FrmCfg>(f =>
@@ -211,10 +226,21 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "txtColumnIndex").Text = "1";
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            menu.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
 
             Assert.Equal(new[] { "新甲", "新乙" }, folders.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
             Assert.Equal(new[] { "丙.txt", "丁.md" }, fileTable.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
+
+            string upper = excel(Path.Combine(root, "NAMES.XLS"), new[] { "名称" }, new[] { "大甲" }, new[] { "大乙" });
+            lord.MenuItemDropDownOpening(Driver.ListFor(folders), new ToolStripStatusLabel(), ref folders);
+            onDialog<Tools.NamesImporting.FromExcel.Folders.FrmCfg>(f =>
+            {
+                Driver.Get<TextBox>(f, "TxtFileName").Text = upper;
+                Driver.Get<TextBox>(f, "TxTColumnIndex").Text = "1";
+                Driver.Get<Button>(f, "OKb").PerformClick();
+            });
+            Driver.ThreadChecked(() => { menu.DropDownItems[1].PerformClick(); return true; });
+            Assert.Equal(new[] { "大甲", "大乙" }, folders.Rows.Cast<DataRow>().Select(r => (string)r["ColumnFileNameTrim"]).ToArray());
         }
 
         [Fact]
@@ -305,7 +331,7 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "buttonOk").PerformClick();
             });
 
-            table = run(create("根据文件创建文件夹"), table);
+            table = Driver.ThreadChecked(() => run(create("根据文件创建文件夹"), table));
 
             Assert.Equal(new[] { "张三/张三\u00B7报告.txt", "无点/无点.txt", "李四/李四\u00B7合同.doc" }, files(root));
             Assert.Equal(Path.Combine(root, "张三", "张三\u00B7报告.txt"), table.Rows[0]["ColumnPathFile"]);
