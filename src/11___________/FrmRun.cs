@@ -30,6 +30,7 @@ namespace Spirit.Funcs.CharactersRearrange
         void Work()
         {
 
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 NewDataTable = _oldDataTable.Clone();
@@ -39,13 +40,13 @@ namespace Spirit.Funcs.CharactersRearrange
                     NewDataTable.ImportRow(dr);
                 }
                
-                Invoke((MethodInvoker)delegate
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
                 {
                     this.Cursor = Cursors.Default;
                     this.progressBar1.Value = 0;
                     this.progressBar1.Minimum = 0;
                     this.progressBar1.Maximum = NewDataTable.Rows.Count;
-                });
+                }));
 
                 General.GetColumnName(NewDataTable);
                 Regex CutStr = new Regex(@"(?<={).*?(?=})");
@@ -89,6 +90,7 @@ namespace Spirit.Funcs.CharactersRearrange
 
                     // 如果有扩展名，重新拼接
                     dr[fileName] = newValue + extension;
+                    Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                 }
 
             }
@@ -98,14 +100,14 @@ namespace Spirit.Funcs.CharactersRearrange
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         /// <summary>
