@@ -48,9 +48,10 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
         private void Run()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
 
                 //备份原始数据。
                 this.NewDataTable = this.oldDataTable.Clone();
@@ -70,14 +71,17 @@ namespace Spirit.Funcs.CharactersQuickKeep
                 //处理重命名结果。
                 try
                 {
-                    foreach (Control control in this.Controls)
-                        control.Enabled = false;
-                    this.progressBar1.Enabled = true;
-                    this.progressBar1.Minimum = 0;
-                    this.progressBar1.Maximum = this.NewDataTable.Rows.Count;
-                    this.progressBar1.Value = 0;
+                    Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Control control in this.Controls)
+                            control.Enabled = false;
+                        this.progressBar1.Enabled = true;
+                        this.progressBar1.Minimum = 0;
+                        this.progressBar1.Maximum = this.NewDataTable.Rows.Count;
+                        this.progressBar1.Value = 0;
 
-                    this.Cursor = Cursors.WaitCursor;
+                        this.Cursor = Cursors.WaitCursor;
+                    });
                     //查找新文件名所在列
                     string column1 = General.GetColumnName(this.oldDataTable);
 
@@ -100,18 +104,23 @@ namespace Spirit.Funcs.CharactersQuickKeep
                             result = Regex.Replace(result, text0, "");
 
                             row[column1] = General.Trim(result + ext);
+                            Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+                    dialogResult = DialogResult.Cancel;
                 }
                 finally
                 {
-                    foreach (Control control in this.Controls)
-                        control.Enabled = true;
-                    this.Cursor = Cursors.Default;
+                    Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Control control in this.Controls)
+                            control.Enabled = true;
+                        this.Cursor = Cursors.Default;
+                    });
                 }
 
             }
@@ -121,14 +130,14 @@ namespace Spirit.Funcs.CharactersQuickKeep
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
 
         private static string GetFilters(ConfigInfo configInfo)
@@ -247,7 +256,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
             CfgsHelper.Save(configInfo, null);
 
-            FrmRun frmRun = new FrmRun(dataTable, configInfo);
+            using FrmRun frmRun = new FrmRun(dataTable, configInfo);
 
             if (frmRun.ShowDialog() != DialogResult.OK)
             {

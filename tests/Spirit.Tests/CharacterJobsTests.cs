@@ -171,8 +171,25 @@ namespace Spirit.Tests
                 Set(f, "txtextra", "[]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(FuncsFactory.Create("快速保留字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("快速保留字符", RenameType.File), Files(Names))));
             Assert.True(refused);
+
+            Driver.OnDialog<Funcs.CharactersQuickKeep.FrmCfg>(f =>
+            {
+                foreach (var box in new[] { "cbchinese", "cbletter", "cbdight", "cbspace", "cbcustom" })
+                {
+                    Driver.Get<CheckBox>(f, box).Checked = false;
+                }
+                Click(f, "btnOK");
+            });
+            DataTable table = Files(Names), kept = table;
+            var messages = Driver.OnMessageBoxes();
+            Assert.Same(kept, Driver.ThreadChecked(() =>
+            {
+                FuncsFactory.Create("快速保留字符", RenameType.File).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+                return table;
+            }));
+            Assert.NotEmpty(messages);
         }
 
         [Fact]
