@@ -34,6 +34,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         /// <summary>执行改名操作。</summary>
         private void Run()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 NewDataTable = sourceTable.Clone();
@@ -41,11 +42,14 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
                 {
                     NewDataTable.ImportRow(dataRow);
                 }
-                Cursor = Cursors.Default;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                {
+                    Cursor = Cursors.Default;
 
-                progressBar1.Value = 0;
-                progressBar1.Minimum = 0;
-                progressBar1.Maximum = NewDataTable.Rows.Count;
+                    progressBar1.Value = 0;
+                    progressBar1.Minimum = 0;
+                    progressBar1.Maximum = NewDataTable.Rows.Count;
+                }));
 
                 string columnName = General.GetColumnName(NewDataTable);
                 foreach (DataRow dataRow in NewDataTable.Rows)
@@ -80,21 +84,22 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
                     }
 
                     dataRow[columnName] = General.Trim(fileName + fileExtension);
+                    Invoke((MethodInvoker)delegate { progressBar1.Value++; });
                 }
-
-                DialogResult = DialogResult.OK;
             }
             catch (ThreadAbortException)
             {
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "来自“删除文件中指定的关键字”：", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "来自“删除文件中指定的关键字”：", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         /// <summary>窗口加载事件，执行改名操作。</summary>

@@ -179,7 +179,14 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rbtnELowercase").Checked = true;
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, run(FuncsFactory.Create("大写小写", RenameType.File), ref table));
+            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("大写小写", RenameType.File), ref table)));
+            DataTable folders = Driver.FoldersTable(Path.Combine(Driver.NewFolder("ab Cd/"), "ab Cd"));
+            Driver.OnDialog<Funcs.UppercaseLowercase.Folders.FrmCfg>(f =>
+            {
+                f.rbtnFUppercase.Checked = true;
+                Driver.Get<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { "AB CD" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("大写小写", RenameType.Folder), ref folders)));
         }
 
         [Fact]

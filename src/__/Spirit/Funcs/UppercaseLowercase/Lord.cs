@@ -40,7 +40,7 @@ namespace Spirit.Funcs.UppercaseLowercase
             {
                 var cfg = CfgsHelper.Get(new Files.ConfigInfo());
 
-                Files.FrmCfg frmCfg = new Files.FrmCfg(cfg);
+                using Files.FrmCfg frmCfg = new Files.FrmCfg(cfg);
                 if (frmCfg.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -48,7 +48,7 @@ namespace Spirit.Funcs.UppercaseLowercase
                 cfg = frmCfg.Config;
                 CfgsHelper.Save(cfg);
 
-                Files.FrmRun frmRun = new Files.FrmRun(dataTable, cfg);
+                using Files.FrmRun frmRun = new Files.FrmRun(dataTable, cfg);
 
                 if (frmRun.ShowDialog() != DialogResult.OK)
                 {
@@ -60,7 +60,7 @@ namespace Spirit.Funcs.UppercaseLowercase
             {
                 var cfg = CfgsHelper.Get(new Folders.ConfigInfo());
 
-                Folders.FrmCfg frmCfg = new Folders.FrmCfg(cfg);
+                using Folders.FrmCfg frmCfg = new Folders.FrmCfg(cfg);
                 if (frmCfg.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -68,7 +68,7 @@ namespace Spirit.Funcs.UppercaseLowercase
                 cfg = frmCfg.Config;
                 CfgsHelper.Save(cfg);
 
-                Folders.FrmRun frmRun = new Folders.FrmRun(dataTable, cfg);
+                using Folders.FrmRun frmRun = new Folders.FrmRun(dataTable, cfg);
 
                 if (frmRun.ShowDialog() != DialogResult.OK)
                 {

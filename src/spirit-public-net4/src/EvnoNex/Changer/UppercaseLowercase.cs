@@ -211,6 +211,7 @@ namespace Spirit.Funcs.UppercaseLowercase
 
             private void Run()
             {
+                DialogResult dialogResult = DialogResult.OK;
                 try
                 {
                     NewDataTable = _oldDataTable.Clone();
@@ -219,10 +220,13 @@ namespace Spirit.Funcs.UppercaseLowercase
                         NewDataTable.ImportRow(drOld);
                     }
 
-                    this.Cursor = Cursors.Default;
-                    progressBar.Value = 0;
-                    progressBar.Minimum = 0;
-                    progressBar.Maximum = NewDataTable.Rows.Count;
+                    EndInvoke(BeginInvoke((MethodInvoker)delegate
+                    {
+                        this.Cursor = Cursors.Default;
+                        progressBar.Value = 0;
+                        progressBar.Minimum = 0;
+                        progressBar.Maximum = NewDataTable.Rows.Count;
+                    }));
 
                     string colNewName = General.GetColumnName(NewDataTable);
                     foreach (DataRow dr in NewDataTable.Rows)
@@ -243,6 +247,7 @@ namespace Spirit.Funcs.UppercaseLowercase
                         }
 
                         dr[colNewName] = General.Trim(newName);
+                        Invoke((MethodInvoker)delegate { progressBar.Value++; });
                     }
 
                 }
@@ -252,14 +257,14 @@ namespace Spirit.Funcs.UppercaseLowercase
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-                    return;
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Warning); });
+                    dialogResult = DialogResult.Cancel;
                 }
                 finally
                 {
-                    this.Cursor = Cursors.Default;
+                    Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
                 }
-                BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+                BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
             }
 
             private void FrmRun_Load(object sender, EventArgs e)
