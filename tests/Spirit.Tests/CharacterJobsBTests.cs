@@ -200,7 +200,7 @@ namespace Spirit.Tests
                 f.txtNewExt.Text = "md";
                 Driver.Get<Button>(f, "btnSure").PerformClick();
             });
-            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, run(FuncsFactory.Create("扩展名称", RenameType.File), ref table));
+            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("扩展名称", RenameType.File), ref table)));
         }
     }
 }

@@ -26,9 +26,10 @@ namespace Spirit.Funcs.Extention
 
         private void doThread()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
 
                 NewDataTable = this.dataTable.Clone();
                 foreach (DataRow dataRow in this.dataTable.Rows)
@@ -70,14 +71,14 @@ namespace Spirit.Funcs.Extention
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
         private void FrmRun_Load(object sender, EventArgs e)
         {
