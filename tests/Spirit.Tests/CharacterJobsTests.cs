@@ -205,7 +205,7 @@ namespace Spirit.Tests
                 Set(f, "txtMiddleEnd", "]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(FuncsFactory.Create("中间替换", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("中间替换", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 

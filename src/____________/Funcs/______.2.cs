@@ -35,9 +35,10 @@ namespace Spirit.Funcs.CharactersMidReplace
 
         private void DoSth()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
                 // 暂存
                 this.NewDataTable = this.dataTable.Clone();
                 foreach (DataRow item in this.dataTable.Rows)
@@ -82,7 +83,7 @@ namespace Spirit.Funcs.CharactersMidReplace
                         // 获取“替换模式”
                         var replacement = this.configInfo.ReplacePattern.Replace("&", queryMatchValue);
                         // 替换(替换匹配到的"替换内容")
-                        fileOrDirName = Regex.Replace(fileOrDirName, queryPattern, replacement);
+                        fileOrDirName = Regex.Replace(fileOrDirName, queryPattern, replacement.Replace("$", "$$"));
                     }
                     // ↑↑↑↑↑匹配Start、End
 
@@ -95,14 +96,14 @@ namespace Spirit.Funcs.CharactersMidReplace
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
 
         /// <summary>
@@ -191,7 +192,7 @@ namespace Spirit.Funcs.CharactersMidReplace
             CfgsHelper.Save(cfg, null);
 
             // 执行，显示执行进度
-            var frmRun = new FrmRun(dataTable, cfg);
+            using var frmRun = new FrmRun(dataTable, cfg);
             if (frmRun.ShowDialog() != DialogResult.OK)
                 return;
 
