@@ -87,7 +87,7 @@ namespace Spirit.Tests
                 Set(f, "txtIndexFront", "2");
                 Click(f, "btnSelect");
             });
-            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 

@@ -33,6 +33,7 @@ namespace Spirit.Funcs.CharactersInsert
 
         private void dataTransfer()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 _newDataTable = _dataTable.Clone();
@@ -41,10 +42,13 @@ namespace Spirit.Funcs.CharactersInsert
                     _newDataTable.ImportRow(dr);
                 }
 
-                this.Cursor = Cursors.Default;
-                this.progressBar.Value = 0;
-                this.progressBar.Minimum = 0;
-                this.progressBar.Maximum = _newDataTable.Rows.Count;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.Default;
+                    this.progressBar.Value = 0;
+                    this.progressBar.Minimum = 0;
+                    this.progressBar.Maximum = _newDataTable.Rows.Count;
+                }));
                 string columnName= Spirit.Utils.Common.General.GetColumnName(_newDataTable);
                 foreach (DataRow dr in _newDataTable.Rows)
                 {
@@ -74,11 +78,8 @@ namespace Spirit.Funcs.CharactersInsert
                         s = s.Insert(i, newchar);
                     }
                     dr[columnName] = Spirit.Utils.Common.General.Trim(s + suffix);//给它赋值
+                    Invoke((MethodInvoker)delegate { this.progressBar.Value++; });
                 }
-
-                this.DialogResult = DialogResult.OK;
-
-                return;
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -86,13 +87,14 @@ namespace Spirit.Funcs.CharactersInsert
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
 
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
