@@ -104,7 +104,7 @@ namespace Spirit.Tests
                 Set(f, "txtCountBack", "2");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(FuncsFactory.Create("删除字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("删除字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 

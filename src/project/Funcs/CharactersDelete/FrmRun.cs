@@ -81,6 +81,7 @@ namespace Spirit.Funcs.CharactersDelete
         /// </summary>
         private void execute()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 //获取列名
@@ -91,14 +92,17 @@ namespace Spirit.Funcs.CharactersDelete
                 {
                     NewDataTable.ImportRow(item);
                 }
-                //恢复状态
-                Cursor = Cursors.Default;
-                //执行进度
-                progressBar1.Value = 0;
-                //最小值
-                progressBar1.Minimum = 0;
-                //最大值
-                progressBar1.Maximum = NewDataTable.Rows.Count;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                {
+                    //恢复状态
+                    Cursor = Cursors.Default;
+                    //执行进度
+                    progressBar1.Value = 0;
+                    //最小值
+                    progressBar1.Minimum = 0;
+                    //最大值
+                    progressBar1.Maximum = NewDataTable.Rows.Count;
+                }));
                 //循环行处理
                 foreach (var item in NewDataTable.Rows)
                 {
@@ -141,6 +145,7 @@ namespace Spirit.Funcs.CharactersDelete
                     }
                     //赋值新名称
                     dataRow[columnName] = General.Trim(newFileName) + suffix;
+                    Invoke((MethodInvoker)delegate { progressBar1.Value++; });
                 }
             }
             catch (ThreadAbortException)
@@ -149,16 +154,16 @@ namespace Spirit.Funcs.CharactersDelete
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "出错了！", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "出错了！", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 //恢复指针
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             //设置返回
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         /// <summary>
