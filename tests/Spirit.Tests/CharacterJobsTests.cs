@@ -122,7 +122,7 @@ namespace Spirit.Tests
                 Check(f, "chbDelSelf", true);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(FuncsFactory.Create("增强删除字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("增强删除字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 

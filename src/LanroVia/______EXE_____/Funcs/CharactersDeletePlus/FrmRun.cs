@@ -63,6 +63,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
         /// <summary>子线程内运行。</summary>
         private void Run()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 var _colName = General.GetColumnName(myDataTable);
@@ -72,10 +73,13 @@ namespace Spirit.Funcs.CharactersDeletePlus
                     NewDataTable.ImportRow(dr);
                 }
 
-                Cursor = Cursors.Default;
-                this.progressBar1.Value = 0;
-                this.progressBar1.Minimum = 0;
-                this.progressBar1.Maximum = NewDataTable.Rows.Count;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                {
+                    Cursor = Cursors.Default;
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Minimum = 0;
+                    this.progressBar1.Maximum = NewDataTable.Rows.Count;
+                }));
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
                     string cname = (string)dr[_colName];
@@ -100,20 +104,21 @@ namespace Spirit.Funcs.CharactersDeletePlus
                         }
                         dr[_colName] = General.Trim(newName + ext);
                     }
+                    Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                 }
 
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         public static string DeleteSubstring(string input, int start, int count)

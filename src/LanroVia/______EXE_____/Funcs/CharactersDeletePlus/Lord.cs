@@ -25,7 +25,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
 
             var config = frmCfg.Config;
             CfgsHelper.Save(config);
-            var frmRun = new FrmRun(dataTable, config);
+            using var frmRun = new FrmRun(dataTable, config);
             if (frmRun.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
