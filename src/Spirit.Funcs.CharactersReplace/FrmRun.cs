@@ -57,6 +57,7 @@ namespace Spirit.Funcs.CharactersReplace
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DoRun()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 NewDataTable = m_dtDataSource.Clone();
@@ -65,10 +66,13 @@ namespace Spirit.Funcs.CharactersReplace
                     NewDataTable.ImportRow(row);
                 }
 
-                this.Cursor = Cursors.Default;
-                cPgbPro.Value = 0;
-                cPgbPro.Minimum = 0;
-                cPgbPro.Maximum = NewDataTable.Rows.Count;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.Default;
+                    cPgbPro.Value = 0;
+                    cPgbPro.Minimum = 0;
+                    cPgbPro.Maximum = NewDataTable.Rows.Count;
+                }));
 
 
                 string columnName = General.GetColumnName(NewDataTable);
@@ -92,25 +96,26 @@ namespace Spirit.Funcs.CharactersReplace
                     else if (m_Config.Case == false && m_Config.Regex == true)                    
                         pureName2 = Regex.Replace(pureName, find, replace, RegexOptions.IgnoreCase);                    
                     else if (m_Config.Case == true && m_Config.Regex == false)
-                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace);
+                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"));
                     else
-                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace, RegexOptions.IgnoreCase);
+                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"), RegexOptions.IgnoreCase);
 
                     row[columnName] = General.Trim(pureName2 + extension);
+                    Invoke((MethodInvoker)delegate { cPgbPro.Value++; });
                 }
 
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "文件名精灵", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "文件名精灵", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_Load(object sender, EventArgs e)

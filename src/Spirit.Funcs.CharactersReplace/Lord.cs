@@ -38,7 +38,7 @@ namespace Spirit.Funcs.CharactersReplace
             CfgsHelper.Save(cfg);
 
 
-            FrmRun runFrm = new FrmRun(dataTable, cfg);
+            using FrmRun runFrm = new FrmRun(dataTable, cfg);
             if (runFrm.ShowDialog() != DialogResult.OK)
                 return;
             dataTable = runFrm.NewDataTable;

@@ -71,7 +71,7 @@ namespace Spirit.Tests
                 Check(f, "chbRegex", false);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names))));
         }
 
         [Fact]
