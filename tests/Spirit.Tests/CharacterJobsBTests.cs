@@ -153,7 +153,7 @@ namespace Spirit.Tests
             });
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(FuncsFactory.Create("间隔插入字符", RenameType.File), ref table));
+                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("间隔插入字符", RenameType.File), ref table)));
             }
             Assert.True(refused);
         }

@@ -34,9 +34,10 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DoOperation()
         {
+            System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
             try
             {
-                this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.WaitCursor; }));
                 NewDataTable = originalDataTable.Clone();
                 foreach (DataRow dr in originalDataTable.Rows)
                 {
@@ -81,14 +82,14 @@ namespace Spirit.Funcs.IntervalInsertion
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = System.Windows.Forms.Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = System.Windows.Forms.DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         /// <summary>
@@ -179,7 +180,7 @@ namespace Spirit.Funcs.IntervalInsertion
                 return;
             }
             ConfigInfo configInfo = CfgsHelper.Get<ConfigInfo>(new ConfigInfo(), null);
-            FrmCfg frmCfg = new FrmCfg(configInfo);
+            using FrmCfg frmCfg = new FrmCfg(configInfo);
             if (frmCfg.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -187,7 +188,7 @@ namespace Spirit.Funcs.IntervalInsertion
             configInfo = frmCfg.Config;
 
             CfgsHelper.Save(configInfo, null);
-            FrmRun frmRun = new FrmRun(dataTable, configInfo);
+            using FrmRun frmRun = new FrmRun(dataTable, configInfo);
             if (frmRun.ShowDialog() != DialogResult.OK)
             {
                 return;
