@@ -153,7 +153,7 @@ namespace Spirit.Tests
             });
             using (closeMessageBoxes())
             {
-                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, run(FuncsFactory.Create("间隔插入字符", RenameType.File), ref table));
+                Assert.Equal(new[] { "第一-章1-2.txt", "ab-cd-e" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("间隔插入字符", RenameType.File), ref table)));
             }
             Assert.True(refused);
         }
@@ -179,7 +179,14 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rbtnELowercase").Checked = true;
                 Driver.Get<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, run(FuncsFactory.Create("大写小写", RenameType.File), ref table));
+            Assert.Equal(new[] { "HELLO.txt", "ABC_DEF", "第一章12.txt" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("大写小写", RenameType.File), ref table)));
+            DataTable folders = Driver.FoldersTable(Path.Combine(Driver.NewFolder("ab Cd/"), "ab Cd"));
+            Driver.OnDialog<Funcs.UppercaseLowercase.Folders.FrmCfg>(f =>
+            {
+                f.rbtnFUppercase.Checked = true;
+                Driver.Get<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { "AB CD" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("大写小写", RenameType.Folder), ref folders)));
         }
 
         [Fact]
@@ -193,7 +200,7 @@ namespace Spirit.Tests
                 f.txtNewExt.Text = "md";
                 Driver.Get<Button>(f, "btnSure").PerformClick();
             });
-            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, run(FuncsFactory.Create("扩展名称", RenameType.File), ref table));
+            Assert.Equal(new[] { "第一章12.md", "abc", "x.md", "y.doc" }, Driver.ThreadChecked(() => run(FuncsFactory.Create("扩展名称", RenameType.File), ref table)));
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Spirit.Tests
                 Check(f, "chbRegex", false);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names))));
         }
 
         [Fact]
@@ -87,7 +87,7 @@ namespace Spirit.Tests
                 Set(f, "txtIndexFront", "2");
                 Click(f, "btnSelect");
             });
-            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 
@@ -104,7 +104,7 @@ namespace Spirit.Tests
                 Set(f, "txtCountBack", "2");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Run(FuncsFactory.Create("删除字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报a.txt", "Reade", "A版[初稿]-24.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("删除字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 
@@ -122,7 +122,7 @@ namespace Spirit.Tests
                 Check(f, "chbDelSelf", true);
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Run(FuncsFactory.Create("增强删除字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("增强删除字符", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 
@@ -171,8 +171,25 @@ namespace Spirit.Tests
                 Set(f, "txtextra", "[]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Run(FuncsFactory.Create("快速保留字符", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告a.txt", "Readme", "A版[初稿].md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("快速保留字符", RenameType.File), Files(Names))));
             Assert.True(refused);
+
+            Driver.OnDialog<Funcs.CharactersQuickKeep.FrmCfg>(f =>
+            {
+                foreach (var box in new[] { "cbchinese", "cbletter", "cbdight", "cbspace", "cbcustom" })
+                {
+                    Driver.Get<CheckBox>(f, box).Checked = false;
+                }
+                Click(f, "btnOK");
+            });
+            DataTable table = Files(Names), kept = table;
+            var messages = Driver.OnMessageBoxes();
+            Assert.Same(kept, Driver.ThreadChecked(() =>
+            {
+                FuncsFactory.Create("快速保留字符", RenameType.File).Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
+                return table;
+            }));
+            Assert.NotEmpty(messages);
         }
 
         [Fact]
@@ -188,7 +205,7 @@ namespace Spirit.Tests
                 Set(f, "txtMiddleEnd", "]");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Run(FuncsFactory.Create("中间替换", RenameType.File), Files(Names)));
+            Assert.Equal(new[] { "报告 a.txt", "Read me", "A版(初稿)-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("中间替换", RenameType.File), Files(Names))));
             Assert.True(refused);
         }
 
