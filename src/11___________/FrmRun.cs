@@ -40,13 +40,13 @@ namespace Spirit.Funcs.CharactersRearrange
                     NewDataTable.ImportRow(dr);
                 }
                
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     this.Cursor = Cursors.Default;
                     this.progressBar1.Value = 0;
                     this.progressBar1.Minimum = 0;
                     this.progressBar1.Maximum = NewDataTable.Rows.Count;
-                }));
+                });
 
                 General.GetColumnName(NewDataTable);
                 Regex CutStr = new Regex(@"(?<={).*?(?=})");
@@ -161,7 +161,7 @@ namespace Spirit.Funcs.CharactersRearrange
         {
             this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
             _thread = new Thread(Work);
-            _thread.Start();
+            BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
         }
 
         void FrmRun_FormClosing(object sender, FormClosingEventArgs e)

@@ -51,7 +51,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
             DialogResult dialogResult = DialogResult.OK;
             try
             {
-                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 
                 //备份原始数据。
                 this.NewDataTable = this.oldDataTable.Clone();
@@ -172,7 +172,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
             this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
 
             this.thread = new Thread(Run);
-            this.thread.Start();
+            BeginInvoke((MethodInvoker)delegate { this.thread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)

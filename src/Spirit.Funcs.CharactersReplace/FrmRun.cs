@@ -66,13 +66,13 @@ namespace Spirit.Funcs.CharactersReplace
                     NewDataTable.ImportRow(row);
                 }
 
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     this.Cursor = Cursors.Default;
                     cPgbPro.Value = 0;
                     cPgbPro.Minimum = 0;
                     cPgbPro.Maximum = NewDataTable.Rows.Count;
-                }));
+                });
 
 
                 string columnName = General.GetColumnName(NewDataTable);
@@ -123,7 +123,7 @@ namespace Spirit.Funcs.CharactersReplace
             this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
 
             this.thRun = new Thread(new ThreadStart(DoRun));
-            this.thRun.Start();            
+            BeginInvoke((MethodInvoker)delegate { this.thRun.Start(); });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)

@@ -42,14 +42,14 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
                 {
                     NewDataTable.ImportRow(dataRow);
                 }
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     Cursor = Cursors.Default;
 
                     progressBar1.Value = 0;
                     progressBar1.Minimum = 0;
                     progressBar1.Maximum = NewDataTable.Rows.Count;
-                }));
+                });
 
                 string columnName = General.GetColumnName(NewDataTable);
                 foreach (DataRow dataRow in NewDataTable.Rows)
@@ -109,7 +109,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         {
             FormClosing += FrmRun_FormClosing;
             thread = new System.Threading.Thread(Run);
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         /// <summary>窗口关闭事件。</summary>

@@ -47,6 +47,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void ImportNames()
 		{
+			DialogResult dialogResult = DialogResult.OK;
 			try
 			{
 				Invoke((MethodInvoker)delegate
@@ -77,14 +78,13 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			catch (Exception ex)
 			{
 				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
-				BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.Cancel; });
-				return;
+				dialogResult = DialogResult.Cancel;
 			}
 			finally
 			{
 				Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
 			}
-			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
+			BeginInvoke(new MethodInvoker(delegate { DialogResult = dialogResult; }));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

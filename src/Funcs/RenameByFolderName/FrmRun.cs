@@ -48,6 +48,7 @@ public class FrmRun : Form
 
     private void DoRun()
     {
+        DialogResult dialogResult = DialogResult.OK;
         try
         {
             Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
@@ -73,14 +74,13 @@ public class FrmRun : Form
         catch (Exception ex)
         {
             Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-            BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.Cancel; });
-            return;
+            dialogResult = DialogResult.Cancel;
         }
         finally
         {
             Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
         }
-        BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+        BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
     }
 
     protected override void Dispose(bool disposing)

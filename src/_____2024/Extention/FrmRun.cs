@@ -29,7 +29,7 @@ namespace Spirit.Funcs.Extention
             DialogResult dialogResult = DialogResult.OK;
             try
             {
-                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 
                 NewDataTable = this.dataTable.Clone();
                 foreach (DataRow dataRow in this.dataTable.Rows)
@@ -84,7 +84,7 @@ namespace Spirit.Funcs.Extention
         {
             this.FormClosing += FrmRun_FormClosing;
             thread = new Thread(doThread);
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {

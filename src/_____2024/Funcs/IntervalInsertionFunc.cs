@@ -37,7 +37,7 @@ namespace Spirit.Funcs.IntervalInsertion
             System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
             try
             {
-                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.WaitCursor; }));
+                Invoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.WaitCursor; });
                 NewDataTable = originalDataTable.Clone();
                 foreach (DataRow dr in originalDataTable.Rows)
                 {
@@ -101,7 +101,7 @@ namespace Spirit.Funcs.IntervalInsertion
             //注册关闭事件
             FormClosing += new FormClosingEventHandler(OnFormClosing);
             thread = new Thread(new ThreadStart(DoOperation));
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -38,7 +38,7 @@ namespace Spirit.Funcs.CharactersMidReplace
             DialogResult dialogResult = DialogResult.OK;
             try
             {
-                EndInvoke(BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; }));
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
                 // 暂存
                 this.NewDataTable = this.dataTable.Clone();
                 foreach (DataRow item in this.dataTable.Rows)
@@ -118,7 +118,7 @@ namespace Spirit.Funcs.CharactersMidReplace
         {
             this.FormClosing += this.FrmRun_FormClosing;
             this.thread = new Thread(new ThreadStart(DoSth));
-            this.thread.Start();
+            BeginInvoke((MethodInvoker)delegate { this.thread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)

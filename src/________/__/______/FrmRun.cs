@@ -63,6 +63,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
         /// </summary>
         private void ThreadMethod()
         {
+            System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
             try
             {
                 //========== 准备数据 ==========
@@ -111,8 +112,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(e.Message, "提示",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.Cancel; });
-                return;
+                dialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
             finally
             {
@@ -120,7 +120,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                 Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             // 设置对话框结果。
-            BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Spirit.Funcs.CharactersInsert
         {
             this.FormClosing += Form_FormClosing;
             _unfrmLoadFiles = new System.Threading.Thread(new System.Threading.ThreadStart(dataTransfer));
-            _unfrmLoadFiles.Start();
+            BeginInvoke((MethodInvoker)delegate { _unfrmLoadFiles.Start(); });
         }
 
         private void dataTransfer()
@@ -42,13 +42,13 @@ namespace Spirit.Funcs.CharactersInsert
                     _newDataTable.ImportRow(dr);
                 }
 
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     this.Cursor = Cursors.Default;
                     this.progressBar.Value = 0;
                     this.progressBar.Minimum = 0;
                     this.progressBar.Maximum = _newDataTable.Rows.Count;
-                }));
+                });
                 string columnName= Spirit.Utils.Common.General.GetColumnName(_newDataTable);
                 foreach (DataRow dr in _newDataTable.Rows)
                 {

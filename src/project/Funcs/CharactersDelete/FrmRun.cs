@@ -92,7 +92,7 @@ namespace Spirit.Funcs.CharactersDelete
                 {
                     NewDataTable.ImportRow(item);
                 }
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     //恢复状态
                     Cursor = Cursors.Default;
@@ -102,7 +102,7 @@ namespace Spirit.Funcs.CharactersDelete
                     progressBar1.Minimum = 0;
                     //最大值
                     progressBar1.Maximum = NewDataTable.Rows.Count;
-                }));
+                });
                 //循环行处理
                 foreach (var item in NewDataTable.Rows)
                 {
@@ -176,7 +176,7 @@ namespace Spirit.Funcs.CharactersDelete
             //实例化线程
             thread = new Thread(execute);
             //启动线程
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
         {
             FormClosing += FrmRun_FormClosing;
             thrRun = new Thread(Run);
-            thrRun.Start();
+            BeginInvoke((MethodInvoker)delegate { thrRun.Start(); });
         }
 
 
@@ -73,13 +73,13 @@ namespace Spirit.Funcs.CharactersDeletePlus
                     NewDataTable.ImportRow(dr);
                 }
 
-                EndInvoke(BeginInvoke((MethodInvoker)delegate
+                Invoke((MethodInvoker)delegate
                 {
                     Cursor = Cursors.Default;
                     this.progressBar1.Value = 0;
                     this.progressBar1.Minimum = 0;
                     this.progressBar1.Maximum = NewDataTable.Rows.Count;
-                }));
+                });
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
                     string cname = (string)dr[_colName];

@@ -220,13 +220,13 @@ namespace Spirit.Funcs.UppercaseLowercase
                         NewDataTable.ImportRow(drOld);
                     }
 
-                    EndInvoke(BeginInvoke((MethodInvoker)delegate
+                    Invoke((MethodInvoker)delegate
                     {
                         this.Cursor = Cursors.Default;
                         progressBar.Value = 0;
                         progressBar.Minimum = 0;
                         progressBar.Maximum = NewDataTable.Rows.Count;
-                    }));
+                    });
 
                     string colNewName = General.GetColumnName(NewDataTable);
                     foreach (DataRow dr in NewDataTable.Rows)
@@ -271,7 +271,7 @@ namespace Spirit.Funcs.UppercaseLowercase
             {
                 this.FormClosing += YjuFormClosing;
                 _thread = new Thread(Run);
-                _thread.Start();
+                BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
             }
 
             private void YjuFormClosing(object sender, FormClosingEventArgs e)

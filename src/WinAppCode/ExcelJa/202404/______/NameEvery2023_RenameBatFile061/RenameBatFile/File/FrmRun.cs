@@ -28,6 +28,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
 
         private void WorkRun()
         {
+            System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
             try
             {
                 Invoke((MethodInvoker)delegate
@@ -61,14 +62,13 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             catch (Exception ex)
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                BeginInvoke((MethodInvoker)delegate { this.DialogResult = System.Windows.Forms.DialogResult.Cancel; });
-                return;
+                dialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
             finally
             {
                 Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke(new MethodInvoker(delegate { this.DialogResult = System.Windows.Forms.DialogResult.OK; }));
+            BeginInvoke(new MethodInvoker(delegate { this.DialogResult = dialogResult; }));
         }
 
         private void FrmRun_Load(object sender, EventArgs e)
