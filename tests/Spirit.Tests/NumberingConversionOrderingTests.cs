@@ -91,7 +91,7 @@ namespace Spirit.Tests
                 Type(f, "txtCustom", "[原名]-第{0}集");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Run(Lord("数字编号"), ref table));
+            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Driver.ThreadChecked(() => Run(Lord("数字编号"), ref table)));
             Assert.Contains(boxes, b => b.Contains("请输入要替换的编号"));
         }
 

@@ -35,7 +35,7 @@ namespace Spirit.Funcs.Number
             }
             CfgsHelper.Save(frmCfg.Config);
 
-            FrmRun frmRun = new FrmRun(dataTable, frmCfg.Config);
+            using FrmRun frmRun = new FrmRun(dataTable, frmCfg.Config);
             if (frmRun.ShowDialog() != DialogResult.OK)
             {
                 return;

@@ -46,9 +46,10 @@ namespace Spirit.Funcs.Number
 
         private void run()
         {
+            DialogResult result = DialogResult.OK;
             try
             {
-                Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.WaitCursor; });
                 NewDataTable = oldDT.Clone();
                 foreach (System.Data.DataRow dr in oldDT.Rows)
                 {
@@ -160,7 +161,8 @@ namespace Spirit.Funcs.Number
                 }
                 catch (Exception err)
                 {
-                    MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                    result = DialogResult.Cancel;
                 }
             }
             catch (ThreadAbortException)
@@ -170,15 +172,15 @@ namespace Spirit.Funcs.Number
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                result = DialogResult.Cancel;
             }
             finally
             {
                 // 光标恢复正常
-                Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
         }
 
         #endregion 方法
