@@ -118,7 +118,18 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "checkSeparateWithSpace").Checked = true;
                 Click(f, "buttonOK");
             });
-            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Run(Lord("汉字转拼音"), ref table));
+            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Driver.ThreadChecked(() => Run(Lord("汉字转拼音"), ref table)));
+
+            // a character with no reading fails its row: the window reports it and the list keeps its names
+            List<string> boxes = Driver.OnMessageBoxes();
+            DataTable rare = Files("中国.txt", "龦.txt", "人.txt");
+            Driver.OnDialog<Funcs.Chinese2PinYin.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "radioFirstLower").Checked = true;
+                Click(f, "buttonOK");
+            });
+            Assert.Equal(new[] { "中国.txt", "龦.txt", "人.txt" }, Run(Lord("汉字转拼音"), ref rare));
+            Assert.NotEmpty(boxes);
         }
 
         [Fact]

@@ -29,9 +29,10 @@ namespace Spirit.Funcs.Chinese2PinYin
 
         private void Funcs()
         {
+            DialogResult result = DialogResult.OK;
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
                 NewDataTable = _table.Clone();
                 foreach (DataRow dataRow in _table.Rows)
                 {
@@ -47,15 +48,18 @@ namespace Spirit.Funcs.Chinese2PinYin
 
                 try
                 {
-                    foreach (Control control in Controls)
+                    Invoke((MethodInvoker)delegate
                     {
-                        control.Enabled = false;
-                    }
-                    progressBar1.Enabled = true;
-                    progressBar1.Minimum = 0;
-                    progressBar1.Maximum = NewDataTable.Rows.Count;
-                    progressBar1.Value = 0;
-                    this.Cursor = Cursors.WaitCursor;
+                        foreach (Control control in Controls)
+                        {
+                            control.Enabled = false;
+                        }
+                        progressBar1.Enabled = true;
+                        progressBar1.Minimum = 0;
+                        progressBar1.Maximum = NewDataTable.Rows.Count;
+                        progressBar1.Value = 0;
+                        this.Cursor = Cursors.WaitCursor;
+                    });
 
                     string columnName = General.GetColumnName(NewDataTable);
 
@@ -63,7 +67,7 @@ namespace Spirit.Funcs.Chinese2PinYin
 
                     foreach (DataRow row in NewDataTable.Rows)
                     {
-                        progressBar1.Value += 1;
+                        Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
 
                         string value = (string)row[columnName];
                         string str = value;
@@ -105,15 +109,19 @@ namespace Spirit.Funcs.Chinese2PinYin
                 }
                 catch (Exception error)
                 {
-                    MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                    result = DialogResult.Cancel;
                 }
                 finally
                 {
-                    foreach (Control control in Controls)
+                    Invoke((MethodInvoker)delegate
                     {
-                        control.Enabled = true;
-                    }
-                    this.Cursor = Cursors.Default;
+                        foreach (Control control in Controls)
+                        {
+                            control.Enabled = true;
+                        }
+                        this.Cursor = Cursors.Default;
+                    });
                 }
 
 
@@ -121,14 +129,14 @@ namespace Spirit.Funcs.Chinese2PinYin
             catch (ThreadAbortException) { }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                result = DialogResult.Cancel;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
         }
         private void OnFormLoad(object sender, EventArgs e)
         {
