@@ -99,9 +99,10 @@ namespace Spirit.Tests
         public void Number2ChineseWritesEachDigitAsAChineseNumeralByDefaultAndKeepsOnlyFileExtensions()
         {
             NoConfig<Funcs.Number2Chinese.ConfigInfo>();
-            DataTable files = Files("第12集.txt", "版本1.2.3.txt", "第0话.txt");
+            Driver.OnMessageBoxes();
+            DataTable files = Files("第12集.txt", "版本1.2.3.txt", "第0话.txt", "单号123456789012345678901234567890.txt");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));
-            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt" }, Run(Lord("数字转中文"), ref files));
+            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt", "单号一二三四五六七八九〇一二三四五六七八九〇一二三四五六七八九〇.txt" }, Driver.ThreadChecked(() => Run(Lord("数字转中文"), ref files)));
 
             DataTable folders = Folders("2024.05", "卷-3");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));

@@ -38,8 +38,9 @@ namespace Spirit.Funcs.Number2Chinese
 		/// 执行方法。
 		/// </summary>
 		private void Run() {
+			DialogResult result = DialogResult.OK;
 			try{
-				this.Cursor = Cursors.WaitCursor;
+				Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 				
 				NewDataTable = dataTable.Clone();
 				foreach (DataRow drTemp in dataTable.Rows) {
@@ -54,18 +55,20 @@ namespace Spirit.Funcs.Number2Chinese
 				}
 
 				try {
-					foreach(Control c in this.Controls)c.Enabled = false;
-					
-					progressBar1.Enabled = true;
-					progressBar1.Minimum = 0;
-					progressBar1.Maximum = this.NewDataTable.Rows.Count;
-					progressBar1.Value = 0;
-					
-					this.Cursor = Cursors.WaitCursor;
+					Invoke((MethodInvoker)delegate {
+						foreach(Control c in this.Controls)c.Enabled = false;
+						
+						progressBar1.Enabled = true;
+						progressBar1.Minimum = 0;
+						progressBar1.Maximum = this.NewDataTable.Rows.Count;
+						progressBar1.Value = 0;
+						
+						this.Cursor = Cursors.WaitCursor;
+					});
 					
 					string columnName = General.GetColumnName(this.NewDataTable);
 					foreach (DataRow dr in this.NewDataTable.Rows) {
-						this.progressBar1.Value ++;
+						Invoke((MethodInvoker)delegate { this.progressBar1.Value ++; });
 						
 						//更改编号名字:
 						string destFileName = (string)dr[columnName];
@@ -90,23 +93,26 @@ namespace Spirit.Funcs.Number2Chinese
 					
 				}
 				catch(Exception ex){
-					MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+					result = DialogResult.Cancel;
 				}
 				finally{
-					foreach(Control c in this.Controls)c.Enabled = true;
-					this.Cursor = Cursors.Default;
+					Invoke((MethodInvoker)delegate {
+						foreach(Control c in this.Controls)c.Enabled = true;
+						this.Cursor = Cursors.Default;
+					});
 				}
 				
 			}
 			catch(ThreadAbortException){}
 			catch(Exception ex) {
-				MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return;
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+				result = DialogResult.Cancel;
 			}
 			finally {
-				this.Cursor = Cursors.Default;
+				Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
 			}
-			BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
+			BeginInvoke((MethodInvoker)delegate { this.DialogResult = result; });
 		}
 		#region Event handling
 		void Form_Load(object sender, EventArgs e) {

@@ -26,15 +26,15 @@ namespace Spirit.Funcs.Number2Chinese
 		}
 		
 		static string ConvertMatch(Match e){
-			Decimal v = Decimal.Parse(e.Value);
+			String v = Regex.Replace(e.Value, @"^-?0*(?=\d)|(\.\d*?)0+$", "$1");
 			String vExp=String.Empty;
-			vExp=Regex.Replace(v.ToString("0.######"), "\\d", m=>"〇一二三四五六七八九"[m.Value[0]-'0'].ToString());
+			vExp=Regex.Replace(v, "\\d", m=>"〇一二三四五六七八九"[m.Value[0]-'0'].ToString());
 			vExp=vExp.Replace("〇元", "");
 			if(vExp.Length>0){
 				if(vExp.IndexOf(".")==(vExp.Length-1)){
 					vExp=vExp.Substring(0,vExp.Length-1);
 				}
-				if(v<0){
+				if(e.Value.StartsWith("-") && Regex.IsMatch(v, "[1-9]")){
 					vExp="负"+vExp.TrimStart('-');
 				}
 			}
