@@ -247,7 +247,7 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "chkWithDecimal").Checked = true;
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Run(Lord("数字排序"), ref table));
+            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Driver.ThreadChecked(() => Run(Lord("数字排序"), ref table)));
         }
 
         [Fact]

@@ -39,9 +39,10 @@ namespace Spirit.Funcs.SortByNumber
         /// </summary>
         private void Execute()
         {
+            DialogResult result = DialogResult.OK;
             try
             {
-                Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.WaitCursor; });
 
                 NewDataTable = dataTable.Clone();
 
@@ -87,7 +88,8 @@ namespace Spirit.Funcs.SortByNumber
                 }
                 catch(Exception ex)
                 {
-                    MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                    result = DialogResult.Cancel;
                 }
 
             }
@@ -95,14 +97,14 @@ namespace Spirit.Funcs.SortByNumber
             { }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                result = DialogResult.Cancel;
             }
             finally
             {
-                Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
         }
 
         /// <summary>
