@@ -228,11 +228,26 @@ namespace Spirit.Tests
                 wait.Start();
                 Click(f, "btn开始");
             });
-            Run(Lord("随机排序"), ref table);
+            Driver.ThreadChecked(() => Run(Lord("随机排序"), ref table));
 
             var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
             Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
             Assert.Contains(refused, b => b.Contains("工作地址设置尚未正确指定有效目录名"));
+
+            // a link whose target is gone: the run reports it instead of ending the program
+            string dangling = Driver.NewFolder("d.txt");
+            Process.Start("ln", $"-s \"{Path.Combine(dangling, "none")}\" \"{Path.Combine(dangling, "e.txt")}\"").WaitForExit();
+            List<string> failed = Driver.OnMessageBoxes();
+            Driver.OnDialog<Tools.RandomSort.FrmMain>(f =>
+            {
+                Type(f, "txtPath", dangling);
+                var wait = new Timer { Interval = 50 };
+                wait.Tick += (s, e) => { if (!Driver.Get<System.Threading.Thread>(f, "_thread").IsAlive) { wait.Dispose(); f.DialogResult = DialogResult.Cancel; } };
+                wait.Start();
+                Click(f, "btn开始");
+            });
+            Run(Lord("随机排序"), ref table);
+            Assert.Contains(failed, b => b.Contains("e.txt"));
         }
 
         [Fact]

@@ -179,77 +179,94 @@ namespace Spirit.Tools.RandomSort
         private void StartThread(object e)
         {
             ConfigInfo config = (ConfigInfo)e;
-            DateTime dateTime = DateTime.Now;
-            int count = 0;
-
-            SearchOption search = config.AllDirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
-
-            if (config.RandomFiles)
+            try
             {
-                string[] files = Directory.GetFiles(config.Path, "*", search);
-                General.RandomArray(ref files);
+                DateTime dateTime = DateTime.Now;
+                int count = 0;
 
-                this.bar.Value = 0;
-                this.bar.Minimum = 0;
-                this.bar.Maximum = files.Length;
+                SearchOption search = config.AllDirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 
-                foreach (var file in files)
+                if (config.RandomFiles)
                 {
-                    this.bar.Value++;
-                    count++;
+                    string[] files = Directory.GetFiles(config.Path, "*", search);
+                    General.RandomArray(ref files);
 
-                    if (rdo修改.Checked)
+                    this.Invoke(new MethodInvoker(() =>
                     {
-                        System.IO.File.SetLastWriteTime(file, dateTime);
-                    }
-                    else if (rdo创建.Checked)
-                    {
-                        System.IO.File.SetCreationTime(file, dateTime);
-                    }
+                        this.bar.Value = 0;
+                        this.bar.Minimum = 0;
+                        this.bar.Maximum = files.Length;
+                    }));
 
-                    dateTime = dateTime.AddMinutes(1);
+                    foreach (var file in files)
+                    {
+                        this.Invoke(new MethodInvoker(() => { this.bar.Value++; }));
+                        count++;
+
+                        if (config.LastWriteTime)
+                        {
+                            System.IO.File.SetLastWriteTime(file, dateTime);
+                        }
+                        else if (config.CreationTime)
+                        {
+                            System.IO.File.SetCreationTime(file, dateTime);
+                        }
+
+                        dateTime = dateTime.AddMinutes(1);
+                    }
+                }
+
+                if (config.RandomFolders)
+                {
+                    string[] folders = Directory.GetDirectories(config.Path, "*", search);
+                    General.RandomArray(ref folders);
+
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        this.bar.Value = 0;
+                        this.bar.Minimum = 0;
+                        this.bar.Maximum = folders.Length;
+                    }));
+
+                    foreach (var folder in folders)
+                    {
+                        this.Invoke(new MethodInvoker(() => { this.bar.Value++; }));
+                        count++;
+
+                        if (config.LastWriteTime)
+                        {
+                            System.IO.Directory.SetLastWriteTime(folder, dateTime);
+                        }
+                        else if (config.CreationTime)
+                        {
+                            System.IO.Directory.SetCreationTime(folder, dateTime);
+                        }
+
+                        dateTime = dateTime.AddMinutes(1);
+                    }
+                }
+
+                if (config.CreationTime)
+                {
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        MsgBoxs.ShowInfo("请在资源管理器中进行排序，务必使用“创建日期”排序；同时特别注意：扩展名也排序的选项，应当消除勾选标记");
+                    }));
+                }
+                else
+                {
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        MsgBoxs.ShowInfo("请在资源管理器中进行排序，务必使用“修改日期”排序；同时特别注意：扩展名也排序的选项，应当消除勾选标记");
+                    }));
                 }
             }
-
-            if (config.RandomFolders)
-            {
-                string[] folders = Directory.GetDirectories(config.Path, "*", search);
-                General.RandomArray(ref folders);
-
-                this.bar.Value = 0;
-                this.bar.Minimum = 0;
-                this.bar.Maximum = folders.Length;
-
-                foreach (var folder in folders)
-                {
-                    this.bar.Value++;
-                    count++;
-
-                    if (rdo修改.Checked)
-                    {
-                        System.IO.Directory.SetLastWriteTime(folder, dateTime);
-                    }
-                    else if (rdo创建.Checked)
-                    {
-                        System.IO.Directory.SetCreationTime(folder, dateTime);
-                    }
-
-                    dateTime = dateTime.AddMinutes(1);
-                }
-            }
-
-            if (config.CreationTime)
+            catch (ThreadAbortException) { }
+            catch (Exception e2)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    MsgBoxs.ShowInfo("请在资源管理器中进行排序，务必使用“创建日期”排序；同时特别注意：扩展名也排序的选项，应当消除勾选标记");
-                }));
-            }
-            else
-            {
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    MsgBoxs.ShowInfo("请在资源管理器中进行排序，务必使用“修改日期”排序；同时特别注意：扩展名也排序的选项，应当消除勾选标记");
+                    MsgBoxs.ShowWarning(e2.Message);
                 }));
             }
         }
