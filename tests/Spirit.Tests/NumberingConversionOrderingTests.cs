@@ -290,7 +290,7 @@ namespace Spirit.Tests
                     Driver.Get<DateTimePicker>(f, "dtpLastWriteTimeDate").Value = when;
                     Click(f, "btnOK");
                 });
-                Run(Lord("修改时间"), ref t);
+                Driver.ThreadChecked(() => Run(Lord("修改时间"), ref t));
             }
             closer.Dispose();
             Assert.All(files.Rows.Cast<DataRow>(), r => Assert.Equal(when, File.GetLastWriteTime((string)r["ColumnPathFile"])));

@@ -28,7 +28,7 @@ namespace Spirit.Funcs.DateTimeSetting
         {
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 
                 switch (RenameHelper.GetRenameType(_processeddata))
                 {
@@ -56,12 +56,12 @@ namespace Spirit.Funcs.DateTimeSetting
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "工作异常", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "工作异常", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
                 return;
             }
             finally
             {
-                this.Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
@@ -70,7 +70,7 @@ namespace Spirit.Funcs.DateTimeSetting
         {
             this.FormClosing += FrmWaiting_FormClosing;
             _thread = new Thread(rename);
-            _thread.Start();
+            BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
         }
 
         private void FrmWaiting_FormClosing(object sender, FormClosingEventArgs e)
