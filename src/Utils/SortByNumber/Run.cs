@@ -117,7 +117,7 @@ namespace Spirit.Funcs.SortByNumber
 
             thread = new Thread(Execute);
 
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace Spirit.Funcs.Number
         {
             FormClosing += FrmRun_FormClosing;
             thread = new Thread(run);
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)

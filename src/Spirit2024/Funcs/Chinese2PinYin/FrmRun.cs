@@ -143,7 +143,7 @@ namespace Spirit.Funcs.Chinese2PinYin
             this.FormClosing += OnFormClosing;
 
             _subThread = new Thread(Funcs);
-            _subThread.Start();
+            BeginInvoke((MethodInvoker)delegate { _subThread.Start(); });
         }
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)

@@ -119,7 +119,7 @@ namespace Spirit.Funcs.Number2Chinese
 			this.FormClosing += Form_FormClosing;
 			
 			_Thread = new Thread(Run);
-			_Thread.Start();
+			BeginInvoke((MethodInvoker)delegate { _Thread.Start(); });
 		}
 		void Form_FormClosing(object sender, FormClosingEventArgs e) {
 			if(_Thread != null && _Thread.IsAlive && _Thread != Thread.CurrentThread) {
