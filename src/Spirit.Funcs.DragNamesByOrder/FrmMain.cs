@@ -49,7 +49,7 @@ namespace Spirit.Funcs.DragNamesByOrder
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
+            using OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = true;
             if (dialog.ShowDialog() == DialogResult.OK)
             {

@@ -26,7 +26,7 @@ namespace Spirit.Funcs.DragNamesByOrder
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
-            FrmMain frm = new FrmMain();
+            using FrmMain frm = new FrmMain();
             if (frm.ShowDialog() != DialogResult.OK)
             {
                 return;
