@@ -39,7 +39,7 @@ namespace Spirit.Funcs.SortByNumber
         /// </summary>
         private void Execute()
         {
-            DialogResult result = DialogResult.OK;
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 Invoke((MethodInvoker)delegate { Cursor = Cursors.WaitCursor; });
@@ -89,7 +89,7 @@ namespace Spirit.Funcs.SortByNumber
                 catch(Exception ex)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                    result = DialogResult.Cancel;
+                    dialogResult = DialogResult.Cancel;
                 }
 
             }
@@ -98,13 +98,13 @@ namespace Spirit.Funcs.SortByNumber
             catch (Exception ex)
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                result = DialogResult.Cancel;
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         /// <summary>

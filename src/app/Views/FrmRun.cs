@@ -46,7 +46,7 @@ namespace Spirit.Funcs.Number
 
         private void run()
         {
-            DialogResult result = DialogResult.OK;
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 Invoke((MethodInvoker)delegate { Cursor = Cursors.WaitCursor; });
@@ -162,7 +162,7 @@ namespace Spirit.Funcs.Number
                 catch (Exception err)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                    result = DialogResult.Cancel;
+                    dialogResult = DialogResult.Cancel;
                 }
             }
             catch (ThreadAbortException)
@@ -173,14 +173,14 @@ namespace Spirit.Funcs.Number
             catch (Exception err)
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                result = DialogResult.Cancel;
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 // 光标恢复正常
                 Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         #endregion 方法

@@ -29,7 +29,7 @@ namespace Spirit.Funcs.Chinese2PinYin
 
         private void Funcs()
         {
-            DialogResult result = DialogResult.OK;
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
                 Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
@@ -110,7 +110,7 @@ namespace Spirit.Funcs.Chinese2PinYin
                 catch (Exception error)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                    result = DialogResult.Cancel;
+                    dialogResult = DialogResult.Cancel;
                 }
                 finally
                 {
@@ -130,13 +130,13 @@ namespace Spirit.Funcs.Chinese2PinYin
             catch (Exception error)
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
-                result = DialogResult.Cancel;
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = result; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
         private void OnFormLoad(object sender, EventArgs e)
         {

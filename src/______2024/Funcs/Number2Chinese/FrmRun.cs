@@ -38,7 +38,7 @@ namespace Spirit.Funcs.Number2Chinese
 		/// 执行方法。
 		/// </summary>
 		private void Run() {
-			DialogResult result = DialogResult.OK;
+			DialogResult dialogResult = DialogResult.OK;
 			try{
 				Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 				
@@ -94,7 +94,7 @@ namespace Spirit.Funcs.Number2Chinese
 				}
 				catch(Exception ex){
 					Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
-					result = DialogResult.Cancel;
+					dialogResult = DialogResult.Cancel;
 				}
 				finally{
 					Invoke((MethodInvoker)delegate {
@@ -107,12 +107,12 @@ namespace Spirit.Funcs.Number2Chinese
 			catch(ThreadAbortException){}
 			catch(Exception ex) {
 				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
-				result = DialogResult.Cancel;
+				dialogResult = DialogResult.Cancel;
 			}
 			finally {
 				Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
 			}
-			BeginInvoke((MethodInvoker)delegate { this.DialogResult = result; });
+			BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
 		}
 		#region Event handling
 		void Form_Load(object sender, EventArgs e) {
