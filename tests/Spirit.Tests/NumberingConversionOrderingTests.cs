@@ -91,7 +91,7 @@ namespace Spirit.Tests
                 Type(f, "txtCustom", "[原名]-第{0}集");
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Run(Lord("数字编号"), ref table));
+            Assert.Equal(new[] { "a-第09集.txt", "b-第10集.txt", "c-第11集.txt" }, Driver.ThreadChecked(() => Run(Lord("数字编号"), ref table)));
             Assert.Contains(boxes, b => b.Contains("请输入要替换的编号"));
         }
 
@@ -99,9 +99,10 @@ namespace Spirit.Tests
         public void Number2ChineseWritesEachDigitAsAChineseNumeralByDefaultAndKeepsOnlyFileExtensions()
         {
             NoConfig<Funcs.Number2Chinese.ConfigInfo>();
-            DataTable files = Files("第12集.txt", "版本1.2.3.txt", "第0话.txt");
+            Driver.OnMessageBoxes();
+            DataTable files = Files("第12集.txt", "版本1.2.3.txt", "第0话.txt", "单号123456789012345678901234567890.txt");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));
-            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt" }, Run(Lord("数字转中文"), ref files));
+            Assert.Equal(new[] { "第一二集.txt", "版本一.二.三.txt", "第〇话.txt", "单号一二三四五六七八九〇一二三四五六七八九〇一二三四五六七八九〇.txt" }, Driver.ThreadChecked(() => Run(Lord("数字转中文"), ref files)));
 
             DataTable folders = Folders("2024.05", "卷-3");
             Driver.OnDialog<Funcs.Number2Chinese.FrmCfg>(f => Click(f, "bt_Ok"));
@@ -118,7 +119,18 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "checkSeparateWithSpace").Checked = true;
                 Click(f, "buttonOK");
             });
-            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Run(Lord("汉字转拼音"), ref table));
+            Assert.Equal(new[] { "zhong guo ren.txt", "pin yinab.doc" }, Driver.ThreadChecked(() => Run(Lord("汉字转拼音"), ref table)));
+
+            // a character with no reading fails its row: the window reports it and the list keeps its names
+            List<string> boxes = Driver.OnMessageBoxes();
+            DataTable rare = Files("中国.txt", "龦.txt", "人.txt");
+            Driver.OnDialog<Funcs.Chinese2PinYin.FrmCfg>(f =>
+            {
+                Driver.Get<RadioButton>(f, "radioFirstLower").Checked = true;
+                Click(f, "buttonOK");
+            });
+            Assert.Equal(new[] { "中国.txt", "龦.txt", "人.txt" }, Run(Lord("汉字转拼音"), ref rare));
+            Assert.NotEmpty(boxes);
         }
 
         [Fact]
@@ -216,11 +228,26 @@ namespace Spirit.Tests
                 wait.Start();
                 Click(f, "btn开始");
             });
-            Run(Lord("随机排序"), ref table);
+            Driver.ThreadChecked(() => Run(Lord("随机排序"), ref table));
 
             var times = Directory.GetFiles(root).Select(File.GetLastWriteTime).OrderBy(t => t).ToList();
             Assert.Equal(new[] { 60.0, 60.0 }, times.Skip(1).Select((t, i) => Math.Round((t - times[i]).TotalSeconds)));
             Assert.Contains(refused, b => b.Contains("工作地址设置尚未正确指定有效目录名"));
+
+            // a link whose target is gone: the run reports it instead of ending the program
+            string dangling = Driver.NewFolder("d.txt");
+            Process.Start("ln", $"-s \"{Path.Combine(dangling, "none")}\" \"{Path.Combine(dangling, "e.txt")}\"").WaitForExit();
+            List<string> failed = Driver.OnMessageBoxes();
+            Driver.OnDialog<Tools.RandomSort.FrmMain>(f =>
+            {
+                Type(f, "txtPath", dangling);
+                var wait = new Timer { Interval = 50 };
+                wait.Tick += (s, e) => { if (!Driver.Get<System.Threading.Thread>(f, "_thread").IsAlive) { wait.Dispose(); f.DialogResult = DialogResult.Cancel; } };
+                wait.Start();
+                Click(f, "btn开始");
+            });
+            Run(Lord("随机排序"), ref table);
+            Assert.Contains(failed, b => b.Contains("e.txt"));
         }
 
         [Fact]
@@ -235,7 +262,7 @@ namespace Spirit.Tests
                 Driver.Get<CheckBox>(f, "chkWithDecimal").Checked = true;
                 Click(f, "btnOK");
             });
-            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Run(Lord("数字排序"), ref table));
+            Assert.Equal(new[] { "2集 1.5分.txt", "3集 1.3分.txt", "1集 1.25分.txt" }, Driver.ThreadChecked(() => Run(Lord("数字排序"), ref table)));
         }
 
         [Fact]
@@ -263,7 +290,7 @@ namespace Spirit.Tests
                     Driver.Get<DateTimePicker>(f, "dtpLastWriteTimeDate").Value = when;
                     Click(f, "btnOK");
                 });
-                Run(Lord("修改时间"), ref t);
+                Driver.ThreadChecked(() => Run(Lord("修改时间"), ref t));
             }
             closer.Dispose();
             Assert.All(files.Rows.Cast<DataRow>(), r => Assert.Equal(when, File.GetLastWriteTime((string)r["ColumnPathFile"])));

@@ -46,9 +46,10 @@ namespace Spirit.Funcs.Number
 
         private void run()
         {
+            DialogResult dialogResult = DialogResult.OK;
             try
             {
-                Cursor = Cursors.WaitCursor;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.WaitCursor; });
                 NewDataTable = oldDT.Clone();
                 foreach (System.Data.DataRow dr in oldDT.Rows)
                 {
@@ -160,7 +161,8 @@ namespace Spirit.Funcs.Number
                 }
                 catch (Exception err)
                 {
-                    MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                    dialogResult = DialogResult.Cancel;
                 }
             }
             catch (ThreadAbortException)
@@ -170,15 +172,15 @@ namespace Spirit.Funcs.Number
             }
             catch (Exception err)
             {
-                MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                dialogResult = DialogResult.Cancel;
             }
             finally
             {
                 // 光标恢复正常
-                Cursor = Cursors.Default;
+                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
-            BeginInvoke((MethodInvoker)delegate { DialogResult = DialogResult.OK; });
+            BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
 
         #endregion 方法
@@ -189,7 +191,7 @@ namespace Spirit.Funcs.Number
         {
             FormClosing += FrmRun_FormClosing;
             thread = new Thread(run);
-            thread.Start();
+            BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
