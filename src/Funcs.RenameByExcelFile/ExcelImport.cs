@@ -12,7 +12,7 @@ namespace Spirit.Funcs.RenameByExcelFile
         public static DataTable GetDataTable(string path)
         {
             if (string.IsNullOrEmpty(path) || !File.Exists(path)) { throw new Exception(@"指定的文件" + Path.GetFileName(path) + @"不存在!"); }
-            string fileFullName = Path.GetFileName(path);
+            string fileFullName = Path.GetFileName(path).ToLower();
             using (FileStream fs = File.OpenRead(path))
             {
                 IWorkbook wook = null;
@@ -23,6 +23,10 @@ namespace Spirit.Funcs.RenameByExcelFile
                 else if (fileFullName.IndexOf(@".xls") > 0)
                 {
                     wook = new HSSFWorkbook(fs);
+                }
+                else
+                {
+                    throw new Exception(@"指定的文件" + Path.GetFileName(path) + @"不是Excel文件!");
                 }
 
                 ISheet sheet = wook.GetSheetAt(0);
@@ -41,7 +45,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                 int extCol = -1;
                 for (int j = headerRow.FirstCellNum; j < cellCount; j++)
                 {
-                    string v = headerRow.GetCell(j).StringCellValue.Trim();
+                    string v = GetRowString(headerRow, j).Trim();
                     if (v == "新文件名")
                     {
                         newCol = j;

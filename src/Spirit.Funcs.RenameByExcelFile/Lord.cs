@@ -73,17 +73,17 @@ namespace Spirit.Funcs.RenameByExcelFile
         void ItemExport_Click(object sender, EventArgs e)
         {
             if (RenameHelper.GetRenameType(_dataTable) == RenameType.File)
-                new FrmExport(_dataTable).ShowDialog();
+                using (FrmExport frm = new FrmExport(_dataTable)) frm.ShowDialog();
             else
-                new Folders.FrmExport(_dataTable).ShowDialog();
+                using (Folders.FrmExport frm = new Folders.FrmExport(_dataTable)) frm.ShowDialog();
         }
 
         void ItemImport_Click(object sender, EventArgs e)
         {
             if (RenameHelper.GetRenameType(_dataTable) == RenameType.File)
-                new Files.FrmMain(true).ShowDialog();
+                using (Files.FrmMain frm = new Files.FrmMain(true)) frm.ShowDialog();
             else
-                new Folders.FrmMain(true).ShowDialog();
+                using (Folders.FrmMain frm = new Folders.FrmMain(true)) frm.ShowDialog();
         }
     }
 }

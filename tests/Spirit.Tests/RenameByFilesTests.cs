@@ -92,7 +92,7 @@ namespace Spirit.Tests
             string root = Driver.NewFolder("a.txt", "b.txt", "c.txt");
             var table = Driver.FilesTable(Path.Combine(root, "a.txt"), Path.Combine(root, "b.txt"), Path.Combine(root, "c.txt"));
             table.Rows[0]["ColumnFileNameTrim"] = "甲.txt";
-            string xlsx = Path.Combine(root, "names.xlsx"), log = Path.Combine(root, "log.txt");
+            string xlsx = Path.Combine(root, "names.xlsx"), log = Path.Combine(root, "log.txt"), bat = Path.Combine(root, "ren.bat");
             Driver.OnMessageBoxes();
             FuncsLord lord = FuncsFactory.Create("表格改名", RenameType.File);
             lord.Run(Driver.ListFor(table), new ToolStripStatusLabel(), ref table);
@@ -120,11 +120,16 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "logFileTb").Text = log;
                 Driver.Get<Button>(f, "execbtn").PerformClick();
                 WaitFor(() => !Driver.Get<Thread>(f, "ThRenameFile").IsAlive);
+                Driver.OnDialog<Funcs.RenameByTxtFile.BAT.FrmMain>(b => Driver.Get<Button>(b, "button_OK").PerformClick());
+                OnFileDialog(bat);
+                Driver.Get<Button>(f, "generateBtn").PerformClick();
+                WaitFor(() => !Driver.Get<Thread>(f, "ThRenameFile").IsAlive);
                 f.Close();
             });
-            button.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { button.DropDownItems[1].PerformClick(); return 0; });
             Assert.Equal(new[] { "c.txt", "乙.txt", "甲.txt" }, Directory.GetFiles(root, "*.txt").Select(Path.GetFileName).Where(n => n != "log.txt").OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal(new[] { "忽略", "成功", "成功" }, LogResults(log));
+            Assert.Equal("ren \"" + Path.Combine(root, "a.txt") + "\" \"甲.txt\"", File.ReadAllLines(bat, Gb2312)[0]);
         }
 
         [Fact]
@@ -132,7 +137,7 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("d1/", "d2/");
             var table = Driver.FoldersTable(Path.Combine(root, "d1"), Path.Combine(root, "d2"));
-            string xlsx = Path.Combine(root, "names.xlsx"), xls = Path.Combine(root, "names.xls"), bat = Path.Combine(root, "ren.bat");
+            string xlsx = Path.Combine(root, "names.xlsx"), xls = Path.Combine(root, "NAMES.XLS"), bat = Path.Combine(root, "ren.bat");
             Driver.OnMessageBoxes();
             FuncsLord lord = FuncsFactory.Create("表格改名", RenameType.Folder);
             var item = (ToolStripMenuItem)lord.GetMenuItem();
@@ -159,6 +164,10 @@ namespace Spirit.Tests
                 row.CreateCell(0).SetCellValue(sheet.GetRow(i).GetCell(0).StringCellValue);
                 row.CreateCell(1).SetCellValue(sheet.GetRow(i).GetCell(1).StringCellValue);
             }
+            xlsSheet.GetRow(0).CreateCell(3).SetCellValue("备注");
+            IRow share = xlsSheet.CreateRow(3);
+            share.CreateCell(0).SetCellValue("三");
+            share.CreateCell(1).SetCellValue(@"\\server\share\d3");
             Save(xlsBook, xls);
 
             bool refused = false;
@@ -180,9 +189,11 @@ namespace Spirit.Tests
                 WaitFor(() => !Driver.Get<Thread>(f, "mThread").IsAlive);
                 f.Close();
             });
-            item.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { item.DropDownItems[1].PerformClick(); return 0; });
             Assert.True(refused);
-            Assert.Equal("ren \"" + Path.Combine(root, "d1") + "\" \"一\"", File.ReadAllLines(bat, Encoding.UTF8)[0]);
+            Assert.Equal((byte)'r', File.ReadAllBytes(bat)[0]);
+            Assert.Equal("ren \"" + Path.Combine(root, "d1") + "\" \"一\"", File.ReadAllLines(bat, Gb2312)[0]);
+            Assert.Equal(@"ren ""\\server\share\d3"" ""三""", File.ReadAllLines(bat, Gb2312)[2]);
             Assert.True(Directory.Exists(Path.Combine(root, "一")) && Directory.Exists(Path.Combine(root, "二")));
         }
 

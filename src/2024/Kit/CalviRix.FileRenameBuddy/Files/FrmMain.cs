@@ -104,8 +104,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             {
                 RenameCommand cmd = new RenameCommand();
                 cmd.Path = (string)dr["文件完整路径"];
-                //路径开头不能包含\
-                cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
+                //路径开头不能包含\（网络共享路径除外）
+                if (!cmd.Path.StartsWith(@"\\"))
+                    cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
 
                 if (!cmd.Path.Contains(@":\"))
                 {
@@ -132,8 +133,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             {
                 RenameCommand cmd = new RenameCommand();
                 cmd.Path = (string)dr["文件完整路径"];
-                //路径开头不能包含\
-                cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
+                //路径开头不能包含\（网络共享路径除外）
+                if (!cmd.Path.StartsWith(@"\\"))
+                    cmd.Path = cmd.Path.TrimStart(new[] { '\\' });
 
                 if (!cmd.Path.Contains(@":\") && WithFullPath)
                 {
@@ -156,32 +158,41 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         {
             try
             {
-                //禁用
-                foreach (Object ctr in Controls)
-                    ((Control)ctr).Enabled = false;
-                this.pBar_Total.Enabled = true;
-                Cursor = Cursors.WaitCursor;
+                string logfile = null, excelFile = null, defaultPath = null;
+                Invoke((MethodInvoker)delegate
+                {
+                    //禁用
+                    foreach (Object ctr in Controls)
+                        ((Control)ctr).Enabled = false;
+                    this.pBar_Total.Enabled = true;
+                    Cursor = Cursors.WaitCursor;
 
-                //  确保存在文件
-                string logfile = this.logFileTb.Text.Trim();
+                    //  确保存在文件
+                    logfile = this.logFileTb.Text.Trim();
+                    excelFile = openFileTb.Text.Trim();
+                    defaultPath = defaultDirTb.Text.Trim();
+                });
                 if (File.Exists(logfile))
                     File.Delete(logfile);
 
                 Computer computer = new Computer();
 
                 //读取表数据
-                List<RenameCommand> rnames = ToRenameCommandList(ExcelImport.GetDataTable(openFileTb.Text.Trim()), defaultDirTb.Text.Trim());
+                List<RenameCommand> rnames = ToRenameCommandList(ExcelImport.GetDataTable(excelFile), defaultPath);
 
-                pBar_Total.Minimum = 0;
-                pBar_Total.Maximum = rnames.Count;
-                pBar_Total.Value = 0;
+                Invoke((MethodInvoker)delegate
+                {
+                    pBar_Total.Minimum = 0;
+                    pBar_Total.Maximum = rnames.Count;
+                    pBar_Total.Value = 0;
+                });
                 int successCount = 0;
                 int failCount = 0;
 
                 //开始循环重命名
                 foreach (RenameCommand item in rnames)
                 {
-                    pBar_Total.Value += 1;
+                    Invoke((MethodInvoker)delegate { pBar_Total.Value += 1; });
 
                     //判断是目录还是文件
                     if (General.IsDirectory(item.Path))
@@ -232,18 +243,25 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                     }
                 }
 
-                MessageBox.Show($"处理完毕！成功{successCount}个，失败{failCount}个", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                Invoke((MethodInvoker)delegate { MessageBox.Show($"处理完毕！成功{successCount}个，失败{failCount}个", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
             }
             finally
             {
-                //恢复
-                foreach (Object ctr in Controls)
-                    ((Control)ctr).Enabled = true;
-                Cursor = Cursors.Default;
+                if (IsHandleCreated)
+                    Invoke((MethodInvoker)delegate
+                    {
+                        //恢复
+                        foreach (Object ctr in Controls)
+                            ((Control)ctr).Enabled = true;
+                        Cursor = Cursors.Default;
+                    });
             }
         }
 
@@ -253,28 +271,37 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             {
                 string filePath = (string)filePathobj;
 
-                //禁用
-                foreach (Object ctr in Controls)
-                    ((Control)ctr).Enabled = false;
-                pBar_Total.Enabled = true;
-                Cursor = Cursors.WaitCursor;
+                string excelFile = null, defaultPath = null;
+                Invoke((MethodInvoker)delegate
+                {
+                    //禁用
+                    foreach (Object ctr in Controls)
+                        ((Control)ctr).Enabled = false;
+                    pBar_Total.Enabled = true;
+                    Cursor = Cursors.WaitCursor;
+                    excelFile = openFileTb.Text.Trim();
+                    defaultPath = defaultDirTb.Text.Trim();
+                });
 
                 Computer computer = new Computer();
 
                 //读取表数据
-                List<RenameCommand> rnames = ToRenameCommandList(ExcelImport.GetDataTable(openFileTb.Text.Trim()), defaultDirTb.Text.Trim(), _WithFullPath);
+                List<RenameCommand> rnames = ToRenameCommandList(ExcelImport.GetDataTable(excelFile), defaultPath, _WithFullPath);
 
                 StringBuilder sb = new StringBuilder();
                 string format = @"ren ""{0}"" ""{1}""";
                 //  使用进度条
-                pBar_Total.Minimum = 0;
-                pBar_Total.Maximum = rnames.Count;
-                pBar_Total.Value = 0;
+                Invoke((MethodInvoker)delegate
+                {
+                    pBar_Total.Minimum = 0;
+                    pBar_Total.Maximum = rnames.Count;
+                    pBar_Total.Value = 0;
+                });
 
                 //开始循环重命名
                 foreach (RenameCommand item in rnames)
                 {
-                    pBar_Total.Value += 1;
+                    Invoke((MethodInvoker)delegate { pBar_Total.Value += 1; });
 
                     string content = string.Format(format, EscapeBatchArg(item.Path), EscapeBatchArg(item.NewName));
                     sb.AppendLine(content);
@@ -282,18 +309,25 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
 
                 File.WriteAllText(filePath, sb.ToString(), Encoding.GetEncoding("gb2312"));
 
-                MessageBox.Show("已生成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                Invoke((MethodInvoker)delegate { MessageBox.Show("已生成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
             }
             finally
             {
-                //恢复
-                foreach (Object ctr in Controls)
-                    ((Control)ctr).Enabled = true;
-                Cursor = Cursors.Default;
+                if (IsHandleCreated)
+                    Invoke((MethodInvoker)delegate
+                    {
+                        //恢复
+                        foreach (Object ctr in Controls)
+                            ((Control)ctr).Enabled = true;
+                        Cursor = Cursors.Default;
+                    });
             }
         }
 

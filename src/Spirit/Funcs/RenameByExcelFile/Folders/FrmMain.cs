@@ -118,7 +118,8 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				// 构造重命名命令。
 				RenameCommand command = new RenameCommand();
 				command.Path = (string)row["文件完整路径"];				
-				command.Path = command.Path.TrimStart('\\');
+				if (!command.Path.StartsWith(@"\\"))
+					command.Path = command.Path.TrimStart('\\');
 				if(!command.Path.Contains("\\"))
 					command.Path = Path.Combine(defaultPath, command.Path);
 				string suffix = isExist ? (string)row["后缀"] : "";
@@ -147,7 +148,8 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				// 构造重命名命令。
 				RenameCommand command = new RenameCommand();
 				command.Path = (string)row["文件完整路径"];
-				command.Path = command.Path.TrimStart('\\');
+				if (!command.Path.StartsWith(@"\\"))
+					command.Path = command.Path.TrimStart('\\');
 				if (!command.Path.Contains("\\") & isFullPath2DOSBAT)
 					command.Path = Path.Combine(defaultPath, command.Path);
 				string suffix = isExist ? (string)row["后缀"] : "";
@@ -166,28 +168,37 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		{
 			try
 			{
-				// 禁用控件。
-				foreach (Control control in Controls)
-					control.Enabled = false;
-				pbxProcess.Enabled = true;
-				// 这里应该是表示等待的光标，但是这玩意会出现无效的情况。
-				Cursor = Cursors.WaitCursor;
+				string logFile = null, excelFile = null, defaultPath = null;
+				Invoke((MethodInvoker)delegate
+				{
+					// 禁用控件。
+					foreach (Control control in Controls)
+						control.Enabled = false;
+					pbxProcess.Enabled = true;
+					// 这里应该是表示等待的光标，但是这玩意会出现无效的情况。
+					Cursor = Cursors.WaitCursor;
 
-				// 获取输入参数。
-				string logFile = txtLogFile.Text.Trim();
+					// 获取输入参数。
+					logFile = txtLogFile.Text.Trim();
+					excelFile = txtExcelFile.Text.Trim();
+					defaultPath = txtDefaultPath.Text.Trim();
+				});
 				if (File.Exists(logFile))
 					File.Delete(logFile);
 
 				// 重命名所需要的信息。
 				Microsoft.VisualBasic.Devices.Computer PC = new Microsoft.VisualBasic.Devices.Computer();
-				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(txtExcelFile.Text.Trim()), txtDefaultPath.Text.Trim());
-				pbxProcess.Minimum = 0;
-				pbxProcess.Maximum = commands.Count;
-				pbxProcess.Value = 0;
+				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(excelFile), defaultPath);
+				Invoke((MethodInvoker)delegate
+				{
+					pbxProcess.Minimum = 0;
+					pbxProcess.Maximum = commands.Count;
+					pbxProcess.Value = 0;
+				});
 				int succCount = 0, failCount = 0;
 				foreach (RenameCommand rename in commands)
 				{
-					pbxProcess.Value += 1;
+					Invoke((MethodInvoker)delegate { pbxProcess.Value += 1; });
 
 					// 目录。
 					if (General.IsDirectory(rename.Path))
@@ -237,19 +248,26 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				}
 
 				// 统计成功和失败计数。
-				MessageBox.Show(string.Format("执行结束！\n成功{0}，失败{1}。", succCount, failCount), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(string.Format("执行结束！\n成功{0}，失败{1}。", succCount, failCount), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information); });
+			}
+			catch (ThreadAbortException)
+			{
 			}
 			catch (Exception exc)
 			{
-				MessageBox.Show(exc.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(exc.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
 			}
 			finally
 			{
-				// 启用其它控件。
-				foreach (Control control in Controls)
-					control.Enabled = true;
-				// 还原光标类型。
-				Cursor = Cursors.Default;
+				if (IsHandleCreated)
+					Invoke((MethodInvoker)delegate
+					{
+						// 启用其它控件。
+						foreach (Control control in Controls)
+							control.Enabled = true;
+						// 还原光标类型。
+						Cursor = Cursors.Default;
+					});
 			}
 		}
 
@@ -266,26 +284,35 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		{
 			try
 			{
-				// 禁用控件。
-				foreach (Control control in Controls)
-					control.Enabled = false;
-				pbxProcess.Enabled = true;
-				// 表示繁忙的光标。
-				Cursor = Cursors.WaitCursor;
+				string excelFile = null, defaultPath = null;
+				Invoke((MethodInvoker)delegate
+				{
+					// 禁用控件。
+					foreach (Control control in Controls)
+						control.Enabled = false;
+					pbxProcess.Enabled = true;
+					// 表示繁忙的光标。
+					Cursor = Cursors.WaitCursor;
+					excelFile = txtExcelFile.Text.Trim();
+					defaultPath = txtDefaultPath.Text.Trim();
+				});
 				string scriptFilePath = (string)tempFileName;
 
 				// 重命名所需要的信息。
 				Microsoft.VisualBasic.Devices.Computer PC = new Microsoft.VisualBasic.Devices.Computer();
-				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(txtExcelFile.Text.Trim()), txtDefaultPath.Text.Trim(), mIsFullPath2DOSBAT);
+				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(excelFile), defaultPath, mIsFullPath2DOSBAT);
 				StringBuilder commandBuilder = new StringBuilder();
 				string format = @"ren ""{0}"" ""{1}""";
-				pbxProcess.Minimum = 0;
-				pbxProcess.Maximum = commands.Count;
-				pbxProcess.Value = 0;
+				Invoke((MethodInvoker)delegate
+				{
+					pbxProcess.Minimum = 0;
+					pbxProcess.Maximum = commands.Count;
+					pbxProcess.Value = 0;
+				});
 				foreach (RenameCommand rename in commands)
 				{
 					// 进度条向后进一格。
-					pbxProcess.Value += 1;
+					Invoke((MethodInvoker)delegate { pbxProcess.Value += 1; });
 					
 					// 生成命令。
 					string command = string.Format(format, EscapeBatchArgument(rename.Path), EscapeBatchArgument(rename.NewName));
@@ -295,22 +322,29 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				}
 
 				// 写入命令到 .bat 文件。
-				File.WriteAllText(scriptFilePath, commandBuilder.ToString(), System.Text.Encoding.GetEncoding("utf-8"));
+				File.WriteAllText(scriptFilePath, commandBuilder.ToString(), System.Text.Encoding.GetEncoding("gb2312"));
 				
 				// 提示写出完成。
-				MessageBox.Show("脚本写出完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				Invoke((MethodInvoker)delegate { MessageBox.Show("脚本写出完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information); });
+			}
+			catch (ThreadAbortException)
+			{
 			}
 			catch (Exception exc)
 			{
-				MessageBox.Show(exc.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				Invoke((MethodInvoker)delegate { MessageBox.Show(exc.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
 			}
 			finally
 			{
-				// 启用其它控件。
-				foreach (Control control in Controls)
-					control.Enabled = true;
-				// 还原光标类型。
-				Cursor = Cursors.Default;
+				if (IsHandleCreated)
+					Invoke((MethodInvoker)delegate
+					{
+						// 启用其它控件。
+						foreach (Control control in Controls)
+							control.Enabled = true;
+						// 还原光标类型。
+						Cursor = Cursors.Default;
+					});
 			}
 		}
 
