@@ -253,8 +253,9 @@ namespace Spirit.Tests
         {
             string root = Driver.NewFolder("模板.docx", "out/");
             string xlsx = excel(Path.Combine(root, "names.xlsx"), new[] { "B", "A" }, new[] { "-", "甲" }, new[] { "-", "乙.txt" });
-            string txt = Path.Combine(root, "dirs.txt");
+            string txt = Path.Combine(root, "dirs.txt"), upper = Path.Combine(root, "DIRS.XLSX"), paths = Path.Combine(root, "paths.txt");
             File.WriteAllLines(txt, new[] { "一", "", "二/三" });
+            File.Move(excel(Path.Combine(root, "dirs.xlsx"), new[] { "名称" }, new[] { "四" }, new[] { "五" }), upper);
             string target = Path.Combine(root, "out");
             var button = (ToolStripDropDownButton)create("批量新建").GetToolButton();
 
@@ -281,9 +282,18 @@ namespace Spirit.Tests
                 Driver.Get<Button>(f, "btnCreating").PerformClick();
                 endThenClose(f, "_thread");
             });
-            button.DropDownItems[1].PerformClick();
+            Driver.ThreadChecked(() => { button.DropDownItems[1].PerformClick(); return 0; });
+            onDialog<Funcs.BatchCreating.BatchCreatingFolders.FrmMain>(f =>
+            {
+                Driver.Get<TextBox>(f, "txtFileName").Text = upper;
+                onFileDialog(paths);
+                Driver.Get<Button>(f, "btnAbsolutePath").PerformClick();
+                endThenClose(f, "_thread");
+            });
+            Driver.ThreadChecked(() => { button.DropDownItems[1].PerformClick(); return 0; });
 
             Assert.True(refused);
+            Assert.Equal(new[] { @"echo %%cd%%\四", @"echo %%cd%%\五" }, File.ReadAllLines(paths, Encoding.GetEncoding("gb2312")));
             Assert.Equal(new[] { "乙.txt", "甲.docx" }, files(target));
             Assert.Equal("模板.docx", File.ReadAllText(Path.Combine(target, "甲.docx")));
             Assert.True(Directory.Exists(Path.Combine(target, "一")) && Directory.Exists(Path.Combine(target, "二", "三")));

@@ -78,25 +78,32 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
         {
             try
             {
-                this.Cursor = Cursors.WaitCursor;
-                foreach (Control c in this.Controls) c.Enabled = false;
+                string src = null, file = null, logFile = null;
+                Invoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.WaitCursor;
+                    foreach (Control c in this.Controls) c.Enabled = false;
 
-                prbValue.Enabled = true;
+                    prbValue.Enabled = true;
 
-                string src = txtDefaultpath.Text.Trim();
-                string file = txtFileName.Text.Trim();
-                string logFile = txtLogFile.Text.Trim();
+                    src = txtDefaultpath.Text.Trim();
+                    file = txtFileName.Text.Trim();
+                    logFile = txtLogFile.Text.Trim();
+                });
                 if (File.Exists(logFile)) File.Delete(logFile);
 
                 List<string> names = Utils.GetNames(file);
-                prbValue.Value = 0;
-                prbValue.Minimum = 0;
-                prbValue.Maximum = names.Count;
+                Invoke((MethodInvoker)delegate
+                {
+                    prbValue.Value = 0;
+                    prbValue.Minimum = 0;
+                    prbValue.Maximum = names.Count;
+                });
                 
                 int success = 0, failed = 0, existCount = 0;
                 foreach (var n in names)
                 {
-                    prbValue.Value++;
+                    Invoke((MethodInvoker)delegate { prbValue.Value++; });
 
                     string path = n;
                     if (!n.Contains(":\\"))
@@ -126,18 +133,28 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                     }
                 }
 
-                MessageBox.Show($"创建成功{success}个，失败{failed}个，存在{existCount}个。",
-                    "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show($"创建成功{success}个，失败{failed}个，存在{existCount}个。",
+                        "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                });
+            }
+            catch (ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
             }
             finally
             {
-                foreach (Control c in this.Controls) c.Enabled = true;
+                if (IsHandleCreated)
+                    Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Control c in this.Controls) c.Enabled = true;
 
-                this.Cursor = Cursors.Default;
+                        this.Cursor = Cursors.Default;
+                    });
             }
         }
 
@@ -231,26 +248,34 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             {
                 string s = (string)filename;
 
-                foreach (Control c in this.Controls) c.Enabled = false;
+                string file = null;
+                Invoke((MethodInvoker)delegate
+                {
+                    foreach (Control c in this.Controls) c.Enabled = false;
 
-                prbValue.Enabled = true;
+                    prbValue.Enabled = true;
 
-                this.Cursor = Cursors.WaitCursor;
+                    this.Cursor = Cursors.WaitCursor;
+                    file = txtFileName.Text.Trim();
+                });
                 Microsoft.VisualBasic.Devices.Computer mycomputer =
                     new Microsoft.VisualBasic.Devices.Computer();
 
-                List<string> names = Utils.GetNames(txtFileName.Text.Trim());
+                List<string> names = Utils.GetNames(file);
 
                 StringBuilder sb = new StringBuilder();
                 string format = "echo %%cd%%\\{0}";
 
-                prbValue.Minimum = 0;
-                prbValue.Maximum = names.Count;
-                prbValue.Value = 0;
+                Invoke((MethodInvoker)delegate
+                {
+                    prbValue.Minimum = 0;
+                    prbValue.Maximum = names.Count;
+                    prbValue.Value = 0;
+                });
 
                 foreach (var n in names)
                 {
-                    prbValue.Value++;
+                    Invoke((MethodInvoker)delegate { prbValue.Value++; });
 
                     string line = string.Format(format, n);
                     sb.AppendLine(line);
@@ -258,19 +283,29 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
 
                 File.WriteAllText(s, sb.ToString(), Encoding.GetEncoding("gb2312"));
 
-                MessageBox.Show("绝对路径生成完成"
-                    , "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show("绝对路径生成完成"
+                        , "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                });
+            }
+            catch (ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
             }
             finally
             {
-                foreach (Control c in this.Controls)
-                    c.Enabled = true;
+                if (IsHandleCreated)
+                    Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Control c in this.Controls)
+                            c.Enabled = true;
 
-                this.Cursor = Cursors.Default;
+                        this.Cursor = Cursors.Default;
+                    });
             }
         }
 

@@ -78,15 +78,16 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
                 foreach (string name in names)
                 {
                     prbValue.Value++;
-                    string path = Path.Combine(config.SavePath, Path.HasExtension(name) ? name : name + extension);
-                    if (File.Exists(path) && !config.AutoDelete)
-                    {
-                        LogMgr.Record(config.LogFileName, "FileExist", "文件已存在！", path);
-                        ++existCount;
-                        continue;
-                    }
+                    string path = name;
                     try
                     {
+                        path = Path.Combine(config.SavePath, Path.HasExtension(name) ? name : name + extension);
+                        if (File.Exists(path) && !config.AutoDelete)
+                        {
+                            LogMgr.Record(config.LogFileName, "FileExist", "文件已存在！", path);
+                            ++existCount;
+                            continue;
+                        }
                         File.Copy(config.TemplateFileName, path, true);
                         LogMgr.Record(config.LogFileName, "Success", "创建成功！", path);
                         ++success;

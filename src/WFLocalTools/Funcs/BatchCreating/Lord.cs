@@ -34,11 +34,11 @@ namespace Spirit.Funcs.BatchCreating
             ToolStripMenuItem menuButton = new ToolStripMenuItem() { Tag = this, Text = "批量新建", Image = ImagesFactory.GetImage(ImageKey) };
             ToolStripMenuItem menuItem1 = new ToolStripMenuItem();
             menuItem1.Text = "新建文件(&F)...";
-            menuItem1.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain().ShowDialog(); };
+            menuItem1.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
             menuButton.DropDownItems.Add(menuItem1);
             ToolStripMenuItem menuItem2 = new ToolStripMenuItem();
             menuItem2.Text = "新建文件夹(&D)...";
-            menuItem2.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain().ShowDialog(); };
+            menuItem2.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
             menuButton.DropDownItems.Add(menuItem2);
             return menuButton;
         }
@@ -56,12 +56,12 @@ namespace Spirit.Funcs.BatchCreating
             {
                 Text = "新建文件(&F)...",
             };
-            menuItem1.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain().ShowDialog(); };
+            menuItem1.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
             ToolStripMenuItem menuItem2 = new ToolStripMenuItem()
             {
                 Text = "新建文件夹(&D)...",
             };
-            menuItem2.Click += (s, e) => { new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain().ShowDialog(); };
+            menuItem2.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
 
             menuButton.DropDownItems.Add(menuItem1);
             menuButton.DropDownItems.Add(menuItem2);

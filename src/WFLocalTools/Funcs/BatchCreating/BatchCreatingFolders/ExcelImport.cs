@@ -20,7 +20,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             {
                 throw new Exception("文件【" + Path.GetFileName(path) + "】不存在");
             }
-            string filename = Path.GetFileName(path);
+            string filename = Path.GetFileName(path).ToLower();
             using (FileStream fs = File.OpenRead(path))
             {
                 IWorkbook wk = null;
@@ -53,7 +53,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                     {
                         break;
                     }
-                    string header = headerCell.StringCellValue.Trim(); 
+                    string header = GetValueType(headerRow, j).Trim(); 
                     if (header == "name" || header == "名称")
                     {
                         nameCell = j;
