@@ -105,7 +105,7 @@ namespace Spirit.Funcs.CharactersRearrange
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -169,6 +169,7 @@ namespace Spirit.Funcs.CharactersRearrange
             if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
             {
                 _thread.Abort();
+                _thread.Join();
             }
         }
 

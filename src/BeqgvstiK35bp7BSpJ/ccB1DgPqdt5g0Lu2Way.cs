@@ -22,7 +22,7 @@ namespace Spirit.Funcs.Backup.Forms
 
             this.FormClosing += (sender, e) =>
             {
-                if (_thread != null && _thread.IsAlive) this._thread.Abort();
+                if (_thread != null && _thread.IsAlive) { this._thread.Abort(); this._thread.Join(); }
             };
         }
 
@@ -58,7 +58,7 @@ namespace Spirit.Funcs.Backup.Forms
                     }
                     finally
                     {
-                        Invoke((MethodInvoker)delegate { this.prbProcess.Value += 1; });
+                        BeginInvoke((MethodInvoker)delegate { this.prbProcess.Value += 1; });
                     }
                 }
                 for (int i = _dataTable.Rows.Count - 1; i >= 0; i--)

@@ -108,6 +108,9 @@ namespace Spirit.Funcs.CharactersQuickKeep
                         }
                     }
                 }
+                catch (ThreadAbortException)
+                {
+                }
                 catch (Exception ex)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
@@ -115,7 +118,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
                 }
                 finally
                 {
-                    Invoke((MethodInvoker)delegate
+                    BeginInvoke((MethodInvoker)delegate
                     {
                         foreach (Control control in this.Controls)
                             control.Enabled = true;
@@ -135,7 +138,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
@@ -178,7 +181,10 @@ namespace Spirit.Funcs.CharactersQuickKeep
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.thread != null && this.thread.IsAlive && this.thread != Thread.CurrentThread)
+            {
                 this.thread.Abort();
+                this.thread.Join();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -113,7 +113,7 @@ namespace Spirit.Funcs.CharactersReplace
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -129,7 +129,10 @@ namespace Spirit.Funcs.CharactersReplace
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.thRun != null && this.thRun.IsAlive && this.thRun != Thread.CurrentThread)
+            {
                 this.thRun.Abort();
+                this.thRun.Join();
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)

@@ -98,6 +98,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             if (this.workThread != null && this.workThread.IsAlive && this.workThread != Thread.CurrentThread)
             {
                 this.workThread.Abort();
+                this.workThread.Join();
             }
         }
 
@@ -222,6 +223,9 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                     }
                 }
             }
+            catch (ThreadAbortException)
+            {
+            }
             catch (Exception ex2)
             {
                 Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
@@ -229,7 +233,7 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             }
             finally
             {
-                Invoke((MethodInvoker)delegate
+                BeginInvoke((MethodInvoker)delegate
                 {
                     foreach (object obj2 in base.Controls)
                     {

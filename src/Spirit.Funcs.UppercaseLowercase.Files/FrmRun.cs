@@ -97,7 +97,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -120,6 +120,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
+                thread.Join();
             }
         }
     }

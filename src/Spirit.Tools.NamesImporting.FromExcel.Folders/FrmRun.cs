@@ -82,7 +82,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			}
 			finally
 			{
-				Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
+				BeginInvoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
 			}
 			BeginInvoke(new MethodInvoker(delegate { DialogResult = dialogResult; }));
 		}
@@ -101,6 +101,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			if (importThread != null && importThread.IsAlive && importThread != Thread.CurrentThread)
 			{
 				importThread.Abort();
+				importThread.Join();
 			}
 		}
 

@@ -339,6 +339,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 			if (this.thread != null && this.thread.IsAlive)
 			{
 				this.thread.Abort();
+				this.thread.Join();
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -523,13 +524,16 @@ namespace Spirit.Funcs.RenameByTxtFile
 					});
 				}
 			}
+			catch (ThreadAbortException)
+			{
+			}
 			catch (Exception ex2)
 			{
 				Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 			}
 			finally
 			{
-				Invoke((MethodInvoker)delegate
+				BeginInvoke((MethodInvoker)delegate
 				{
 					foreach (object obj2 in this.Controls)
 					{

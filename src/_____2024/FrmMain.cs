@@ -95,6 +95,7 @@ namespace Spirit.Funcs.RenameByFileName
 			if (thr != null && thr.IsAlive)
 			{
 				thr.Abort();
+				thr.Join();
 			}
 		}
 
@@ -225,7 +226,7 @@ namespace Spirit.Funcs.RenameByFileName
 			}
 			finally
 			{
-				Invoke((MethodInvoker)delegate
+				BeginInvoke((MethodInvoker)delegate
 				{
 					foreach (Control control2 in base.Controls)
 					{

@@ -74,6 +74,26 @@ namespace Spirit.Tests
             Assert.Equal(new[] { "报告 乙.txt", "Re乙d me", "乙版[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("替换字符", RenameType.File), Files(Names))));
         }
 
+        /// <summary>关掉运行中的进度窗口：工作线程被中止后不再碰已销毁的窗口，程序不退出，列表保持原样</summary>
+        [Fact]
+        public void ReplaceKeepsTheListWhenItsRunWindowIsClosedMidRun()
+        {
+            string[] names = Enumerable.Range(0, 5000).Select(i => "A" + i + ".txt").ToArray();
+            Driver.OnDialog<Funcs.CharactersReplace.FrmCfg>(f =>
+            {
+                Set(f, "txtFind", "A");
+                Set(f, "txtReplace", "乙");
+                Click(f, "btnOK");
+            });
+            Form run = null;
+            Driver.OnDialog<Funcs.CharactersReplace.FrmRun>(f => (run = f).Close());
+            Assert.All(Run(FuncsFactory.Create("替换字符", RenameType.File), Files(names)), name => Assert.StartsWith("A", name));
+            while (Driver.Get<System.Threading.Thread>(run, "thRun").IsAlive)
+            {
+                Application.DoEvents();
+            }
+        }
+
         [Fact]
         public void InsertPutsTextAfterNCharactersAndAsksForAMissingPosition()
         {

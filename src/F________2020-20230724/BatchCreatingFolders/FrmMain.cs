@@ -148,13 +148,12 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             }
             finally
             {
-                if (IsHandleCreated)
-                    Invoke((MethodInvoker)delegate
-                    {
-                        foreach (Control c in this.Controls) c.Enabled = true;
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    foreach (Control c in this.Controls) c.Enabled = true;
 
-                        this.Cursor = Cursors.Default;
-                    });
+                    this.Cursor = Cursors.Default;
+                });
             }
         }
 
@@ -205,6 +204,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                 && this._thread.IsAlive)
             {
                 this._thread.Abort();
+                this._thread.Join();
             }
         }
 
@@ -298,14 +298,13 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
             }
             finally
             {
-                if (IsHandleCreated)
-                    Invoke((MethodInvoker)delegate
-                    {
-                        foreach (Control c in this.Controls)
-                            c.Enabled = true;
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    foreach (Control c in this.Controls)
+                        c.Enabled = true;
 
-                        this.Cursor = Cursors.Default;
-                    });
+                    this.Cursor = Cursors.Default;
+                });
             }
         }
 

@@ -43,6 +43,7 @@ public class FrmRun : Form
         if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
         {
             _thread.Abort();
+            _thread.Join();
         }
     }
 
@@ -78,7 +79,7 @@ public class FrmRun : Form
         }
         finally
         {
-            Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+            BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
         }
         BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
     }

@@ -86,6 +86,9 @@ namespace Spirit.Funcs.SortByNumber
                     }
                     NewDataTable = newDataTable2;
                 }
+                catch (ThreadAbortException)
+                {
+                }
                 catch(Exception ex)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
@@ -102,7 +105,7 @@ namespace Spirit.Funcs.SortByNumber
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -128,6 +131,7 @@ namespace Spirit.Funcs.SortByNumber
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
+                thread.Join();
             }
         }
 

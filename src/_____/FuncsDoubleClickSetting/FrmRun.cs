@@ -61,7 +61,7 @@ namespace Spirit.Funcs.DateTimeSetting
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
@@ -76,7 +76,10 @@ namespace Spirit.Funcs.DateTimeSetting
         private void FrmWaiting_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
+            {
                 _thread.Abort();
+                _thread.Join();
+            }
         }
 
     }

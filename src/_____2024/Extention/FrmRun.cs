@@ -76,7 +76,7 @@ namespace Spirit.Funcs.Extention
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
@@ -91,6 +91,7 @@ namespace Spirit.Funcs.Extention
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
+                thread.Join();
             }
         }
 

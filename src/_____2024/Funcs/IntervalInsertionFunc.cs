@@ -87,7 +87,7 @@ namespace Spirit.Funcs.IntervalInsertion
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = System.Windows.Forms.Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -110,6 +110,7 @@ namespace Spirit.Funcs.IntervalInsertion
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
+                thread.Join();
             }
         }
 

@@ -101,7 +101,7 @@ namespace Spirit.Funcs.CharactersMidReplace
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
@@ -126,7 +126,10 @@ namespace Spirit.Funcs.CharactersMidReplace
             if (this.thread == null)
                 return;
             if (this.thread.IsAlive && this.thread != Thread.CurrentThread)
+            {
                 this.thread.Abort();
+                this.thread.Join();
+            }
         }
 
         protected override void Dispose(bool disposing)

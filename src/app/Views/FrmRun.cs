@@ -159,6 +159,9 @@ namespace Spirit.Funcs.Number
                         }
                     }
                 }
+                catch (ThreadAbortException)
+                {
+                }
                 catch (Exception err)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
@@ -178,7 +181,7 @@ namespace Spirit.Funcs.Number
             finally
             {
                 // 光标恢复正常
-                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -199,6 +202,7 @@ namespace Spirit.Funcs.Number
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
                 thread.Abort();
+                thread.Join();
             }
         }
 

@@ -29,6 +29,7 @@ public class FrmAddFiles : Form
 			if (thread != null && thread.IsAlive)
 			{
 				thread.Abort();
+				thread.Join();
 			}
 		};
 	}
@@ -88,7 +89,7 @@ public class FrmAddFiles : Form
 					{
 						dataTable.Rows.Add(dataRow);
 					}
-					Invoke((MethodInvoker)delegate { progressBar.Value++; });
+					BeginInvoke((MethodInvoker)delegate { progressBar.Value++; });
 				}
 			}
 		}

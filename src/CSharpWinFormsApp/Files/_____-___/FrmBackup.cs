@@ -53,6 +53,7 @@ public class FrmBackup : Form
 			if (thread != null && thread.IsAlive)
 			{
 				thread.Abort();
+				thread.Join();
 			}
 		};
 	}
@@ -93,7 +94,7 @@ public class FrmBackup : Form
 			}
 			finally
 			{
-				Invoke((MethodInvoker)delegate { barProcess.Value++; });
+				BeginInvoke((MethodInvoker)delegate { barProcess.Value++; });
 			}
 			row["备份"] = empty;
 			if (!File.Exists(text))

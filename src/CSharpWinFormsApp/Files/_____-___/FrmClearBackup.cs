@@ -25,6 +25,7 @@ public class FrmClearBackup : Form
 			if (thread != null && thread.IsAlive)
 			{
 				thread.Abort();
+				thread.Join();
 			}
 		};
 	}
@@ -59,7 +60,7 @@ public class FrmClearBackup : Form
 			}
 			finally
 			{
-				Invoke((MethodInvoker)delegate { barProcess.Value++; });
+				BeginInvoke((MethodInvoker)delegate { barProcess.Value++; });
 			}
 		}
 		BeginInvoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });

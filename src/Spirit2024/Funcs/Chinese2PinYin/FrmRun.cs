@@ -107,6 +107,9 @@ namespace Spirit.Funcs.Chinese2PinYin
 
 
                 }
+                catch (ThreadAbortException)
+                {
+                }
                 catch (Exception error)
                 {
                     Invoke((MethodInvoker)delegate { MessageBox.Show(error.Message, "关键!", MessageBoxButtons.OK, MessageBoxIcon.Warning); });
@@ -114,7 +117,7 @@ namespace Spirit.Funcs.Chinese2PinYin
                 }
                 finally
                 {
-                    Invoke((MethodInvoker)delegate
+                    BeginInvoke((MethodInvoker)delegate
                     {
                         foreach (Control control in Controls)
                         {
@@ -134,7 +137,7 @@ namespace Spirit.Funcs.Chinese2PinYin
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
@@ -153,6 +156,7 @@ namespace Spirit.Funcs.Chinese2PinYin
                 if (_subThread.IsAlive && _subThread != Thread.CurrentThread)
                 {
                     _subThread.Abort();
+                    _subThread.Join();
                 }
             }
         }

@@ -92,12 +92,13 @@ namespace Spirit.Funcs.Number2Chinese
 					}
 					
 				}
+				catch(ThreadAbortException){}
 				catch(Exception ex){
 					Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, Const.GetColumnName("E1111235959"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 					dialogResult = DialogResult.Cancel;
 				}
 				finally{
-					Invoke((MethodInvoker)delegate {
+					BeginInvoke((MethodInvoker)delegate {
 						foreach(Control c in this.Controls)c.Enabled = true;
 						this.Cursor = Cursors.Default;
 					});
@@ -110,7 +111,7 @@ namespace Spirit.Funcs.Number2Chinese
 				dialogResult = DialogResult.Cancel;
 			}
 			finally {
-				Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+				BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
 			}
 			BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
 		}
@@ -124,6 +125,7 @@ namespace Spirit.Funcs.Number2Chinese
 		void Form_FormClosing(object sender, FormClosingEventArgs e) {
 			if(_Thread != null && _Thread.IsAlive && _Thread != Thread.CurrentThread) {
 				_Thread.Abort();
+				_Thread.Join();
 			}
 		}
 		#endregion

@@ -117,7 +117,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             finally
             {
                 // 设置鼠标状态。
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             // 设置对话框结果。
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
@@ -150,6 +150,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             {
                 // 中止线程。
                 this.mThread.Abort();
+                this.mThread.Join();
             }
         }
 

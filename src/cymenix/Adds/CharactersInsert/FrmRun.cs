@@ -92,7 +92,7 @@ namespace Spirit.Funcs.CharactersInsert
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
@@ -102,6 +102,7 @@ namespace Spirit.Funcs.CharactersInsert
             if (_unfrmLoadFiles != null && _unfrmLoadFiles.IsAlive && _unfrmLoadFiles != System.Threading.Thread.CurrentThread)
             {
                 _unfrmLoadFiles.Abort();
+                _unfrmLoadFiles.Join();
             }
         }
     }

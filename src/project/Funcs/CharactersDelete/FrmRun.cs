@@ -160,7 +160,7 @@ namespace Spirit.Funcs.CharactersDelete
             finally
             {
                 //恢复指针
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             //设置返回
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
@@ -189,6 +189,7 @@ namespace Spirit.Funcs.CharactersDelete
             {
                 //中止线程
                 thread.Abort();
+                thread.Join();
             }
         }
 

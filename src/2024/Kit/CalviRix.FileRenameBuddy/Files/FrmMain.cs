@@ -254,14 +254,13 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             finally
             {
-                if (IsHandleCreated)
-                    Invoke((MethodInvoker)delegate
-                    {
-                        //恢复
-                        foreach (Object ctr in Controls)
-                            ((Control)ctr).Enabled = true;
-                        Cursor = Cursors.Default;
-                    });
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    //恢复
+                    foreach (Object ctr in Controls)
+                        ((Control)ctr).Enabled = true;
+                    Cursor = Cursors.Default;
+                });
             }
         }
 
@@ -320,14 +319,13 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             finally
             {
-                if (IsHandleCreated)
-                    Invoke((MethodInvoker)delegate
-                    {
-                        //恢复
-                        foreach (Object ctr in Controls)
-                            ((Control)ctr).Enabled = true;
-                        Cursor = Cursors.Default;
-                    });
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    //恢复
+                    foreach (Object ctr in Controls)
+                        ((Control)ctr).Enabled = true;
+                    Cursor = Cursors.Default;
+                });
             }
         }
 
@@ -402,6 +400,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             if (ThRenameFile != null && ThRenameFile.IsAlive)
             {
                 ThRenameFile.Abort();
+                ThRenameFile.Join();
             }
         }
 

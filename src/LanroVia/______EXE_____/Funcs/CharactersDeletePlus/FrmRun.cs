@@ -56,6 +56,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
                 if (thrRun.IsAlive && thrRun != Thread.CurrentThread)
                 {
                     thrRun.Abort();
+                    thrRun.Join();
                 }
             }
         }
@@ -116,7 +117,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { Cursor = Cursors.Default; });
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }

@@ -259,15 +259,14 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			}
 			finally
 			{
-				if (IsHandleCreated)
-					Invoke((MethodInvoker)delegate
-					{
-						// 启用其它控件。
-						foreach (Control control in Controls)
-							control.Enabled = true;
-						// 还原光标类型。
-						Cursor = Cursors.Default;
-					});
+				BeginInvoke((MethodInvoker)delegate
+				{
+					// 启用其它控件。
+					foreach (Control control in Controls)
+						control.Enabled = true;
+					// 还原光标类型。
+					Cursor = Cursors.Default;
+				});
 			}
 		}
 
@@ -336,15 +335,14 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			}
 			finally
 			{
-				if (IsHandleCreated)
-					Invoke((MethodInvoker)delegate
-					{
-						// 启用其它控件。
-						foreach (Control control in Controls)
-							control.Enabled = true;
-						// 还原光标类型。
-						Cursor = Cursors.Default;
-					});
+				BeginInvoke((MethodInvoker)delegate
+				{
+					// 启用其它控件。
+					foreach (Control control in Controls)
+						control.Enabled = true;
+					// 还原光标类型。
+					Cursor = Cursors.Default;
+				});
 			}
 		}
 
@@ -427,7 +425,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		{
 			// 结束应用时杀掉死掉的线程。
 			if (mThread?.IsAlive == true)
+			{
 				mThread.Abort();
+				mThread.Join();
+			}
 		}
 
 		/// <summary>检测输入变量。</summary>

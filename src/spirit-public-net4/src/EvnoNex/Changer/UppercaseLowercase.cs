@@ -262,7 +262,7 @@ namespace Spirit.Funcs.UppercaseLowercase
                 }
                 finally
                 {
-                    Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                    BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
                 }
                 BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
             }
@@ -277,7 +277,10 @@ namespace Spirit.Funcs.UppercaseLowercase
             private void YjuFormClosing(object sender, FormClosingEventArgs e)
             {
                 if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
+                {
                     _thread.Abort();
+                    _thread.Join();
+                }
             }
 
             protected override void Dispose(bool disposing)

@@ -87,6 +87,7 @@ namespace Spirit.Tools.RandomSort
             if (_thread == null || !_thread.IsAlive) return;
 
             _thread.Abort();
+            _thread.Join();
         }
 
         /// <summary>

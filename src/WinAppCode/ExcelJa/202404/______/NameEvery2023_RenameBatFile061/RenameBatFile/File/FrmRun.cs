@@ -66,7 +66,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             }
             finally
             {
-                Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
+                BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             BeginInvoke(new MethodInvoker(delegate { this.DialogResult = dialogResult; }));
         }
@@ -86,6 +86,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
                 if (myThread.IsAlive && myThread != Thread.CurrentThread)
                 {
                     myThread.Abort();
+                    myThread.Join();
                 }
             }
         }
