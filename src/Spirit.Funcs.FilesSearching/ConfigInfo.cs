@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using cP4n5LnD08lSVCJft6;
-using BeqgvstiK35bp7BSpJ;
 
 namespace Spirit.Funcs.FilesSearching
 {
@@ -49,7 +47,6 @@ namespace Spirit.Funcs.FilesSearching
 
 		public ConfigInfo()
 		{
-            wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
             Paths = new List<string>();
             RegexMatch = false;
             AutoSearch = false;

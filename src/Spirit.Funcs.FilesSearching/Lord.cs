@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using System.Data;
-using BeqgvstiK35bp7BSpJ;
-using cP4n5LnD08lSVCJft6;
 using Spirit.Funcs;
 
 namespace Spirit.Funcs.FilesSearching
@@ -11,12 +9,11 @@ namespace Spirit.Funcs.FilesSearching
 		private DataTable _dataTable;
 		public Lord()
 		{
-			wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-			string @string = eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6248);
+			string @string = StringTable.Get(6248);
 			ButtonText = @string;
 			MenuItemText = @string;
 			ImageKey = @string;
-			ShortCut = eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19100);
+			ShortCut = StringTable.Get(19100);
 			IsTool = true;
 			base.RenameModel = Spirit.Funcs.RenameModel.Both;
 			Suffix = string.Empty;
@@ -31,7 +28,7 @@ namespace Spirit.Funcs.FilesSearching
 			{
 				listView.VirtualListSize = _dataTable.Rows.Count;
 				listView.Invalidate();
-				labelStatus.Text = _dataTable.Rows.Count.ToString() + eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14168);
+				labelStatus.Text = _dataTable.Rows.Count.ToString() + StringTable.Get(14168);
 			};
 			form.ShowDialog();
 			form.BringToFront();

@@ -29,7 +29,7 @@ namespace Spirit.Tests
         }
 
         [Fact]
-        public void StringTableGivesTheMainTableColumnsToBothApis()
+        public void StringTableGivesTheMainTableColumns()
         {
             Assert.Equal("KeyId", StringTable.Get(14094));
             Assert.Equal("ColumnPathFile", StringTable.Get(2410));
@@ -39,7 +39,6 @@ namespace Spirit.Tests
             Assert.Equal("ColumnFileNameTrim", StringTable.Get(1476));
             Assert.Equal("ColumnState", StringTable.Get(7380));
             Assert.Equal("ColumnFolderPathDepth", StringTable.Get(14192));
-            Assert.Equal(StringTable.Get(2410), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(2410));
             Assert.Equal("", StringTable.Get(1));
         }
 

@@ -1,4 +1,4 @@
-// The obfuscator's string table: StringTable.Get(id) (and eyjCdIC5CsYSoP97cC.yqDDh6Tffr(id)) return the literal the id stood for.
+// The obfuscator's string table: StringTable.Get(id) returns the literal the id stood for.
 using System.Collections.Generic;
 
 namespace Spirit.Funcs

@@ -9,12 +9,11 @@ namespace Spirit.Funcs.FolderSplitting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36728);
+            string s = StringTable.Get(36728);
             ButtonText = s;
             MenuItemText = s;
             ImageKey = s;
-            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(19100);
+            ShortCut = StringTable.Get(19100);
             IsTool = true;
             RenameModel = RenameModel.Both;
             DataRequired = false;

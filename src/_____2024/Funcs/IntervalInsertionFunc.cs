@@ -25,7 +25,6 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FrmRun(DataTable dataTable, ConfigInfo configInfo)
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
             this.configInfo = configInfo;
             originalDataTable = dataTable;
             InitializeComponent();
@@ -46,7 +45,7 @@ namespace Spirit.Funcs.IntervalInsertion
                 List<string> sameNames = new List<string>();
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
-                    string strTmp = ((string)dr[(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(2410))]);
+                    string strTmp = ((string)dr[(StringTable.Get(2410))]);
                     sameNames.Add(strTmp.Trim().ToLower());
                 }
                 string columnName = General.GetColumnName(originalDataTable);
@@ -82,7 +81,7 @@ namespace Spirit.Funcs.IntervalInsertion
             }
             catch (Exception e)
             {
-                Invoke((MethodInvoker)delegate { MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+                Invoke((MethodInvoker)delegate { MessageBox.Show(e.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Warning); });
                 dialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
             finally
@@ -133,7 +132,7 @@ namespace Spirit.Funcs.IntervalInsertion
             // bfrProgress
             // 
             bfrProgress.Location = new Point(28, 36);
-            bfrProgress.Name = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(34916);
+            bfrProgress.Name = StringTable.Get(34916);
             bfrProgress.Size = new Size(382, 23);
             bfrProgress.TabIndex = 0;
             //
@@ -143,12 +142,12 @@ namespace Spirit.Funcs.IntervalInsertion
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(442, 105);
             Controls.Add(bfrProgress);
-            Font = new Font(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4652), 10F);
+            Font = new Font(StringTable.Get(4652), 10F);
 
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4660);
+            Name = StringTable.Get(4660);
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
             Text = "";
@@ -163,12 +162,11 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6742);
+            string s = StringTable.Get(6742);
             ButtonText = s;
             MenuItemText = s;
             ImageKey = s;
-            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36488);
+            ShortCut = StringTable.Get(36488);
             RenameModel = RenameModel.Both;
         }
 
@@ -218,9 +216,8 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConfigInfo()
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
             Interval = 4;
-            Insert = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(20202);
+            Insert = StringTable.Get(20202);
         }
     }
 
@@ -244,7 +241,6 @@ namespace Spirit.Funcs.IntervalInsertion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FrmCfg(ConfigInfo configInfo)
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
             this.configInfo = configInfo;
             InitializeComponent();
             AcceptButton = btnOK;
@@ -266,14 +262,14 @@ namespace Spirit.Funcs.IntervalInsertion
             ConfigInfo configInfo = new ConfigInfo();
             if (!int.TryParse(txbInterval.Text.Trim(), out interval) || interval <= 0)
             {
-                MessageBox.Show(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36584), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(StringTable.Get(36584), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             configInfo.Interval = interval;
             configInfo.Insert = txbInsert.Text;
             if (configInfo.Insert == "")
             {
-                MessageBox.Show(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36618), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(StringTable.Get(36618), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             this.configInfo = configInfo;
@@ -304,22 +300,22 @@ namespace Spirit.Funcs.IntervalInsertion
 
             lblCase.AutoSize = true;
             lblCase.Location = new Point(108, 29);
-            lblCase.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(70));
+            lblCase.Name = (StringTable.Get(70));
             lblCase.Size = new Size(29, 12);
             lblCase.TabIndex = 0;
-            lblCase.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36656));
+            lblCase.Text = (StringTable.Get(36656));
             // 
             // txbInsert
             // 
             txbInsert.Location = new Point(42, 59);
-            txbInsert.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36664));
+            txbInsert.Name = (StringTable.Get(36664));
             txbInsert.Size = new Size(289, 21);
             txbInsert.TabIndex = 1;
             // 
             // txbInterval
             // 
             txbInterval.Location = new Point(42, 25);
-            txbInterval.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36686));
+            txbInterval.Name = (StringTable.Get(36686));
             txbInterval.Size = new Size(63, 21);
             txbInterval.TabIndex = 0;
             // 
@@ -327,28 +323,28 @@ namespace Spirit.Funcs.IntervalInsertion
             // 
             lblInterval.AutoSize = true;
             lblInterval.Location = new Point(10, 29);
-            lblInterval.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3258));
+            lblInterval.Name = (StringTable.Get(3258));
             lblInterval.Size = new Size(29, 12);
             lblInterval.TabIndex = 2;
-            lblInterval.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36712));
+            lblInterval.Text = (StringTable.Get(36712));
             // 
             // btnOK
             // 
             btnOK.Location = new Point(175, 103);
-            btnOK.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4152));
+            btnOK.Name = (StringTable.Get(4152));
             btnOK.Size = new Size(75, 23);
             btnOK.TabIndex = 2;
-            btnOK.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4166));
+            btnOK.Text = (StringTable.Get(4166));
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += new EventHandler(OnOKClick);
             // 
             // btnCancel
             // 
             btnCancel.Location = new Point(256, 103);
-            btnCancel.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4484));
+            btnCancel.Name = (StringTable.Get(4484));
             btnCancel.Size = new Size(75, 23);
             btnCancel.TabIndex = 3;
-            btnCancel.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4506));
+            btnCancel.Text = (StringTable.Get(4506));
             btnCancel.UseVisualStyleBackColor = true;
             btnCancel.Click += new EventHandler(OnCancelClick);
             // 
@@ -356,10 +352,10 @@ namespace Spirit.Funcs.IntervalInsertion
             // 
             label1.AutoSize = true;
             label1.Location = new Point(10, 63);
-            label1.Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3336));
+            label1.Name = (StringTable.Get(3336));
             label1.Size = new Size(29, 12);
             label1.TabIndex = 4;
-            label1.Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36720));
+            label1.Text = (StringTable.Get(36720));
             // 
             // AutoScaleDimensions
             // 
@@ -377,10 +373,10 @@ namespace Spirit.Funcs.IntervalInsertion
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3882));
+            Name = (StringTable.Get(3882));
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            Text = (cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(6742));
+            Text = (StringTable.Get(6742));
             ResumeLayout(false);
             PerformLayout();
 

@@ -14,15 +14,14 @@ namespace Spirit.Funcs.ListExporting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(7028);
+            string s = StringTable.Get(7028);
             ButtonText = s;
             MenuItemText = s;
             ImageKey = s;
-            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36080);
+            ShortCut = StringTable.Get(36080);
             IsTool = true;
             RenameModel = RenameModel.Both;
-            Suffix = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14566);
+            Suffix = StringTable.Get(14566);
             DataRequired = true;
         }
 
@@ -39,13 +38,13 @@ namespace Spirit.Funcs.ListExporting
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 if (RenameHelper.GetRenameType(dataTable) == RenameType.Single)
                 {
-                    saveFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36494);
-                    saveFileDialog.DefaultExt = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36564);
+                    saveFileDialog.Filter = StringTable.Get(36494);
+                    saveFileDialog.DefaultExt = StringTable.Get(36564);
                 }
                 else
                 {
-                    saveFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36528);
-                    saveFileDialog.DefaultExt = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36574);
+                    saveFileDialog.Filter = StringTable.Get(36528);
+                    saveFileDialog.DefaultExt = StringTable.Get(36574);
                 }
                 if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 {
@@ -54,11 +53,11 @@ namespace Spirit.Funcs.ListExporting
                 listView.FindForm().Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 string strJson = JsonConvert.SerializeObject(dataTable);
                 File.WriteAllText(saveFileDialog.FileName, strJson, Encoding.UTF8);
-                MessageBox.Show(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(33792), cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(StringTable.Get(33792), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(e.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {

@@ -15,15 +15,14 @@ namespace Spirit.Funcs.ListImporting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
-            BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-            string s = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(7016);
+            string s = StringTable.Get(7016);
             ButtonText = s;
             MenuItemText = s;
             ImageKey = s;
-            ShortCut = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36488);
+            ShortCut = StringTable.Get(36488);
             IsTool = true;
             RenameModel = RenameModel.Both;
-            Suffix = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14566);
+            Suffix = StringTable.Get(14566);
             DataRequired = false;
         }
 
@@ -35,11 +34,11 @@ namespace Spirit.Funcs.ListImporting
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 if (RenameHelper.GetRenameType(dataTable) == RenameType.Single)
                 {
-                    openFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36494);
+                    openFileDialog.Filter = StringTable.Get(36494);
                 }
                 else
                 {
-                    openFileDialog.Filter = cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(36528);
+                    openFileDialog.Filter = StringTable.Get(36528);
                 }
                 if (openFileDialog.ShowDialog() != DialogResult.OK)
                 {
@@ -69,7 +68,7 @@ namespace Spirit.Funcs.ListImporting
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(e.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -78,7 +77,7 @@ namespace Spirit.Funcs.ListImporting
                 listView.Invalidate(true);
                 listView.Focus();
                 listView.VirtualListSize = dataTable.Rows.Count;
-                labelStatus.Text = dataTable.Rows.Count.ToString() + cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(14168);
+                labelStatus.Text = dataTable.Rows.Count.ToString() + StringTable.Get(14168);
             }
         }
     }

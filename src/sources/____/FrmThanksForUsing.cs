@@ -5,7 +5,6 @@ public bool DontShowItAgainNextTime{[System.Runtime.CompilerServices.MethodImpl(
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public FrmMain()
 {
-BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
 InitializeComponent();
 }
 System.ComponentModel.IContainer components;
@@ -35,21 +34,21 @@ checkBoxDontShow=new System.Windows.Forms.CheckBox();buttonOk=new System.Windows
 this.SuspendLayout();
 checkBoxDontShow.AutoSize=true;
 checkBoxDontShow.Location=new System.Drawing.Point(12,177);
-checkBoxDontShow.Name=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52038));checkBoxDontShow.Size=new System.Drawing.Size(96,16);checkBoxDontShow.TabIndex=0;
-checkBoxDontShow.Text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(41412));checkBoxDontShow.UseVisualStyleBackColor=true;
-buttonOk.Location=new System.Drawing.Point(306,170);buttonOk.Name=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4152));buttonOk.Size=new System.Drawing.Size(75,23);buttonOk.TabIndex=1;
-buttonOk.Text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4166));buttonOk.UseVisualStyleBackColor=true;buttonOk.Click+=ButtonOk_Click;
+checkBoxDontShow.Name=(StringTable.Get(52038));checkBoxDontShow.Size=new System.Drawing.Size(96,16);checkBoxDontShow.TabIndex=0;
+checkBoxDontShow.Text=(StringTable.Get(41412));checkBoxDontShow.UseVisualStyleBackColor=true;
+buttonOk.Location=new System.Drawing.Point(306,170);buttonOk.Name=(StringTable.Get(4152));buttonOk.Size=new System.Drawing.Size(75,23);buttonOk.TabIndex=1;
+buttonOk.Text=(StringTable.Get(4166));buttonOk.UseVisualStyleBackColor=true;buttonOk.Click+=ButtonOk_Click;
 label2.AutoSize=true;
-label2.Font=new System.Drawing.Font(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4652),9);label2.ForeColor=System.Drawing.Color.Red;label2.Location=new System.Drawing.Point(154,90);label2.Name=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3258));
-label2.Size=new System.Drawing.Size(185,12);label2.TabIndex=3;label2.Text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52094));
-label1.AutoSize=true;label1.Font=new System.Drawing.Font(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(4652),9);
-label1.ForeColor=System.Drawing.Color.Red;label1.Location=new System.Drawing.Point(47,54);label1.Name=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(70));label1.Size=new System.Drawing.Size(161,12);
-label1.TabIndex=2;label1.Text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52130));
+label2.Font=new System.Drawing.Font(StringTable.Get(4652),9);label2.ForeColor=System.Drawing.Color.Red;label2.Location=new System.Drawing.Point(154,90);label2.Name=(StringTable.Get(3258));
+label2.Size=new System.Drawing.Size(185,12);label2.TabIndex=3;label2.Text=(StringTable.Get(52094));
+label1.AutoSize=true;label1.Font=new System.Drawing.Font(StringTable.Get(4652),9);
+label1.ForeColor=System.Drawing.Color.Red;label1.Location=new System.Drawing.Point(47,54);label1.Name=(StringTable.Get(70));label1.Size=new System.Drawing.Size(161,12);
+label1.TabIndex=2;label1.Text=(StringTable.Get(52130));
 this.AutoScaleDimensions=new System.Drawing.SizeF(6F,12F);this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.Font;this.BackColor=System.Drawing.Color.White;this.ClientSize=new System.Drawing.Size(393,209);
 this.Controls.Add(label2);
 this.Controls.Add(label1);this.Controls.Add(buttonOk);this.Controls.Add(checkBoxDontShow);this.FormBorderStyle=System.Windows.Forms.FormBorderStyle.FixedSingle;this.MaximizeBox=false;
-this.MinimizeBox=false;this.Name=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(3882));this.ShowInTaskbar=false;this.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
-this.Text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52160));this.Load+=FrmMain_Load;
+this.MinimizeBox=false;this.Name=(StringTable.Get(3882));this.ShowInTaskbar=false;this.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
+this.Text=(StringTable.Get(52160));this.Load+=FrmMain_Load;
 this.ResumeLayout(false);this.PerformLayout();
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -62,12 +61,11 @@ if(e.KeyCode==System.Windows.Forms.Keys.Escape){DialogResult=System.Windows.Form
 static bool showed;
 public static bool Showed{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return showed;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{showed=value;}}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public Lord(){
-BeqgvstiK35bp7BSpJ.wjLwxB3UNpqdCWnAUn.xiCY6VwzN0RER();
-string text=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52160));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(17388));IsTool=true;RenameModel=Spirit.Funcs.RenameModel.Both;}
+string text=(StringTable.Get(52160));ButtonText=text;MenuItemText=text;ImageKey=text;ShortCut=(StringTable.Get(17388));IsTool=true;RenameModel=Spirit.Funcs.RenameModel.Both;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public static void Show()
 {
 try{
-string flagPath=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,(cP4n5LnD08lSVCJft6.eyjCdIC5CsYSoP97cC.yqDDh6Tffr(52172)));
+string flagPath=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,(StringTable.Get(52172)));
 if(!System.IO.File.Exists(flagPath))
 {
 FrmMain form=new FrmMain();
