@@ -1,13 +1,11 @@
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Spirit.Funcs.ListClearing
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string string_ = StringTable.Get(6332);
@@ -20,7 +18,6 @@ namespace Spirit.Funcs.ListClearing
             this.Suffix = string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             dataTable.Rows.Clear();

@@ -11,7 +11,6 @@ namespace Spirit.Funcs.ListExporting
 {
     public class Lord : FuncsLord
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
             string s = StringTable.Get(7028);
@@ -26,7 +25,6 @@ namespace Spirit.Funcs.ListExporting
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             try

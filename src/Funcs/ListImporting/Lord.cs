@@ -12,7 +12,6 @@ namespace Spirit.Funcs.ListImporting
 {
     public class Lord : FuncsLord
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
             string s = StringTable.Get(7016);
@@ -26,7 +25,6 @@ namespace Spirit.Funcs.ListImporting
             DataRequired = false;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             try

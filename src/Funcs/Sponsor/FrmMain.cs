@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,13 +7,11 @@ namespace Spirit.Funcs.Sponsor
 {
     public class FrmMain : Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmMain()
         {
             InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmMain_Load(object sender, EventArgs e)
         {
             Spirit.Utils.Common.FormIconHelper.Set(this, "退款");
@@ -23,7 +20,6 @@ namespace Spirit.Funcs.Sponsor
             KeyDown += new KeyEventHandler(FrmMain_KeyDown);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -33,7 +29,6 @@ namespace Spirit.Funcs.Sponsor
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmMain));
@@ -57,7 +52,6 @@ namespace Spirit.Funcs.Sponsor
             ResumeLayout(false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmMain_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)

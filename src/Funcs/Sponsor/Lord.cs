@@ -1,5 +1,4 @@
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit;
 using Spirit.Funcs;
@@ -8,7 +7,6 @@ namespace Spirit.Funcs.Sponsor
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string caption = "捐赠赞助";
@@ -21,7 +19,6 @@ namespace Spirit.Funcs.Sponsor
             Suffix = string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             new FrmMain().ShowDialog();

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Spirit.Funcs.StartupSetting
 {
@@ -12,12 +11,10 @@ namespace Spirit.Funcs.StartupSetting
 
         public bool FileModel
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return fileModel;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 fileModel = value;
@@ -26,12 +23,10 @@ namespace Spirit.Funcs.StartupSetting
 
         public bool FolderModel
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return folderModel;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 folderModel = value;
@@ -40,19 +35,16 @@ namespace Spirit.Funcs.StartupSetting
 
         public bool ShowOption
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return showOption;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 showOption = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigInfo()
         {
             FileModel = false;

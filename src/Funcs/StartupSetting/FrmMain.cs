@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,19 +7,16 @@ namespace Spirit.Funcs.StartupSetting
 {
     public class FrmMain : Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmMain()
         {
             InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void bgfrm_Load(object sender, EventArgs e)
         {
             SetFields();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetFields()
         {
             AcceptButton = btn_save;
@@ -31,7 +27,6 @@ namespace Spirit.Funcs.StartupSetting
             rdb3.Checked = configInfo.ShowOption;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_save_Click(object sender, EventArgs e)
         {
             try
@@ -51,7 +46,6 @@ namespace Spirit.Funcs.StartupSetting
         }
 
         #region Freeze
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -61,7 +55,6 @@ namespace Spirit.Funcs.StartupSetting
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             btn_save = new Button();

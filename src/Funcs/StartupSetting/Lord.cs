@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data;
 using Spirit;
@@ -8,7 +7,6 @@ namespace Spirit.Funcs.StartupSetting
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string caption = StringTable.Get(19106);
@@ -22,7 +20,6 @@ namespace Spirit.Funcs.StartupSetting
             DataRequired = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             FrmMain frmMain = new FrmMain();

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit;
 using Spirit.Forms;
@@ -10,7 +9,6 @@ namespace Spirit.Funcs.SwitchSoftware
 {
 	public class Lord : FuncsLord
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Lord()
 		{
 			string caption = StringTable.Get(5872);
@@ -23,7 +21,6 @@ namespace Spirit.Funcs.SwitchSoftware
 			Suffix = string.Empty;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
 		{
 			listView.FindForm().Hide();
