@@ -217,7 +217,7 @@ namespace Spirit.Tests
             deleteConfig<Funcs.StartupSetting.ConfigInfo>();
             Driver.OnDialog<Funcs.StartupSetting.FrmMain>(f =>
             {
-                Driver.Get<RadioButton>(f, "rdb2").Checked = true;
+                Driver.Get<RadioButton>(f, "rdbFolderModel").Checked = true;
                 Driver.Get<Button>(f, "btn_save").PerformClick();
             });
             run("软件启动设置", Driver.FilesTable());
@@ -227,8 +227,8 @@ namespace Spirit.Tests
             bool shownSaved = false, closed = false;
             Driver.OnDialog<Funcs.StartupSetting.FrmMain>(f =>
             {
-                shownSaved = Driver.Get<RadioButton>(f, "rdb2").Checked;
-                Driver.Get<RadioButton>(f, "rdb1").Checked = true;
+                shownSaved = Driver.Get<RadioButton>(f, "rdbFolderModel").Checked;
+                Driver.Get<RadioButton>(f, "rdbFileModel").Checked = true;
                 Driver.Get<Button>(f, "btn_cancel").PerformClick();
                 closed = f.DialogResult == DialogResult.Cancel;
                 if (!closed) f.Close();

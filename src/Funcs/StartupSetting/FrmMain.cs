@@ -12,7 +12,7 @@ namespace Spirit.Funcs.StartupSetting
             InitializeComponent();
         }
 
-        private void bgfrm_Load(object sender, EventArgs e)
+        private void FrmMain_Load(object sender, EventArgs e)
         {
             SetFields();
         }
@@ -22,9 +22,9 @@ namespace Spirit.Funcs.StartupSetting
             AcceptButton = btn_save;
             CancelButton = btn_cancel;
             ConfigInfo configInfo = Spirit.Utils.Common.CfgsHelper.Get(new ConfigInfo());
-            rdb1.Checked = configInfo.FileModel;
-            rdb2.Checked = configInfo.FolderModel;
-            rdb3.Checked = configInfo.ShowOption;
+            rdbFileModel.Checked = configInfo.FileModel;
+            rdbFolderModel.Checked = configInfo.FolderModel;
+            rdbShowOption.Checked = configInfo.ShowOption;
         }
 
         private void btn_save_Click(object sender, EventArgs e)
@@ -33,9 +33,9 @@ namespace Spirit.Funcs.StartupSetting
             {
                 Spirit.Utils.Common.CfgsHelper.Save(new ConfigInfo
                 {
-                    FileModel = rdb1.Checked,
-                    FolderModel = rdb2.Checked,
-                    ShowOption = rdb3.Checked,
+                    FileModel = rdbFileModel.Checked,
+                    FolderModel = rdbFolderModel.Checked,
+                    ShowOption = rdbShowOption.Checked,
                 });
                 DialogResult = DialogResult.OK;
             }
@@ -59,9 +59,9 @@ namespace Spirit.Funcs.StartupSetting
         {
             btn_save = new Button();
             btn_cancel = new Button();
-            rdb3 = new RadioButton();
-            rdb1 = new RadioButton();
-            rdb2 = new RadioButton();
+            rdbShowOption = new RadioButton();
+            rdbFileModel = new RadioButton();
+            rdbFolderModel = new RadioButton();
             SuspendLayout();
             btn_save.Location = new System.Drawing.Point(353, 141);
             btn_save.Name = StringTable.Get(4152);
@@ -77,36 +77,36 @@ namespace Spirit.Funcs.StartupSetting
             btn_cancel.Text = StringTable.Get(4506);
             btn_cancel.DialogResult = DialogResult.Cancel;
             btn_cancel.UseVisualStyleBackColor = true;
-            rdb3.AutoSize = true;
-            rdb3.Location = new System.Drawing.Point(49, 38);
-            rdb3.Name = StringTable.Get(19132);
-            rdb3.Size = new System.Drawing.Size(131, 16);
-            rdb3.TabIndex = 2;
-            rdb3.TabStop = true;
-            rdb3.Text = StringTable.Get(19164);
-            rdb3.UseVisualStyleBackColor = true;
-            rdb1.AutoSize = true;
-            rdb1.Location = new System.Drawing.Point(49, 69);
-            rdb1.Name = StringTable.Get(19186);
-            rdb1.Size = new System.Drawing.Size(191, 16);
-            rdb1.TabIndex = 3;
-            rdb1.TabStop = true;
-            rdb1.Text = StringTable.Get(19216);
-            rdb1.UseVisualStyleBackColor = true;
-            rdb2.AutoSize = true;
-            rdb2.Location = new System.Drawing.Point(49, 100);
-            rdb2.Name = StringTable.Get(19248);
-            rdb2.Size = new System.Drawing.Size(203, 16);
-            rdb2.TabIndex = 4;
-            rdb2.TabStop = true;
-            rdb2.Text = StringTable.Get(19282);
-            rdb2.UseVisualStyleBackColor = true;
+            rdbShowOption.AutoSize = true;
+            rdbShowOption.Location = new System.Drawing.Point(49, 38);
+            rdbShowOption.Name = StringTable.Get(19132);
+            rdbShowOption.Size = new System.Drawing.Size(131, 16);
+            rdbShowOption.TabIndex = 2;
+            rdbShowOption.TabStop = true;
+            rdbShowOption.Text = StringTable.Get(19164);
+            rdbShowOption.UseVisualStyleBackColor = true;
+            rdbFileModel.AutoSize = true;
+            rdbFileModel.Location = new System.Drawing.Point(49, 69);
+            rdbFileModel.Name = StringTable.Get(19186);
+            rdbFileModel.Size = new System.Drawing.Size(191, 16);
+            rdbFileModel.TabIndex = 3;
+            rdbFileModel.TabStop = true;
+            rdbFileModel.Text = StringTable.Get(19216);
+            rdbFileModel.UseVisualStyleBackColor = true;
+            rdbFolderModel.AutoSize = true;
+            rdbFolderModel.Location = new System.Drawing.Point(49, 100);
+            rdbFolderModel.Name = StringTable.Get(19248);
+            rdbFolderModel.Size = new System.Drawing.Size(203, 16);
+            rdbFolderModel.TabIndex = 4;
+            rdbFolderModel.TabStop = true;
+            rdbFolderModel.Text = StringTable.Get(19282);
+            rdbFolderModel.UseVisualStyleBackColor = true;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(531, 181);
-            Controls.Add(rdb2);
-            Controls.Add(rdb1);
-            Controls.Add(rdb3);
+            Controls.Add(rdbFolderModel);
+            Controls.Add(rdbFileModel);
+            Controls.Add(rdbShowOption);
             Controls.Add(btn_cancel);
             Controls.Add(btn_save);
             FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -115,7 +115,7 @@ namespace Spirit.Funcs.StartupSetting
             Name = StringTable.Get(3882);
             StartPosition = FormStartPosition.CenterScreen;
             Text = StringTable.Get(19316);
-            Load += new EventHandler(bgfrm_Load);
+            Load += new EventHandler(FrmMain_Load);
             ResumeLayout(false);
             PerformLayout();
         }
@@ -126,11 +126,11 @@ namespace Spirit.Funcs.StartupSetting
 
         private Button btn_cancel;
 
-        private RadioButton rdb3;
+        private RadioButton rdbShowOption;
 
-        private RadioButton rdb1;
+        private RadioButton rdbFileModel;
 
-        private RadioButton rdb2;
+        private RadioButton rdbFolderModel;
         #endregion
     }
 }
