@@ -178,7 +178,7 @@ namespace Spirit.Tests
                         Driver.Get<CheckedListBox>(funcs, "clbFuncs").SetItemChecked(2, true);
                         Driver.Get<Button>(funcs, "btnOK").PerformClick();
                     });
-                    Driver.Get<Button>(f, "buttonRename").PerformClick();
+                    Driver.Get<Button>(f, "buttonFuncs").PerformClick();
                     Driver.Get<Button>(f, "buttonOK").PerformClick();
                 });
                 closingMessageBoxes(() => run("文件工具栏按钮设置", Driver.FilesTable()));

@@ -16,7 +16,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.buttonRename = new System.Windows.Forms.Button();
+            this.buttonFuncs = new System.Windows.Forms.Button();
             this.buttonDown = new System.Windows.Forms.Button();
             this.buttonUp = new System.Windows.Forms.Button();
             this.buttonBottom = new System.Windows.Forms.Button();
@@ -31,15 +31,15 @@ namespace Spirit.Funcs.ToolButtonsSetting
             this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // buttonRename
+            // buttonFuncs
             // 
-            this.buttonRename.Location = new System.Drawing.Point(359, 177);
-            this.buttonRename.Name = "buttonRename";
-            this.buttonRename.Size = new System.Drawing.Size(129, 23);
-            this.buttonRename.TabIndex = 3;
-            this.buttonRename.Text = "功能列表";
-            this.buttonRename.UseVisualStyleBackColor = true;
-            this.buttonRename.Click += new System.EventHandler(this.buttonRename_Click);
+            this.buttonFuncs.Location = new System.Drawing.Point(359, 177);
+            this.buttonFuncs.Name = "buttonRename";
+            this.buttonFuncs.Size = new System.Drawing.Size(129, 23);
+            this.buttonFuncs.TabIndex = 3;
+            this.buttonFuncs.Text = "功能列表";
+            this.buttonFuncs.UseVisualStyleBackColor = true;
+            this.buttonFuncs.Click += new System.EventHandler(this.buttonFuncs_Click);
             // 
             // buttonDown
             // 
@@ -151,7 +151,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
             this.Controls.Add(this.buttonTop);
             this.Controls.Add(this.buttonDown);
             this.Controls.Add(this.buttonUp);
-            this.Controls.Add(this.buttonRename);
+            this.Controls.Add(this.buttonFuncs);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -165,7 +165,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
 
         }
 
-        private System.Windows.Forms.Button buttonRename;
+        private System.Windows.Forms.Button buttonFuncs;
         private System.Windows.Forms.Button buttonDown;
         private System.Windows.Forms.Button buttonUp;
         private System.Windows.Forms.Button buttonBottom;

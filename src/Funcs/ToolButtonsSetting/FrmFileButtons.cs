@@ -216,7 +216,7 @@ namespace Spirit.Funcs.ToolButtonsSetting
             treeView1.Focus();
         }
 
-        private void buttonRename_Click(object sender, EventArgs e)
+        private void buttonFuncs_Click(object sender, EventArgs e)
         {
             using FrmFuncs frmFuncs = new FrmFuncs();
             if (frmFuncs.ShowDialog() != DialogResult.OK) return;

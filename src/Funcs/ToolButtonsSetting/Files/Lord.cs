@@ -31,7 +31,7 @@ namespace Spirit.Funcs.ToolButtonsSetting.Files
         {
             string path = Path.Combine(Application.StartupPath, toolButtonsFile);
 
-            var textlist = new List<string>();
+            var buttonNames = new List<string>();
             if (File.Exists(path))
             {
                 System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
@@ -39,12 +39,11 @@ namespace Spirit.Funcs.ToolButtonsSetting.Files
                 xmlDoc.Load(path);
                 foreach (var node in xmlDoc.SelectNodes("/root/name"))
                 {
-                    string val = ((System.Xml.XmlNode)node).InnerText.Trim();
-                    textlist.Add(val);
+                    buttonNames.Add(((System.Xml.XmlNode)node).InnerText.Trim());
                 }
             }
 
-            FrmFileButtons frmFileButtons = new FrmFileButtons(textlist);
+            FrmFileButtons frmFileButtons = new FrmFileButtons(buttonNames);
             if (frmFileButtons.ShowDialog() != DialogResult.OK) return;
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
