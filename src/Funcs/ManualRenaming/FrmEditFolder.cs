@@ -8,7 +8,7 @@ namespace Spirit.Funcs.ManualRenaming
         /// <summary>
         /// 新文件夹名。
         /// </summary>
-        public string NewFilename
+        public string NewFolderName
         {
             get { return NewFileName; }
         }

@@ -24,13 +24,13 @@ namespace Spirit.Funcs.ManualRenaming
 
         public static void KeyboardEnterClick(DataRow dr)
         {
-            string oldname = (string)(dr[General.FileName]);
+            string path = (string)(dr[General.FileName]);
             var configInfo = CfgsHelper.Get(new Spirit.Funcs.DoubleClickSetting.ConfigInfo());
             if (configInfo.Open)
             {
                 if (RenameHelper.GetRenameType(dr.Table) == RenameType.File)
                 {
-                    General.ShellOpen(oldname);
+                    General.ShellOpen(path);
                 }
                 else
                 {
@@ -39,7 +39,7 @@ namespace Spirit.Funcs.ManualRenaming
                 return;
             }
 
-            MouseDoubleClick(dr);            
+            EditNewName(dr);            
         }
 
         public static void MouseDoubleClick(object sender, MouseEventArgs e)
@@ -62,11 +62,11 @@ namespace Spirit.Funcs.ManualRenaming
         {
             if (listView.SelectedIndices.Count == 0) return;
 
-            MouseDoubleClick(listView.Items[listView.SelectedIndices[0]].Tag as DataRow);
+            EditNewName(listView.Items[listView.SelectedIndices[0]].Tag as DataRow);
             listView.Invalidate();
         }
 
-        private static void MouseDoubleClick(DataRow dr)
+        private static void EditNewName(DataRow dr)
         {                       
             FrmEditFile frm;
             if (RenameHelper.GetRenameType(dr.Table) == RenameType.File)
@@ -87,7 +87,7 @@ namespace Spirit.Funcs.ManualRenaming
                     , (string)(dr[General.NewFolder])
                      , (string)(dr[General.Original]));
                 if (frm2.ShowDialog() == DialogResult.OK)
-                    dr[General.NewFolder] = General.Trim(frm2.NewFilename);
+                    dr[General.NewFolder] = General.Trim(frm2.NewFolderName);
             }
         }
     }
