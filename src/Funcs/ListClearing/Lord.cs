@@ -8,10 +8,10 @@ namespace Spirit.Funcs.ListClearing
     {
         public Lord()
         {
-            string string_ = StringTable.Get(6332);
-            this.ButtonText = string_;
-            this.MenuItemText = string_;
-            this.ImageKey = string_;
+            string text = StringTable.Get(6332);
+            this.ButtonText = text;
+            this.MenuItemText = text;
+            this.ImageKey = text;
             this.ShortCut = StringTable.Get(19434);
             this.IsTool = true;
             this.RenameModel = RenameModel.Both;

@@ -1,12 +1,11 @@
 using System.Data;
 using System.Windows.Forms;
 using Spirit.Utils.Common;
-# pragma warning disable 105
 
 namespace Spirit.Funcs.NamesRepeatedSetting
 {
 	/// <summary>
-	/// 重命名方位。
+	/// 重名设置：新名称重复时的处理方式。
 	/// </summary>
 	public class Lord: FuncsLord
 	{

@@ -30,7 +30,7 @@ namespace Spirit.Funcs.Plugins
         {
             _name = name;
 
-            _plugin = _CreatePlugin(name);
+            _plugin = CreatePlugin(name);
 
             if (_plugin != null)
             {
@@ -55,27 +55,27 @@ namespace Spirit.Funcs.Plugins
         /// </summary>
         /// <param name="name">插件名</param>
         /// <returns>插件对象</returns>
-        private static IRenameEcdove _CreatePlugin(string name)
+        private static IRenameEcdove CreatePlugin(string name)
         {
             string filePath = Path.Combine(Path.Combine(Application.StartupPath, "Plugins"), name + ".renamedll");
             if (File.Exists(filePath) == false) return null;
 
-            Assembly ass = Assembly.LoadFrom(filePath);
+            Assembly assembly = Assembly.LoadFrom(filePath);
 
             //获取dll 内部包含的类型
-            Type[] types = ass.GetExportedTypes();
+            Type[] types = assembly.GetExportedTypes();
             //定义dll 中的某个类型
-            IRenameEcdove rp = null;
+            IRenameEcdove plugin = null;
             foreach (Type t in types)
             {
                 if (typeof(IRenameEcdove).IsAssignableFrom(t))
                 {
-                    rp = (IRenameEcdove)Activator.CreateInstance(t);
+                    plugin = (IRenameEcdove)Activator.CreateInstance(t);
                     break;
                 }
             }
 
-            return rp;
+            return plugin;
         }
 
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)

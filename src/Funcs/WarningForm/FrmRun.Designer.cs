@@ -91,7 +91,7 @@ namespace Spirit.Funcs.WarningForm
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "警告";
-            this.Load += new System.EventHandler(this.Frm_Load);
+            this.Load += new System.EventHandler(this.FrmRun_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

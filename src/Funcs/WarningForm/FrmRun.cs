@@ -25,7 +25,7 @@ namespace Spirit.Funcs.WarningForm
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void Frm_Load(object sender, System.EventArgs e)
+        void FrmRun_Load(object sender, System.EventArgs e)
         {
             this.AcceptButton = this.btnYes;
             this.CancelButton = this.btnNo;
