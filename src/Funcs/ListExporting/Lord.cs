@@ -49,8 +49,7 @@ namespace Spirit.Funcs.ListExporting
                     return;
                 }
                 listView.FindForm().Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                string strJson = JsonConvert.SerializeObject(dataTable);
-                File.WriteAllText(saveFileDialog.FileName, strJson, Encoding.UTF8);
+                File.WriteAllText(saveFileDialog.FileName, JsonConvert.SerializeObject(dataTable), Encoding.UTF8);
                 MessageBox.Show(StringTable.Get(33792), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception e)

@@ -43,8 +43,7 @@ namespace Spirit.Funcs.ListImporting
                     return;
                 }
                 listView.FindForm().Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                string strJson = File.ReadAllText(openFileDialog.FileName, Encoding.UTF8);
-                DataTable imported = JsonConvert.DeserializeObject<DataTable>(strJson) ?? new DataTable();
+                DataTable imported = JsonConvert.DeserializeObject<DataTable>(File.ReadAllText(openFileDialog.FileName, Encoding.UTF8)) ?? new DataTable();
                 DataTable table = dataTable.Clone();
                 foreach (DataColumn column in table.Columns)
                 {
