@@ -68,26 +68,26 @@ namespace Spirit.Funcs.ManualRenaming
 
         private static void EditNewName(DataRow dr)
         {                       
-            FrmEditFile frm;
+            FrmEditFile frmFile;
             if (RenameHelper.GetRenameType(dr.Table) == RenameType.File)
             {
-                frm = new FrmEditFile(
+                frmFile = new FrmEditFile(
                     (string)(dr[General.FileName])
                     , (string)(dr[General.FilePath])
                     , (string)(dr[General.NewFileName])
                      , (string)(dr[General.Original]));
-                if (frm.ShowDialog() == DialogResult.OK)
-                    dr[General.NewFileName] = General.Trim(frm.NewFileName);
+                if (frmFile.ShowDialog() == DialogResult.OK)
+                    dr[General.NewFileName] = General.Trim(frmFile.NewFileName);
             }
             else
             {
-                FrmEditFolder frm2 = new FrmEditFolder(
+                FrmEditFolder frmFolder = new FrmEditFolder(
                     (string)(dr[General.FileName])
                     , (string)(dr[General.FolderPath])
                     , (string)(dr[General.NewFolder])
                      , (string)(dr[General.Original]));
-                if (frm2.ShowDialog() == DialogResult.OK)
-                    dr[General.NewFolder] = General.Trim(frm2.NewFolderName);
+                if (frmFolder.ShowDialog() == DialogResult.OK)
+                    dr[General.NewFolder] = General.Trim(frmFolder.NewFolderName);
             }
         }
     }

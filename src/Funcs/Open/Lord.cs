@@ -34,8 +34,8 @@ namespace Spirit.Funcs.Open
                 return;
             }
 
-            var model = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
-            Spirit.Utils.Common.General.ShellOpen((string)model["ColumnPathFile"]);
+            var row = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
+            Spirit.Utils.Common.General.ShellOpen((string)row["ColumnPathFile"]);
         }
 
         #endregion

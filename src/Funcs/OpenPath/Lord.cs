@@ -33,8 +33,8 @@ namespace Spirit.Funcs.OpenPath
                 return;
             }
 
-            var model = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
-            System.Diagnostics.Process.Start("explorer", "/select,\"" + (string)model["ColumnPathFile"] + "\"");
+            var row = (DataRow)listView.Items[listView.SelectedIndices[0]].Tag;
+            System.Diagnostics.Process.Start("explorer", "/select,\"" + (string)row["ColumnPathFile"] + "\"");
         }
 
         #endregion
