@@ -13,10 +13,10 @@ namespace Spirit.Funcs.Open
         /// </summary>
         public Lord()
         {
-            string defaultValue = "打开";
-            ButtonText = defaultValue;
-            MenuItemText = defaultValue;
-            ImageKey = defaultValue;
+            string text = "打开";
+            ButtonText = text;
+            MenuItemText = text;
+            ImageKey = text;
             ShortCut = "Alt + U";
             IsTool = true;
             RenameModel = RenameModel.Both;

@@ -12,10 +12,10 @@ namespace Spirit.Funcs.OpenPath
         /// </summary>
         public Lord()
         {
-            string defaultValue = "打开路径";
-            ButtonText = defaultValue;
-            MenuItemText = defaultValue;
-            ImageKey = defaultValue;
+            string text = "打开路径";
+            ButtonText = text;
+            MenuItemText = text;
+            ImageKey = text;
             ShortCut = "Alt + D";
             IsTool = true;
             RenameModel = RenameModel.Both;

@@ -20,7 +20,7 @@ namespace Spirit.Funcs.Plugins
         protected IRenameEcdove _plugin = null;
 
         /// <summary>
-        /// 插件文件夹名
+        /// 插件名（Plugins 目录下的文件名，不含扩展名）
         /// </summary>
         protected string _name;
         #endregion

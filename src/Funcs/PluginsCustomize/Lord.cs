@@ -13,10 +13,10 @@ namespace Spirit.Funcs.PluginsCustomize
         #region 构造函数
         public Lord()
         {
-            string defaultValue = "功能定制";
-            ButtonText = defaultValue;
-            MenuItemText = defaultValue;
-            ImageKey = defaultValue;
+            string text = "功能定制";
+            ButtonText = text;
+            MenuItemText = text;
+            ImageKey = text;
             ShortCut = "Alt + C";
             RenameModel = RenameModel.Both;
             IsTool = true;
