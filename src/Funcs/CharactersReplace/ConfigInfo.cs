@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Spirit.Funcs.CharactersReplace
 {
     public class ConfigInfo
@@ -9,7 +7,6 @@ namespace Spirit.Funcs.CharactersReplace
         public bool Case { get; set; }
         public bool Regex { get; set; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigInfo()
         {
             this.Find = "";

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
@@ -36,16 +35,13 @@ namespace Spirit.Funcs.CharactersReplace
         /// </summary>
         public DataTable NewDataTable
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return this.m_NewDataTable; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this.m_NewDataTable = value; }
         }
 
         /// <summary>
         /// 数据源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmRun(DataTable dataTable, ConfigInfo configInfo)
         {
             m_Config = configInfo;
@@ -54,7 +50,6 @@ namespace Spirit.Funcs.CharactersReplace
             InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DoRun()
         {
             DialogResult dialogResult = DialogResult.OK;
@@ -117,7 +112,6 @@ namespace Spirit.Funcs.CharactersReplace
             }
             BeginInvoke((MethodInvoker)delegate { DialogResult = dialogResult; });
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_Load(object sender, EventArgs e)
         {
             this.FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
@@ -125,7 +119,6 @@ namespace Spirit.Funcs.CharactersReplace
             this.thRun = new Thread(new ThreadStart(DoRun));
             BeginInvoke((MethodInvoker)delegate { this.thRun.Start(); });
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.thRun != null && this.thRun.IsAlive && this.thRun != Thread.CurrentThread)
@@ -134,7 +127,6 @@ namespace Spirit.Funcs.CharactersReplace
                 this.thRun.Join();
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -145,7 +137,6 @@ namespace Spirit.Funcs.CharactersReplace
         }
 
         #region  界面设计
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.cPgbPro = new ProgressBar();

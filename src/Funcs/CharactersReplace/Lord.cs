@@ -1,5 +1,4 @@
 using Spirit.Utils.Common;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data;
 
@@ -8,7 +7,6 @@ namespace Spirit.Funcs.CharactersReplace
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             var name = "替换字符";
@@ -24,7 +22,6 @@ namespace Spirit.Funcs.CharactersReplace
             Suffix = "替换";
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             if (General.IsEmptyListView(listView))

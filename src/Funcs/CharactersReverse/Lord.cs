@@ -1,7 +1,6 @@
 using Spirit.Utils.Common;
 using System.Windows.Forms;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.IO;
 using System;
 
@@ -10,11 +9,8 @@ namespace Spirit.Funcs.CharactersReverse
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
-            var strEmpty = string.Empty;
-
             ButtonText = "字符反转";
             MenuItemText = "字符串反转";
             ImageKey = "字符反转";
@@ -26,7 +22,6 @@ namespace Spirit.Funcs.CharactersReverse
             Suffix = string.Empty; 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             //更改的列名

@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Spirit.Funcs.FirstLetterChanging
@@ -15,7 +14,6 @@ namespace Spirit.Funcs.FirstLetterChanging
 
         private DataTable currentDataTable;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string string_ = StringTable.Get(6772);
@@ -27,7 +25,6 @@ namespace Spirit.Funcs.FirstLetterChanging
             this.Suffix = string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override ToolStripItem GetMenuItem()
         {
             if (string.IsNullOrEmpty(this.MenuItemText))
@@ -67,21 +64,18 @@ namespace Spirit.Funcs.FirstLetterChanging
             return button;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void MenuItemDropDownOpening(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             this.currentListView = listView;
             this.currentDataTable = dataTable;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             this.currentListView = listView;
             this.currentDataTable = dataTable;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChangeFirstLetter(bool upper = true)
         {
             string columnName = General.GetColumnName(this.currentDataTable);
@@ -121,13 +115,11 @@ namespace Spirit.Funcs.FirstLetterChanging
             this.currentListView.Focus();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpperCase_Click(object sender, EventArgs e)
         {
             this.ChangeFirstLetter(true);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LowerCase_Click(object sender, EventArgs e)
         {
             this.ChangeFirstLetter(false);

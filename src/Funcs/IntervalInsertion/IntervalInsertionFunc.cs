@@ -22,7 +22,6 @@ namespace Spirit.Funcs.IntervalInsertion
         private IContainer components;
         private ProgressBar bfrProgress;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FrmRun(DataTable dataTable, ConfigInfo configInfo)
         {
             this.configInfo = configInfo;
@@ -30,7 +29,6 @@ namespace Spirit.Funcs.IntervalInsertion
             InitializeComponent();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DoOperation()
         {
             System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
@@ -45,7 +43,7 @@ namespace Spirit.Funcs.IntervalInsertion
                 List<string> sameNames = new List<string>();
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
-                    string strTmp = ((string)dr[(StringTable.Get(2410))]);
+                    string strTmp = (string)dr[StringTable.Get(2410)];
                     sameNames.Add(strTmp.Trim().ToLower());
                 }
                 string columnName = General.GetColumnName(originalDataTable);
@@ -94,7 +92,6 @@ namespace Spirit.Funcs.IntervalInsertion
         /// <summary>
         /// 绘制即将开始
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnShown(Object sender, EventArgs e)
         {
             //注册关闭事件
@@ -103,7 +100,6 @@ namespace Spirit.Funcs.IntervalInsertion
             BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFormClosing(Object sender, FormClosingEventArgs e)
         {
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
@@ -113,7 +109,6 @@ namespace Spirit.Funcs.IntervalInsertion
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -123,7 +118,6 @@ namespace Spirit.Funcs.IntervalInsertion
             base.Dispose(disposing);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             bfrProgress = new ProgressBar();
@@ -159,7 +153,6 @@ namespace Spirit.Funcs.IntervalInsertion
 
     public class Lord : FuncsLord
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
             string s = StringTable.Get(6742);
@@ -171,7 +164,6 @@ namespace Spirit.Funcs.IntervalInsertion
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             if (General.IsEmptyListView(listView))
@@ -213,7 +205,6 @@ namespace Spirit.Funcs.IntervalInsertion
             set { insert = value; }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConfigInfo()
         {
             Interval = 4;
@@ -238,7 +229,6 @@ namespace Spirit.Funcs.IntervalInsertion
             get { return configInfo; }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FrmCfg(ConfigInfo configInfo)
         {
             this.configInfo = configInfo;
@@ -249,13 +239,11 @@ namespace Spirit.Funcs.IntervalInsertion
             txbInsert.Text = this.configInfo.Insert;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnCancelClick(object sender, EventArgs e)
         {
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnOKClick(object sender, EventArgs e)
         {
             int interval;
@@ -276,7 +264,6 @@ namespace Spirit.Funcs.IntervalInsertion
             DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -286,7 +273,6 @@ namespace Spirit.Funcs.IntervalInsertion
             base.Dispose(disposing);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             lblCase = new Label();
@@ -300,22 +286,22 @@ namespace Spirit.Funcs.IntervalInsertion
 
             lblCase.AutoSize = true;
             lblCase.Location = new Point(108, 29);
-            lblCase.Name = (StringTable.Get(70));
+            lblCase.Name = StringTable.Get(70);
             lblCase.Size = new Size(29, 12);
             lblCase.TabIndex = 0;
-            lblCase.Text = (StringTable.Get(36656));
+            lblCase.Text = StringTable.Get(36656);
             // 
             // txbInsert
             // 
             txbInsert.Location = new Point(42, 59);
-            txbInsert.Name = (StringTable.Get(36664));
+            txbInsert.Name = StringTable.Get(36664);
             txbInsert.Size = new Size(289, 21);
             txbInsert.TabIndex = 1;
             // 
             // txbInterval
             // 
             txbInterval.Location = new Point(42, 25);
-            txbInterval.Name = (StringTable.Get(36686));
+            txbInterval.Name = StringTable.Get(36686);
             txbInterval.Size = new Size(63, 21);
             txbInterval.TabIndex = 0;
             // 
@@ -323,28 +309,28 @@ namespace Spirit.Funcs.IntervalInsertion
             // 
             lblInterval.AutoSize = true;
             lblInterval.Location = new Point(10, 29);
-            lblInterval.Name = (StringTable.Get(3258));
+            lblInterval.Name = StringTable.Get(3258);
             lblInterval.Size = new Size(29, 12);
             lblInterval.TabIndex = 2;
-            lblInterval.Text = (StringTable.Get(36712));
+            lblInterval.Text = StringTable.Get(36712);
             // 
             // btnOK
             // 
             btnOK.Location = new Point(175, 103);
-            btnOK.Name = (StringTable.Get(4152));
+            btnOK.Name = StringTable.Get(4152);
             btnOK.Size = new Size(75, 23);
             btnOK.TabIndex = 2;
-            btnOK.Text = (StringTable.Get(4166));
+            btnOK.Text = StringTable.Get(4166);
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += new EventHandler(OnOKClick);
             // 
             // btnCancel
             // 
             btnCancel.Location = new Point(256, 103);
-            btnCancel.Name = (StringTable.Get(4484));
+            btnCancel.Name = StringTable.Get(4484);
             btnCancel.Size = new Size(75, 23);
             btnCancel.TabIndex = 3;
-            btnCancel.Text = (StringTable.Get(4506));
+            btnCancel.Text = StringTable.Get(4506);
             btnCancel.UseVisualStyleBackColor = true;
             btnCancel.Click += new EventHandler(OnCancelClick);
             // 
@@ -352,10 +338,10 @@ namespace Spirit.Funcs.IntervalInsertion
             // 
             label1.AutoSize = true;
             label1.Location = new Point(10, 63);
-            label1.Name = (StringTable.Get(3336));
+            label1.Name = StringTable.Get(3336);
             label1.Size = new Size(29, 12);
             label1.TabIndex = 4;
-            label1.Text = (StringTable.Get(36720));
+            label1.Text = StringTable.Get(36720);
             // 
             // AutoScaleDimensions
             // 
@@ -373,10 +359,10 @@ namespace Spirit.Funcs.IntervalInsertion
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = (StringTable.Get(3882));
+            Name = StringTable.Get(3882);
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            Text = (StringTable.Get(6742));
+            Text = StringTable.Get(6742);
             ResumeLayout(false);
             PerformLayout();
 

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit.Funcs;
 
@@ -7,7 +6,6 @@ namespace Spirit.Funcs.Separator
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string caption = string.Empty;
@@ -20,7 +18,6 @@ namespace Spirit.Funcs.Separator
             Suffix = string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
         }
