@@ -52,7 +52,7 @@ namespace Spirit.Funcs.CharactersInsert
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "";
-            this.Load += new System.EventHandler(this.Filter_Load);
+            this.Load += new System.EventHandler(this.FrmRun_Load);
             this.ResumeLayout(false);
 
         }

@@ -6,7 +6,7 @@ namespace Spirit.Funcs.CharactersInsert
 {
     public partial class FrmRun : Form
     {
-        private System.Threading.Thread _unfrmLoadFiles;
+        private System.Threading.Thread _thread;
         private DataTable _dataTable;
         private ConfigInfo _configInfo;
 
@@ -24,11 +24,11 @@ namespace Spirit.Funcs.CharactersInsert
             InitializeComponent();
         }
 
-        private void Filter_Load(object sender, EventArgs e)
+        private void FrmRun_Load(object sender, EventArgs e)
         {
-            this.FormClosing += Form_FormClosing;
-            _unfrmLoadFiles = new System.Threading.Thread(new System.Threading.ThreadStart(dataTransfer));
-            BeginInvoke((MethodInvoker)delegate { _unfrmLoadFiles.Start(); });
+            this.FormClosing += FrmRun_FormClosing;
+            _thread = new System.Threading.Thread(new System.Threading.ThreadStart(dataTransfer));
+            BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
         }
 
         private void dataTransfer()
@@ -97,12 +97,12 @@ namespace Spirit.Funcs.CharactersInsert
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = dialogResult; });
         }
 
-        private void Form_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_unfrmLoadFiles != null && _unfrmLoadFiles.IsAlive && _unfrmLoadFiles != System.Threading.Thread.CurrentThread)
+            if (_thread != null && _thread.IsAlive && _thread != System.Threading.Thread.CurrentThread)
             {
-                _unfrmLoadFiles.Abort();
-                _unfrmLoadFiles.Join();
+                _thread.Abort();
+                _thread.Join();
             }
         }
     }

@@ -27,7 +27,7 @@ namespace Spirit.Funcs.CharactersReplace
         DataTable m_NewDataTable;
         private IContainer components;
 
-        private ProgressBar cPgbPro;
+        private ProgressBar progressBar;
 
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace Spirit.Funcs.CharactersReplace
                 Invoke((MethodInvoker)delegate
                 {
                     this.Cursor = Cursors.Default;
-                    cPgbPro.Value = 0;
-                    cPgbPro.Minimum = 0;
-                    cPgbPro.Maximum = NewDataTable.Rows.Count;
+                    progressBar.Value = 0;
+                    progressBar.Minimum = 0;
+                    progressBar.Maximum = NewDataTable.Rows.Count;
                 });
 
 
@@ -96,7 +96,7 @@ namespace Spirit.Funcs.CharactersReplace
                         pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"), RegexOptions.IgnoreCase);
 
                     row[columnName] = General.Trim(pureName2 + extension);
-                    Invoke((MethodInvoker)delegate { cPgbPro.Value++; });
+                    Invoke((MethodInvoker)delegate { progressBar.Value++; });
                 }
 
             }
@@ -139,22 +139,22 @@ namespace Spirit.Funcs.CharactersReplace
         #region  界面设计
         private void InitializeComponent()
         {
-            this.cPgbPro = new ProgressBar();
+            this.progressBar = new ProgressBar();
             SuspendLayout();
             // 
-            // cPgbPro
+            // progressBar
             // 
-            this.cPgbPro.Location = new Point(28, 36);
-            this.cPgbPro.Name = "CPgbPro";
-            this.cPgbPro.Size = new Size(382, 23);
-            this.cPgbPro.TabIndex = 0;
+            this.progressBar.Location = new Point(28, 36);
+            this.progressBar.Name = "CPgbPro";
+            this.progressBar.Size = new Size(382, 23);
+            this.progressBar.TabIndex = 0;
             // 
             // FrmRun
             // 
             AutoScaleDimensions = new SizeF(7F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(442, 105);
-            Controls.Add(this.cPgbPro);
+            Controls.Add(this.progressBar);
             Font = new Font("Microsoft Sans Serif", 10F);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;

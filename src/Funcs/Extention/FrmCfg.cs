@@ -18,7 +18,7 @@ namespace Spirit.Funcs.Extention
         public TextBox txtNewAllExt;
         public TextBox txtNewExt;
         public TextBox txtOldExt;
-        private Label label_1;
+        private Label label8;
 
         public ConfigInfo Config
         {
@@ -123,7 +123,7 @@ namespace Spirit.Funcs.Extention
         {
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnSure = new System.Windows.Forms.Button();
-            this.label_1 = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
             this.rbtnAll = new System.Windows.Forms.RadioButton();
             this.rbtnOne = new System.Windows.Forms.RadioButton();
             this.txtNewAllExt = new System.Windows.Forms.TextBox();
@@ -157,14 +157,14 @@ namespace Spirit.Funcs.Extention
             // 
             // label8
             // 
-            this.label_1.AutoSize = true;
-            this.label_1.Font = new System.Drawing.Font("微软雅黑", 9F);
-            this.label_1.ForeColor = System.Drawing.Color.Gray;
-            this.label_1.Location = new System.Drawing.Point(402, 74);
-            this.label_1.Name = "label8";
-            this.label_1.Size = new System.Drawing.Size(107, 12);
-            this.label_1.TabIndex = 19;
-            this.label_1.Text = "eg: .txt 或 .tiff";
+            this.label8.AutoSize = true;
+            this.label8.Font = new System.Drawing.Font("微软雅黑", 9F);
+            this.label8.ForeColor = System.Drawing.Color.Gray;
+            this.label8.Location = new System.Drawing.Point(402, 74);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(107, 12);
+            this.label8.TabIndex = 19;
+            this.label8.Text = "eg: .txt 或 .tiff";
             // 
             // rbtnAll
             // 
@@ -227,7 +227,7 @@ namespace Spirit.Funcs.Extention
             this.BackColor = System.Drawing.SystemColors.Control;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(601, 217);
-            this.Controls.Add(this.label_1);
+            this.Controls.Add(this.label8);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.rbtnAll);
             this.Controls.Add(this.btnSure);
@@ -254,7 +254,7 @@ namespace Spirit.Funcs.Extention
             this.Controls.SetChildIndex(this.btnSure, 0);
             this.Controls.SetChildIndex(this.rbtnAll, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
-            this.Controls.SetChildIndex(this.label_1, 0);
+            this.Controls.SetChildIndex(this.label8, 0);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -20,7 +20,7 @@ namespace Spirit.Funcs.IntervalInsertion
         DataTable newDataTable;
         public DataTable NewDataTable { get { return newDataTable; } set { newDataTable = value; } }
         private IContainer components;
-        private ProgressBar bfrProgress;
+        private ProgressBar progressBar;
 
         public FrmRun(DataTable dataTable, ConfigInfo configInfo)
         {
@@ -120,22 +120,22 @@ namespace Spirit.Funcs.IntervalInsertion
 
         private void InitializeComponent()
         {
-            bfrProgress = new ProgressBar();
+            progressBar = new ProgressBar();
             SuspendLayout();
             // 
-            // bfrProgress
+            // progressBar
             // 
-            bfrProgress.Location = new Point(28, 36);
-            bfrProgress.Name = StringTable.Get(34916);
-            bfrProgress.Size = new Size(382, 23);
-            bfrProgress.TabIndex = 0;
+            progressBar.Location = new Point(28, 36);
+            progressBar.Name = StringTable.Get(34916);
+            progressBar.Size = new Size(382, 23);
+            progressBar.TabIndex = 0;
             //
             // AutoScaleDimensions
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(442, 105);
-            Controls.Add(bfrProgress);
+            Controls.Add(progressBar);
             Font = new Font(StringTable.Get(4652), 10F);
 
             FormBorderStyle = FormBorderStyle.FixedSingle;

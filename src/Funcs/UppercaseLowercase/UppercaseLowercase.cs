@@ -269,12 +269,12 @@ namespace Spirit.Funcs.UppercaseLowercase
 
             private void FrmRun_Load(object sender, EventArgs e)
             {
-                this.FormClosing += YjuFormClosing;
+                this.FormClosing += FrmRun_FormClosing;
                 _thread = new Thread(Run);
                 BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
             }
 
-            private void YjuFormClosing(object sender, FormClosingEventArgs e)
+            private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
             {
                 if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
                 {
