@@ -67,7 +67,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
             DialogResult dialogResult = DialogResult.OK;
             try
             {
-                var _colName = General.GetColumnName(myDataTable);
+                var columnName = General.GetColumnName(myDataTable);
                 NewDataTable = myDataTable.Clone();
                 foreach (DataRow dr in myDataTable.Rows)
                 {
@@ -83,13 +83,13 @@ namespace Spirit.Funcs.CharactersDeletePlus
                 });
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
-                    string cname = (string)dr[_colName];
-                    var newName = cname;
+                    string name = (string)dr[columnName];
+                    var newName = name;
                     var ext = "";
                     if (RenameHelper.GetRenameType(myDataTable) == Spirit.Model.RenameType.File)
                     {
-                        newName = Path.GetFileNameWithoutExtension(cname);
-                        ext = Path.GetExtension(cname);
+                        newName = Path.GetFileNameWithoutExtension(name);
+                        ext = Path.GetExtension(name);
                     }
 
                     if (newName.IndexOf(myConfigInfo.Str) >= 0)
@@ -103,7 +103,7 @@ namespace Spirit.Funcs.CharactersDeletePlus
                         {
                             newName = DelAfter(myConfigInfo, newName, r);
                         }
-                        dr[_colName] = General.Trim(newName + ext);
+                        dr[columnName] = General.Trim(newName + ext);
                     }
                     Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                 }

@@ -192,10 +192,10 @@ namespace Spirit.Funcs.CharactersQuickDelete
                 {
                     var fileName = (string)row[columnName];
 
-                    var fileNameWihtoutExt = Path.GetFileNameWithoutExtension(fileName);
+                    var fileNameWithoutExt = Path.GetFileNameWithoutExtension(fileName);
                     var ext = Path.GetExtension(fileName);
-                    fileNameWihtoutExt = Regex.Replace(fileNameWihtoutExt, pattern, replacement);
-                    row[columnName] = General.Trim(fileNameWihtoutExt + ext);
+                    fileNameWithoutExt = Regex.Replace(fileNameWithoutExt, pattern, replacement);
+                    row[columnName] = General.Trim(fileNameWithoutExt + ext);
                 }
             }
             else

@@ -63,8 +63,8 @@ namespace Spirit.Funcs.CharactersQuickKeep
                 List<string> list = new List<string>();
                 foreach (DataRow row in this.NewDataTable.Rows)
                 {
-                    string row1 = (string)row[Model.ResultColumn1.ColumnName];
-                    list.Add(row1.Trim().ToLower());
+                    string fileName = (string)row[Model.ResultColumn1.ColumnName];
+                    list.Add(fileName.Trim().ToLower());
                 }
 
 
@@ -83,16 +83,16 @@ namespace Spirit.Funcs.CharactersQuickKeep
                         this.Cursor = Cursors.WaitCursor;
                     });
                     //查找新文件名所在列
-                    string column1 = General.GetColumnName(this.oldDataTable);
+                    string columnName = General.GetColumnName(this.oldDataTable);
 
                     {
                         //字符过滤
-                        string text0 = GetFilters(this.configInfo);
+                        string pattern = GetFilters(this.configInfo);
 
                         //正则过滤
                         foreach (DataRow row in this.NewDataTable.Rows)
                         {
-                            string filename = (string)row[column1];
+                            string filename = (string)row[columnName];
                             string result = filename;
                             string ext = "";
                             if (RenameHelper.GetRenameType(this.oldDataTable) == Spirit.Model.RenameType.File)
@@ -101,9 +101,9 @@ namespace Spirit.Funcs.CharactersQuickKeep
                                 ext = Path.GetExtension(filename);
                             }
 
-                            result = Regex.Replace(result, text0, "");
+                            result = Regex.Replace(result, pattern, "");
 
-                            row[column1] = General.Trim(result + ext);
+                            row[columnName] = General.Trim(result + ext);
                             Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                         }
                     }
@@ -145,29 +145,29 @@ namespace Spirit.Funcs.CharactersQuickKeep
 
         private static string GetFilters(ConfigInfo configInfo)
         {
-            string text0 = "";
+            string keptChars = "";
 
             if (configInfo.Chinese)
             {
-                text0 += @"\p{IsCJKRadicalsSupplement}\p{IsKangxiRadicals}\p{IsCJKSymbolsandPunctuation}\p{IsCJKUnifiedIdeographs}\p{IsCJKUnifiedIdeographsExtensionA}";
+                keptChars += @"\p{IsCJKRadicalsSupplement}\p{IsKangxiRadicals}\p{IsCJKSymbolsandPunctuation}\p{IsCJKUnifiedIdeographs}\p{IsCJKUnifiedIdeographsExtensionA}";
             }
             if (configInfo.Letter)
             {
-                text0 += @"a-zA-Z";
+                keptChars += @"a-zA-Z";
             }
             if (configInfo.Digit)
             {
-                text0 += @"\d";
+                keptChars += @"\d";
             }
             if (configInfo.Space)
             {
-                text0 += @" ";
+                keptChars += @" ";
             }
             if (configInfo.Custom)
             {
-                text0 += Regex.Escape(configInfo.Extra).Replace("-", @"\-").Replace("]", @"\]");
+                keptChars += Regex.Escape(configInfo.Extra).Replace("-", @"\-").Replace("]", @"\]");
             }
-            return @"[^" + text0 + @"]";
+            return @"[^" + keptChars + @"]";
         }
 
         private void FrmRun_Load(object sender, EventArgs e)

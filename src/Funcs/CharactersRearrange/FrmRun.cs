@@ -49,22 +49,22 @@ namespace Spirit.Funcs.CharactersRearrange
                 });
 
                 General.GetColumnName(NewDataTable);
-                Regex CutStr = new Regex(@"(?<={).*?(?=})");
+                Regex patternRegex = new Regex(@"(?<={).*?(?=})");
 
-                MatchCollection Ms = CutStr.Matches(_configInfo.Pattern);
+                MatchCollection matches = patternRegex.Matches(_configInfo.Pattern);
 
-                var nl = new List<RearrangementInfo>();
+                var infos = new List<RearrangementInfo>();
 
-                foreach (Match M in Ms)
+                foreach (Match match in matches)
                 {
-                    nl.Add(new RearrangementInfo() { Pattern = M.Value, NewValue = "" });
+                    infos.Add(new RearrangementInfo() { Pattern = match.Value, NewValue = "" });
                 }
 
-                string fileName = General.GetColumnName(_oldDataTable);
+                string columnName = General.GetColumnName(_oldDataTable);
 
                 foreach (DataRow dr in NewDataTable.Rows)
                 {
-                    string originalValue = (string)dr[fileName];
+                    string originalValue = (string)dr[columnName];
                     string extension = "";
                     string valueToProcess = originalValue;
 
@@ -76,20 +76,20 @@ namespace Spirit.Funcs.CharactersRearrange
                     }
 
                     // 处理模式替换
-                    foreach (var ts in nl)
+                    foreach (var info in infos)
                     {
-                        ts.NewValue = GetRearrangementPatternValue(ts.Pattern, valueToProcess);
+                        info.NewValue = GetRearrangementPatternValue(info.Pattern, valueToProcess);
                     }
 
                     // 构建新值
                     string newValue = _configInfo.Pattern;
-                    foreach (var ts in nl)
+                    foreach (var info in infos)
                     {
-                        newValue = newValue.Replace("{" + ts.Pattern + "}", ts.NewValue);
+                        newValue = newValue.Replace("{" + info.Pattern + "}", info.NewValue);
                     }
 
                     // 如果有扩展名，重新拼接
-                    dr[fileName] = newValue + extension;
+                    dr[columnName] = newValue + extension;
                     Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
                 }
 
@@ -119,42 +119,42 @@ namespace Spirit.Funcs.CharactersRearrange
         /// <returns></returns>
         string GetMatchValue(string strPattern, string strSrc, int intPos)
         {
-            Regex r = new Regex(strPattern, RegexOptions.Singleline);
-            MatchCollection Ms = r.Matches(strSrc);
-            if (Ms.Count >= intPos)
+            Regex regex = new Regex(strPattern, RegexOptions.Singleline);
+            MatchCollection matches = regex.Matches(strSrc);
+            if (matches.Count >= intPos)
             {
-                return Ms[intPos-1].Value;
+                return matches[intPos-1].Value;
             }
 
             return "";
         }
 
 
-        string GetRearrangementPatternValue(string s, string strFileNameWithoutExtension)
+        string GetRearrangementPatternValue(string pattern, string strFileNameWithoutExtension)
         {
-            Regex CutStr = new Regex(@"(?<=<)(\D*)(\d*)(?=>)");
-            Match Ca = CutStr.Match(s);
-            string b = Ca.Groups["1"].Value;
-            string a = Ca.Groups["2"].Value;
-            if (a == "")
+            Regex regex = new Regex(@"(?<=<)(\D*)(\d*)(?=>)");
+            Match match = regex.Match(pattern);
+            string kind = match.Groups["1"].Value;
+            string position = match.Groups["2"].Value;
+            if (position == "")
 			{
-                a = "1";
+                position = "1";
 
             }
 
-            string v = "";
+            string value = "";
             string fileName = strFileNameWithoutExtension;
 
-            switch (b)
+            switch (kind)
             {
-                case "": v = GetMatchValue(@"[^0-9]+", fileName, int.Parse(a)); break;
-                case "d": v = GetMatchValue(@"[0-9]+", fileName, int.Parse(a)); break;
-                case "w": v = GetMatchValue(@"[A-Za-z]+", fileName, int.Parse(a)); break;
-                case "H": v = GetMatchValue(@"[^一-龥]+", fileName, int.Parse(a)); break;
-                case "h": v = GetMatchValue(@"[一-龥]+", fileName, int.Parse(a)); break;
+                case "": value = GetMatchValue(@"[^0-9]+", fileName, int.Parse(position)); break;
+                case "d": value = GetMatchValue(@"[0-9]+", fileName, int.Parse(position)); break;
+                case "w": value = GetMatchValue(@"[A-Za-z]+", fileName, int.Parse(position)); break;
+                case "H": value = GetMatchValue(@"[^一-龥]+", fileName, int.Parse(position)); break;
+                case "h": value = GetMatchValue(@"[一-龥]+", fileName, int.Parse(position)); break;
             }
 
-            return v;
+            return value;
         }
 
         void FrmRun_Load(object sender, EventArgs e)

@@ -85,17 +85,17 @@ namespace Spirit.Funcs.CharactersReplace
                         extension = Path.GetExtension(name);   // 扩展名
                     }
 
-                    string pureName2 = ""; ;
+                    string newName = "";
                     if (m_Config.Case == true && m_Config.Regex == true)
-                        pureName2 = Regex.Replace(pureName, find, replace);
+                        newName = Regex.Replace(pureName, find, replace);
                     else if (m_Config.Case == false && m_Config.Regex == true)                    
-                        pureName2 = Regex.Replace(pureName, find, replace, RegexOptions.IgnoreCase);                    
+                        newName = Regex.Replace(pureName, find, replace, RegexOptions.IgnoreCase);                    
                     else if (m_Config.Case == true && m_Config.Regex == false)
-                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"));
+                        newName = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"));
                     else
-                        pureName2 = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                        newName = Regex.Replace(pureName, Regex.Escape(find), replace.Replace("$", "$$"), RegexOptions.IgnoreCase);
 
-                    row[columnName] = General.Trim(pureName2 + extension);
+                    row[columnName] = General.Trim(newName + extension);
                     Invoke((MethodInvoker)delegate { progressBar.Value++; });
                 }
 

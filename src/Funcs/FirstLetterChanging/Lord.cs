@@ -16,10 +16,10 @@ namespace Spirit.Funcs.FirstLetterChanging
 
         public Lord()
         {
-            string string_ = StringTable.Get(6772);
-            this.ButtonText = string_;
-            this.MenuItemText = string_;
-            this.ImageKey = string_;
+            string name = StringTable.Get(6772);
+            this.ButtonText = name;
+            this.MenuItemText = name;
+            this.ImageKey = name;
             this.ShortCut = StringTable.Get(40418);
             this.RenameModel = RenameModel.Both;
             this.Suffix = string.Empty;
@@ -37,14 +37,14 @@ namespace Spirit.Funcs.FirstLetterChanging
                 Text = StringTable.Get(6772),
                 Image = ImagesFactory.GetImage(this.ImageKey)
             };
-            ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
-            toolStripMenuItem2.Text = StringTable.Get(42630);
-            toolStripMenuItem2.Click += this.UpperCase_Click;
-            ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem();
-            toolStripMenuItem3.Text = StringTable.Get(42654);
-            toolStripMenuItem3.Click += this.LowerCase_Click;
-            toolStripMenuItem.DropDownItems.Add(toolStripMenuItem2);
-            toolStripMenuItem.DropDownItems.Add(toolStripMenuItem3);
+            ToolStripMenuItem upperItem = new ToolStripMenuItem();
+            upperItem.Text = StringTable.Get(42630);
+            upperItem.Click += this.UpperCase_Click;
+            ToolStripMenuItem lowerItem = new ToolStripMenuItem();
+            lowerItem.Text = StringTable.Get(42654);
+            lowerItem.Click += this.LowerCase_Click;
+            toolStripMenuItem.DropDownItems.Add(upperItem);
+            toolStripMenuItem.DropDownItems.Add(lowerItem);
             return toolStripMenuItem;
         }
 
@@ -81,34 +81,34 @@ namespace Spirit.Funcs.FirstLetterChanging
             string columnName = General.GetColumnName(this.currentDataTable);
             foreach (DataRow dataRow in this.currentDataTable.Rows)
             {
-                string text = (string)dataRow[columnName];
-                string text2 = text;
-                string text3 = "";
+                string name = (string)dataRow[columnName];
+                string baseName = name;
+                string ext = "";
                 if (RenameHelper.GetRenameType(this.currentDataTable) == Spirit.Model.RenameType.File)
                 {
-                    text2 = Path.GetFileNameWithoutExtension(text);
-                    text3 = Path.GetExtension(text);
+                    baseName = Path.GetFileNameWithoutExtension(name);
+                    ext = Path.GetExtension(name);
                 }
-                string text4 = "";
-                for (int i = 0; i < text2.Length; i++)
+                string newName = "";
+                for (int i = 0; i < baseName.Length; i++)
                 {
                     if (i == 0)
                     {
                         if (upper)
                         {
-                            text4 += text2[i].ToString().ToUpper();
+                            newName += baseName[i].ToString().ToUpper();
                         }
                         else
                         {
-                            text4 += text2[i].ToString().ToLower();
+                            newName += baseName[i].ToString().ToLower();
                         }
                     }
                     else
                     {
-                        text4 += text2[i].ToString();
+                        newName += baseName[i].ToString();
                     }
                 }
-                dataRow[columnName] = General.Trim(text4 + text3);
+                dataRow[columnName] = General.Trim(newName + ext);
             }
             this.currentListView.Refresh();
             this.currentListView.Invalidate(true);
