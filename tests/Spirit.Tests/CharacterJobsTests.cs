@@ -103,9 +103,9 @@ namespace Spirit.Tests
                 Driver.Get<RadioButton>(f, "rbtnFront").Checked = true;
                 Set(f, "txtIndexFront", "");
                 Set(f, "txtContentFront", "_新");
-                refused = Refused(f, "btnSelect");
+                refused = Refused(f, "btnOK");
                 Set(f, "txtIndexFront", "2");
-                Click(f, "btnSelect");
+                Click(f, "btnOK");
             });
             Assert.Equal(new[] { "报告_新 a.txt", "Re_新ad me", "A版_新[初稿]-2024.md" }, Driver.ThreadChecked(() => Run(FuncsFactory.Create("插入字符", RenameType.File), Files(Names))));
             Assert.True(refused);

@@ -25,7 +25,7 @@ namespace Spirit.Funcs.CharactersInsert
         /// </summary>
         private Button btnCancel;
 
-        private Button btnSelect;
+        private Button btnOK;
 
         private Label lblContentBack;
 
@@ -69,7 +69,7 @@ namespace Spirit.Funcs.CharactersInsert
             //初始化配置
             initializeConfig(configInfo);
             //默认按钮
-            this.AcceptButton = this.btnSelect;
+            this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             //挂钩事件
             this.btnCancel.Click += btnCancel_Click;
@@ -215,7 +215,7 @@ namespace Spirit.Funcs.CharactersInsert
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmCfg));
             this.btnCancel = new Button();
-            this.btnSelect = new Button();
+            this.btnOK = new Button();
             this.lblContentBack = new Label();
             this.lblContentFront = new Label();
             this.txtContentBack = new TextBox();
@@ -239,16 +239,16 @@ namespace Spirit.Funcs.CharactersInsert
             this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = true;
             //
-            // btnSelect
+            // btnOK
             //
-            this.btnSelect.Location = new Point(407, 278);
-            this.btnSelect.Margin = new Padding(4);
-            this.btnSelect.Name = "btnSelect";
-            this.btnSelect.Size = new Size(75, 28);
-            this.btnSelect.TabIndex = 0;
-            this.btnSelect.Text = "确定";
-            this.btnSelect.UseVisualStyleBackColor = true;
-            this.btnSelect.Click += new EventHandler(this.btnOK_Click);
+            this.btnOK.Location = new Point(407, 278);
+            this.btnOK.Margin = new Padding(4);
+            this.btnOK.Name = "btnSelect";
+            this.btnOK.Size = new Size(75, 28);
+            this.btnOK.TabIndex = 0;
+            this.btnOK.Text = "确定";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
             //
             // lblContentBack
             //
@@ -355,7 +355,7 @@ namespace Spirit.Funcs.CharactersInsert
             this.Controls.Add(this.lblContentBack);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblContentFront);
-            this.Controls.Add(this.btnSelect);
+            this.Controls.Add(this.btnOK);
             this.Controls.Add(this.txtContentBack);
             this.Controls.Add(this.txtContentFront);
             this.Controls.Add(this.rbtnBack);
@@ -382,7 +382,7 @@ namespace Spirit.Funcs.CharactersInsert
             this.Controls.SetChildIndex(this.rbtnBack, 0);
             this.Controls.SetChildIndex(this.txtContentFront, 0);
             this.Controls.SetChildIndex(this.txtContentBack, 0);
-            this.Controls.SetChildIndex(this.btnSelect, 0);
+            this.Controls.SetChildIndex(this.btnOK, 0);
             this.Controls.SetChildIndex(this.lblContentFront, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.Controls.SetChildIndex(this.lblContentBack, 0);

@@ -27,11 +27,11 @@ namespace Spirit.Funcs.CharactersInsert
         private void FrmRun_Load(object sender, EventArgs e)
         {
             this.FormClosing += FrmRun_FormClosing;
-            _thread = new System.Threading.Thread(new System.Threading.ThreadStart(dataTransfer));
+            _thread = new System.Threading.Thread(new System.Threading.ThreadStart(Run));
             BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
         }
 
-        private void dataTransfer()
+        private void Run()
         {
             DialogResult dialogResult = DialogResult.OK;
             try

@@ -90,17 +90,17 @@ namespace Spirit.Funcs.IntervalInsertion
         }
 
         /// <summary>
-        /// 绘制即将开始
+        /// 窗口加载：启动工作线程
         /// </summary>
-        private void OnShown(Object sender, EventArgs e)
+        private void FrmRun_Load(Object sender, EventArgs e)
         {
             //注册关闭事件
-            FormClosing += new FormClosingEventHandler(OnFormClosing);
+            FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
             thread = new Thread(new ThreadStart(DoOperation));
             BeginInvoke((MethodInvoker)delegate { thread.Start(); });
         }
 
-        private void OnFormClosing(Object sender, FormClosingEventArgs e)
+        private void FrmRun_FormClosing(Object sender, FormClosingEventArgs e)
         {
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
@@ -145,7 +145,7 @@ namespace Spirit.Funcs.IntervalInsertion
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
             Text = "";
-            Load += new EventHandler(OnShown);
+            Load += new EventHandler(FrmRun_Load);
             ResumeLayout(false);
 
         }
@@ -216,7 +216,7 @@ namespace Spirit.Funcs.IntervalInsertion
     {
         ConfigInfo configInfo;
         private IContainer components;
-        Label lblCase;
+        Label lblUnit;
         TextBox txbInsert;
 
         TextBox txbInterval;
@@ -275,7 +275,7 @@ namespace Spirit.Funcs.IntervalInsertion
 
         private void InitializeComponent()
         {
-            lblCase = new Label();
+            lblUnit = new Label();
             txbInsert = new TextBox();
             txbInterval = new TextBox();
             lblInterval = new Label();
@@ -284,12 +284,12 @@ namespace Spirit.Funcs.IntervalInsertion
             label1 = new Label();
             SuspendLayout();
 
-            lblCase.AutoSize = true;
-            lblCase.Location = new Point(108, 29);
-            lblCase.Name = StringTable.Get(70);
-            lblCase.Size = new Size(29, 12);
-            lblCase.TabIndex = 0;
-            lblCase.Text = StringTable.Get(36656);
+            lblUnit.AutoSize = true;
+            lblUnit.Location = new Point(108, 29);
+            lblUnit.Name = StringTable.Get(70);
+            lblUnit.Size = new Size(29, 12);
+            lblUnit.TabIndex = 0;
+            lblUnit.Text = StringTable.Get(36656);
             // 
             // txbInsert
             // 
@@ -354,7 +354,7 @@ namespace Spirit.Funcs.IntervalInsertion
             Controls.Add(txbInterval);
             Controls.Add(lblInterval);
             Controls.Add(txbInsert);
-            Controls.Add(lblCase);
+            Controls.Add(lblUnit);
 
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;

@@ -21,15 +21,15 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         }
 
         /// <summary>窗口加载事件，初始化信息。</summary>
+        /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        /// <param name="k">事件参数，运行时由系统返回。</param>
-        private void FrmCfg_Load(object e, EventArgs k)
+        private void FrmCfg_Load(object sender, EventArgs e)
         {
-            ItemChack();
+            ShowConfig();
         }
 
         /// <summary>初始化信息。</summary>
-        private void ItemChack()
+        private void ShowConfig()
         {
             rbtnFUppercase.Checked = config.NameCaseStyle == CaseStyle.Uppercase;
             rbtnFLowercase.Checked = config.NameCaseStyle == CaseStyle.Lowercase;
@@ -42,9 +42,9 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         }
 
         /// <summary>确定按钮点击事件。</summary>
+        /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        /// <param name="k">事件参数，运行时由系统返回。</param>
-        private void btnYes_Click(object e, EventArgs k)
+        private void btnYes_Click(object sender, EventArgs e)
         {
             ConfigInfo info = new ConfigInfo();
 
@@ -87,9 +87,9 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         }
 
         /// <summary>放弃按钮点击事件。</summary>
+        /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        /// <param name="k">事件参数，运行时由系统返回。</param>
-        private void btnNo_Click(object e, EventArgs k)
+        private void btnNo_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }

@@ -103,9 +103,9 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         }
 
         /// <summary>窗口加载事件，执行改名操作。</summary>
+        /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        /// <param name="k">事件参数，运行时由系统返回。</param>
-        private void FrmRun_Load(object e, EventArgs k)
+        private void FrmRun_Load(object sender, EventArgs e)
         {
             FormClosing += FrmRun_FormClosing;
             thread = new System.Threading.Thread(Run);
@@ -113,9 +113,9 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         }
 
         /// <summary>窗口关闭事件。</summary>
+        /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        /// <param name="k">事件参数，运行时由系统返回。</param>
-        private void FrmRun_FormClosing(object e, FormClosingEventArgs k)
+        private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (thread != null && thread.IsAlive && thread != Thread.CurrentThread)
             {
