@@ -35,8 +35,8 @@ namespace Spirit.Funcs.UppercaseLowercase
                 return;
             }
 
-            Spirit.Model.RenameType renameModel = RenameHelper.GetRenameType(dataTable);
-            if (renameModel == Spirit.Model.RenameType.File)
+            Spirit.Model.RenameType renameType = RenameHelper.GetRenameType(dataTable);
+            if (renameType == Spirit.Model.RenameType.File)
             {
                 var cfg = CfgsHelper.Get(new Files.ConfigInfo());
 
