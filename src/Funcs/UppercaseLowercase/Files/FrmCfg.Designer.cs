@@ -194,7 +194,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
             this.btnOK.TabIndex = 0;
             this.btnOK.Text = "确定";
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnYes_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // FrmCfg
             // 

@@ -44,7 +44,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         /// <summary>确定按钮点击事件。</summary>
         /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        private void btnYes_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             ConfigInfo info = new ConfigInfo();
 
@@ -89,7 +89,7 @@ namespace Spirit.Funcs.UppercaseLowercase.Files
         /// <summary>放弃按钮点击事件。</summary>
         /// <param name="sender">事件源，运行时由系统返回。</param>
         /// <param name="e">事件参数，运行时由系统返回。</param>
-        private void btnNo_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }
