@@ -1,9 +1,9 @@
 namespace Spirit.Funcs.RenameByExcelFile.Folders
 {
     /// <summary>
-    /// 文件名精灵的文字
+    /// 导出窗口的文字
     /// </summary>
-    public static class 文件名精灵
+    public static class ExportStrings
     {
         public static string LabelSave = "保存为Excel文件";
     }

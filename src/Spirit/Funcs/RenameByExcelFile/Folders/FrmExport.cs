@@ -87,7 +87,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 
             SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
-                    Title = 文件名精灵.LabelSave,
+                    Title = ExportStrings.LabelSave,
                     Filter = @"Excel|*.xlsx"
                 };
 
