@@ -2,7 +2,6 @@ using Spirit;
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
@@ -11,7 +10,6 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
     public class LogMgr
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Record(string fn, string caption, string message, string path)
         {
             try

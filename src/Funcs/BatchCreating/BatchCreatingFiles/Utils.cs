@@ -2,7 +2,6 @@ using Spirit;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
@@ -10,10 +9,8 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
     public class Utils
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Utils() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetNames(string fn) { 
             string ext = Path.GetExtension(fn).Trim().ToLower();
             if (ext == ".txt") { 
@@ -32,7 +29,6 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> GetNamesFromText(string fn)
         {
             string[] lines = System.IO.File.ReadAllLines(fn, System.Text.Encoding.UTF8);
@@ -51,7 +47,6 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetNamesFromExcel(string fn)
         {
             var arr = new List<string>();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Spirit.Funcs.RenameByExcelFile.Files
 {
@@ -10,12 +9,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         private bool extraExtension;
         public bool WithPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return withPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 withPath = value;
@@ -23,19 +20,16 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         }
         public bool ExtraExtension
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return extraExtension;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 extraExtension = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ExportConfigInfo()
         {
             WithPath = true;

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit.Utils.Common;
 
@@ -18,21 +17,18 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         private GroupBox gbxDisplay;
         private CheckBox chkExtraExtension;
         private CheckBox chkFullPath;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmExport(DataTable dataTable)
         {
             sourceTable = dataTable;
             InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadConfig()
         {
             ExportConfigInfo config = CfgsHelper.Get(new ExportConfigInfo());
             chkFullPath.Checked = config.WithPath;
             chkExtraExtension.Checked = config.ExtraExtension;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool SaveConfig()
         {
             ExportConfigInfo value = new ExportConfigInfo();
@@ -41,14 +37,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             CfgsHelper.Save(value);
             return true;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmExport_Load(object sender, EventArgs e)
         {
             base.AcceptButton = btnExport;
             base.CancelButton = btnClose;
             LoadConfig();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ExportToExcel(string fileName, DataTable dataTable, bool withExtension, bool fullFilePath)
         {
             var dataTable2 = new DataTable();
@@ -95,7 +89,6 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             ExcelExport.CreateExcel(dataTable2, fileName);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnExport_Click(object sender, EventArgs e)
         {
             if (!SaveConfig())
@@ -134,12 +127,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 base.Cursor = Cursors.Default;
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnClose_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -148,7 +139,6 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             base.Dispose(disposing);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             btnExport = new System.Windows.Forms.Button();

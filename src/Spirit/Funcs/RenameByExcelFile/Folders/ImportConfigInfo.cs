@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Spirit.Funcs.RenameByExcelFile.Folders
 {
@@ -11,12 +10,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
         private string logFileName;
         public string DefaultPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return defaultPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 defaultPath = value;
@@ -25,12 +22,10 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 
         public string ExcelFileName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return excelFileName;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 excelFileName = value;
@@ -39,19 +34,16 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 
         public string LogFileName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return logFileName;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 logFileName = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ImportConfigInfo()
         {
             DefaultPath = "";
