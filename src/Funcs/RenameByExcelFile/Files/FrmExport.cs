@@ -45,49 +45,46 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
         }
         private static void ExportToExcel(string fileName, DataTable dataTable, bool withExtension, bool fullFilePath)
         {
-            var dataTable2 = new DataTable();
-            var dataColumn = new DataColumn("文件完整路径");
-            dataTable2.Columns.Add(dataColumn);
-            var dataColumn2 = new DataColumn("新文件名");
-            dataTable2.Columns.Add(dataColumn2);
+            var exportTable = new DataTable();
+            exportTable.Columns.Add(new DataColumn("文件完整路径"));
+            exportTable.Columns.Add(new DataColumn("新文件名"));
             if (withExtension)
             {
-                var dataColumn3 = new DataColumn("后缀");
-                dataTable2.Columns.Add(dataColumn3);
+                exportTable.Columns.Add(new DataColumn("后缀"));
             }
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                var dataRow2 = dataTable2.NewRow();
-                var text = (string)dataRow["ColumnPathFile"];
-                var text2 = "";
+                var exportRow = exportTable.NewRow();
+                var filePath = (string)dataRow["ColumnPathFile"];
+                var newName = "";
                 if (dataTable.Columns.Contains("ColumnFileNameTrim"))
                 {
-                    text2 = (string)dataRow["ColumnFileNameTrim"];
+                    newName = (string)dataRow["ColumnFileNameTrim"];
                 }
                 else
                 {
-                    text2 = (string)dataRow["ColumnFileName"];
+                    newName = (string)dataRow["ColumnFileName"];
                 }
                 if (fullFilePath)
                 {
-                    dataRow2["文件完整路径"] = text;
+                    exportRow["文件完整路径"] = filePath;
                 }
                 else
                 {
-                    dataRow2["文件完整路径"] = Path.GetFileName(text);
+                    exportRow["文件完整路径"] = Path.GetFileName(filePath);
                 }
                 if (withExtension)
                 {
-                    dataRow2["新文件名"] = Path.GetFileNameWithoutExtension(text2);
-                    dataRow2["后缀"] = Path.GetExtension(text2);
+                    exportRow["新文件名"] = Path.GetFileNameWithoutExtension(newName);
+                    exportRow["后缀"] = Path.GetExtension(newName);
                 }
                 else
                 {
-                    dataRow2["新文件名"] = text2;
+                    exportRow["新文件名"] = newName;
                 }
-                dataTable2.Rows.Add(dataRow2);
+                exportTable.Rows.Add(exportRow);
             }
-            ExcelExport.CreateExcel(dataTable2, fileName);
+            ExcelExport.CreateExcel(exportTable, fileName);
         }
         private void btnExport_Click(object sender, EventArgs e)
         {
@@ -105,9 +102,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             try
             {
-                foreach (object control in base.Controls)
+                foreach (Control control in base.Controls)
                 {
-                    ((Control)control).Enabled = false;
+                    control.Enabled = false;
                 }
                 base.Cursor = Cursors.WaitCursor;
                 FrmExport.ExportToExcel(saveFileDialog.FileName, sourceTable, chkExtraExtension.Checked, chkFullPath.Checked);
@@ -120,9 +117,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
             }
             finally
             {
-                foreach (object control2 in base.Controls)
+                foreach (Control control in base.Controls)
                 {
-                    ((Control)control2).Enabled = true;
+                    control.Enabled = true;
                 }
                 base.Cursor = Cursors.Default;
             }
