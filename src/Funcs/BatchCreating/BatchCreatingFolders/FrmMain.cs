@@ -258,9 +258,6 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                     this.Cursor = Cursors.WaitCursor;
                     file = txtFileName.Text.Trim();
                 });
-                Microsoft.VisualBasic.Devices.Computer mycomputer =
-                    new Microsoft.VisualBasic.Devices.Computer();
-
                 List<string> names = Utils.GetNames(file);
 
                 StringBuilder sb = new StringBuilder();

@@ -162,8 +162,8 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 Invoke((MethodInvoker)delegate
                 {
                     //禁用
-                    foreach (Object ctr in Controls)
-                        ((Control)ctr).Enabled = false;
+                    foreach (Control ctr in Controls)
+                        ctr.Enabled = false;
                     this.pBar_Total.Enabled = true;
                     Cursor = Cursors.WaitCursor;
 
@@ -257,8 +257,8 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 BeginInvoke((MethodInvoker)delegate
                 {
                     //恢复
-                    foreach (Object ctr in Controls)
-                        ((Control)ctr).Enabled = true;
+                    foreach (Control ctr in Controls)
+                        ctr.Enabled = true;
                     Cursor = Cursors.Default;
                 });
             }
@@ -274,15 +274,13 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 Invoke((MethodInvoker)delegate
                 {
                     //禁用
-                    foreach (Object ctr in Controls)
-                        ((Control)ctr).Enabled = false;
+                    foreach (Control ctr in Controls)
+                        ctr.Enabled = false;
                     pBar_Total.Enabled = true;
                     Cursor = Cursors.WaitCursor;
                     excelFile = openFileTb.Text.Trim();
                     defaultPath = defaultDirTb.Text.Trim();
                 });
-
-                Computer computer = new Computer();
 
                 //读取表数据
                 List<RenameCommand> rnames = ToRenameCommandList(ExcelImport.GetDataTable(excelFile), defaultPath, _WithFullPath);
@@ -302,8 +300,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 {
                     Invoke((MethodInvoker)delegate { pBar_Total.Value += 1; });
 
-                    string content = string.Format(format, EscapeBatchArg(item.Path), EscapeBatchArg(item.NewName));
-                    sb.AppendLine(content);
+                    sb.AppendLine(string.Format(format, EscapeBatchArg(item.Path), EscapeBatchArg(item.NewName)));
                 }
 
                 File.WriteAllText(filePath, sb.ToString(), Encoding.GetEncoding("gb2312"));
@@ -322,8 +319,8 @@ namespace Spirit.Funcs.RenameByExcelFile.Files
                 BeginInvoke((MethodInvoker)delegate
                 {
                     //恢复
-                    foreach (Object ctr in Controls)
-                        ((Control)ctr).Enabled = true;
+                    foreach (Control ctr in Controls)
+                        ctr.Enabled = true;
                     Cursor = Cursors.Default;
                 });
             }

@@ -298,7 +298,6 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 				string scriptFilePath = (string)tempFileName;
 
 				// 重命名所需要的信息。
-				Microsoft.VisualBasic.Devices.Computer PC = new Microsoft.VisualBasic.Devices.Computer();
 				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(excelFile), defaultPath, mIsFullPath2DOSBAT);
 				StringBuilder commandBuilder = new StringBuilder();
 				string format = @"ren ""{0}"" ""{1}""";
