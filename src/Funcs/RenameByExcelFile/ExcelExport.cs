@@ -26,9 +26,9 @@ namespace Spirit.Funcs.RenameByExcelFile
             {
                 DataRow dr = table.Rows[i - 1];
                 IRow row = sheet.CreateRow(i);
-                foreach (DataColumn columns in table.Columns)
+                foreach (DataColumn column in table.Columns)
                 {
-                    int n = columns.Ordinal;
+                    int n = column.Ordinal;
                     ICell cell = row.CreateCell(n);
                     if (dr[n] != null && dr[n] != System.DBNull.Value)
                     {

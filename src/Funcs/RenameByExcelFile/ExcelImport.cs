@@ -15,21 +15,21 @@ namespace Spirit.Funcs.RenameByExcelFile
             string fileFullName = Path.GetFileName(path).ToLower();
             using (FileStream fs = File.OpenRead(path))
             {
-                IWorkbook wook = null;
+                IWorkbook workbook = null;
                 if (fileFullName.IndexOf(@".xlsx") > 0)
                 {
-                    wook = new XSSFWorkbook(fs);
+                    workbook = new XSSFWorkbook(fs);
                 }
                 else if (fileFullName.IndexOf(@".xls") > 0)
                 {
-                    wook = new HSSFWorkbook(fs);
+                    workbook = new HSSFWorkbook(fs);
                 }
                 else
                 {
                     throw new Exception(@"指定的文件" + Path.GetFileName(path) + @"不是Excel文件!");
                 }
 
-                ISheet sheet = wook.GetSheetAt(0);
+                ISheet sheet = workbook.GetSheetAt(0);
                 sheet.ForceFormulaRecalculation = true;
 
                 DataTable returnValue = new DataTable();
@@ -41,7 +41,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                 returnValue.Columns.Add("查找值");
                 int newCol = -1;
                 int pathCol = -1;
-                int findValue = -1;
+                int findCol = -1;
                 int extCol = -1;
                 for (int j = headerRow.FirstCellNum; j < cellCount; j++)
                 {
@@ -56,7 +56,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                     }
                     else if (v == "查找值")
                     {
-                        findValue = j;
+                        findCol = j;
                     }
                     else if (v == "后缀")
                     {
@@ -86,7 +86,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                     DataRow dataRow = returnValue.NewRow();
                     string newFileName = GetRowString(row, newCol);
                     string oldPath = GetRowString(row, pathCol);
-                    string newFindValue = GetRowString(row, findValue);
+                    string newFindValue = GetRowString(row, findCol);
                     if (newFileName != "" && oldPath != "")
                     {
                         dataRow["新文件名"] = newFileName;
@@ -100,7 +100,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                     }
                 }
 
-                wook = null;
+                workbook = null;
                 sheet = null;
                 return returnValue;
             }
@@ -109,20 +109,20 @@ namespace Spirit.Funcs.RenameByExcelFile
         static string GetRowString(IRow row, int i)
         {
             if (i < 0 || row == null) { return ""; }
-            string newFileName = "";
+            string value = "";
             if (row.GetCell(i) != null)
             {
                 if (row.GetCell(i).CellType == CellType.Formula)
                 {
                     row.GetCell(i).SetCellType(CellType.String);
-                    newFileName = row.GetCell(i).StringCellValue;
+                    value = row.GetCell(i).StringCellValue;
                 }
                 else
                 {
-                    newFileName = row.GetCell(i).ToString();
+                    value = row.GetCell(i).ToString();
                 }
             }
-            return newFileName;
+            return value;
 
         }
     }

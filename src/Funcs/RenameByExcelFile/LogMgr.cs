@@ -16,8 +16,7 @@ namespace Spirit.Funcs.RenameByExcelFile
                     using (var streamWriter = new StreamWriter(fileStream))
                     {
                         string now = DateTime.Now.ToString(@"＜yyyy-MM-dd HH:mm:ss＞");
-                        string temp = string.Format(record, now, caption, message, path, newName);
-                        streamWriter.WriteLine(temp);
+                        streamWriter.WriteLine(string.Format(record, now, caption, message, path, newName));
                         streamWriter.Flush();
                     }
                 }

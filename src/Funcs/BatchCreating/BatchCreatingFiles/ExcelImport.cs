@@ -34,12 +34,12 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFiles
                 DataTable dt = new DataTable();
                 r = s.GetRow(0);
 
-                int num = r.LastCellNum;
+                int cellCount = r.LastCellNum;
                 dt.Columns.Add("A");
 
                 int aColIndex = 0;
                 int start = -1;
-                for (int c = r.FirstCellNum; c < num; c++)
+                for (int c = r.FirstCellNum; c < cellCount; c++)
                 {
                     ICell headerCell = r.GetCell(c);
                     if (headerCell == null) continue;

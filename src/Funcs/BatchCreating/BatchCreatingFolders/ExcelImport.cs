@@ -10,7 +10,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
     public class ExcelImport
     {
         /// <summary>
-        /// 获取表头
+        /// 读取第一个工作表中的名称列
         /// </summary>
         /// <param name="path"></param>
         /// <returns></returns>
@@ -53,7 +53,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                     {
                         break;
                     }
-                    string header = GetValueType(headerRow, j).Trim(); 
+                    string header = GetCellString(headerRow, j).Trim(); 
                     if (header == "name" || header == "名称")
                     {
                         nameCell = j;
@@ -69,7 +69,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
                     IRow row = sheet.GetRow(i);
                     if (row == null) continue;
                     DataRow dataRow = table.NewRow();
-                    string cvalue = GetValueType(row, nameCol);
+                    string cvalue = GetCellString(row, nameCol);
                     if(cvalue == "")
                     {
                         continue;
@@ -91,7 +91,7 @@ namespace Spirit.Funcs.BatchCreating.BatchCreatingFolders
         /// <param name="row"></param>
         /// <param name="j"></param>
         /// <returns></returns>
-        private static string GetValueType(IRow row, int j)
+        private static string GetCellString(IRow row, int j)
         {
             string result = "";
             if (row.GetCell(j) != null)
