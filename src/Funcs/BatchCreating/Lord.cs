@@ -32,14 +32,14 @@ namespace Spirit.Funcs.BatchCreating
                 return new ToolStripSeparator();
             }
             ToolStripMenuItem menuButton = new ToolStripMenuItem() { Tag = this, Text = "批量新建", Image = ImagesFactory.GetImage(ImageKey) };
-            ToolStripMenuItem menuItem1 = new ToolStripMenuItem();
-            menuItem1.Text = "新建文件(&F)...";
-            menuItem1.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
-            menuButton.DropDownItems.Add(menuItem1);
-            ToolStripMenuItem menuItem2 = new ToolStripMenuItem();
-            menuItem2.Text = "新建文件夹(&D)...";
-            menuItem2.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
-            menuButton.DropDownItems.Add(menuItem2);
+            ToolStripMenuItem itemCreateFiles = new ToolStripMenuItem();
+            itemCreateFiles.Text = "新建文件(&F)...";
+            itemCreateFiles.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
+            menuButton.DropDownItems.Add(itemCreateFiles);
+            ToolStripMenuItem itemCreateFolders = new ToolStripMenuItem();
+            itemCreateFolders.Text = "新建文件夹(&D)...";
+            itemCreateFolders.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
+            menuButton.DropDownItems.Add(itemCreateFolders);
             return menuButton;
         }
         public override ToolStripItem GetToolButton()
@@ -52,19 +52,19 @@ namespace Spirit.Funcs.BatchCreating
                 Image = ImagesFactory.GetImage(ButtonText)
             };
 
-            ToolStripMenuItem menuItem1 = new ToolStripMenuItem()
+            ToolStripMenuItem itemCreateFiles = new ToolStripMenuItem()
             {
                 Text = "新建文件(&F)...",
             };
-            menuItem1.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
-            ToolStripMenuItem menuItem2 = new ToolStripMenuItem()
+            itemCreateFiles.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFiles.FrmMain(); frm.ShowDialog(); };
+            ToolStripMenuItem itemCreateFolders = new ToolStripMenuItem()
             {
                 Text = "新建文件夹(&D)...",
             };
-            menuItem2.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
+            itemCreateFolders.Click += (s, e) => { using var frm = new Spirit.Funcs.BatchCreating.BatchCreatingFolders.FrmMain(); frm.ShowDialog(); };
 
-            menuButton.DropDownItems.Add(menuItem1);
-            menuButton.DropDownItems.Add(menuItem2);
+            menuButton.DropDownItems.Add(itemCreateFiles);
+            menuButton.DropDownItems.Add(itemCreateFolders);
             
             return menuButton;
         }

@@ -93,7 +93,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		}
 
 		/// <summary>点击"选择默认文件夹"按钮。</summary>
-		private void TreeView_ChooseDefaultDir_Click(object sender, EventArgs e)
+		private void ChooseDefaultDir_Click(object sender, EventArgs e)
 		{
 			FolderBrowserDialog fbd = new FolderBrowserDialog();
 			string path = txtDefaultPath.Text.Trim();
@@ -110,7 +110,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			List<RenameCommand> commands = new List<RenameCommand>();
 
 			// 判断是否包含"后缀"列。
-			bool isExist = dtSheet.Columns.Contains("后缀");
+			bool hasSuffix = dtSheet.Columns.Contains("后缀");
 
 			// 读取Excel表内容。
 			foreach (DataRow row in dtSheet.Rows)
@@ -122,7 +122,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 					command.Path = command.Path.TrimStart('\\');
 				if(!command.Path.Contains("\\"))
 					command.Path = Path.Combine(defaultPath, command.Path);
-				string suffix = isExist ? (string)row["后缀"] : "";
+				string suffix = hasSuffix ? (string)row["后缀"] : "";
 				command.NewName = (string)row["新文件名"] + suffix;
 				
 				// 添加进列表当中。
@@ -140,7 +140,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 			List<RenameCommand> commands = new List<RenameCommand>();
 
 			// 判断是否包含"后缀"列。
-			bool isExist = dtSheet.Columns.Contains("后缀");
+			bool hasSuffix = dtSheet.Columns.Contains("后缀");
 
 			// 读取Excel表内容。
 			foreach (DataRow row in dtSheet.Rows)
@@ -152,7 +152,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 					command.Path = command.Path.TrimStart('\\');
 				if (!command.Path.Contains("\\") & isFullPath2DOSBAT)
 					command.Path = Path.Combine(defaultPath, command.Path);
-				string suffix = isExist ? (string)row["后缀"] : "";
+				string suffix = hasSuffix ? (string)row["后缀"] : "";
 				command.NewName = (string)row["新文件名"] + suffix;
 
 				// 添加进列表当中。
@@ -279,7 +279,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		}
 
 		/// <summary>点击生成 .bat 脚本。</summary>
-		private void GenerateRenameScript(object tempFileName)
+		private void GenerateRenameScript(object scriptFileName)
 		{
 			try
 			{
@@ -295,7 +295,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 					excelFile = txtExcelFile.Text.Trim();
 					defaultPath = txtDefaultPath.Text.Trim();
 				});
-				string scriptFilePath = (string)tempFileName;
+				string scriptFilePath = (string)scriptFileName;
 
 				// 重命名所需要的信息。
 				List<RenameCommand> commands = GetCommands(ExcelImport.GetDataTable(excelFile), defaultPath, mIsFullPath2DOSBAT);
@@ -405,7 +405,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		{
 			FormClosing += new FormClosingEventHandler(FrmMain_FormClosing);
 			btnGenerateBAT.Click += new EventHandler(GenerateRenameScript_Click);
-			btnChooseDefaultDir.Click += new EventHandler(TreeView_ChooseDefaultDir_Click);
+			btnChooseDefaultDir.Click += new EventHandler(ChooseDefaultDir_Click);
 			btnStartRenameFile.Click += new EventHandler(StartRenameFile_Click);
 			btnCheckLog.Click += new EventHandler(CheckLog_Click);
 			btnChooseExcel.Click += new EventHandler(ChooseFile_Click);
