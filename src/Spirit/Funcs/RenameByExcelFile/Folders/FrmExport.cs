@@ -14,7 +14,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 
         IContainer components;
         Button btnSave;
-        Button button2;
+        Button btnCancel;
         GroupBox groupBox1;
         CheckBox checkBoxWithPath;
 
@@ -28,9 +28,9 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
         void FrmExport_Load(object sender, EventArgs e)
         {
             AcceptButton = btnSave;
-            CancelButton = button2;
+            CancelButton = btnCancel;
             btnSave.Click += BtnSave_Click;
-            button2.Click += Button2_Click;
+            btnCancel.Click += BtnCancel_Click;
 
             InitializeLanguage();
             checkBoxWithPath.Checked = CfgsHelper.Get(new ExportConfigInfo()).WithPath;
@@ -132,7 +132,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             }
         }
 
-        void Button2_Click(object sender, EventArgs e)
+        void BtnCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }
@@ -149,7 +149,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
         void InitializeComponent()
         {
             btnSave = new Button();
-            button2 = new Button();
+            btnCancel = new Button();
             groupBox1 = new GroupBox();
             checkBoxWithPath = new CheckBox();
             groupBox1.SuspendLayout();
@@ -162,12 +162,12 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             btnSave.Text = "确定";
             btnSave.UseVisualStyleBackColor = true;
 
-            button2.Location = new Point(290, 149);
-            button2.Name = "button2";
-            button2.Size = new Size(75, 23);
-            button2.TabIndex = 78;
-            button2.Text = "取消";
-            button2.UseVisualStyleBackColor = true;
+            btnCancel.Location = new Point(290, 149);
+            btnCancel.Name = "button2";
+            btnCancel.Size = new Size(75, 23);
+            btnCancel.TabIndex = 78;
+            btnCancel.Text = "取消";
+            btnCancel.UseVisualStyleBackColor = true;
 
             groupBox1.Controls.Add(checkBoxWithPath);
             groupBox1.Location = new Point(12, 24);
@@ -189,7 +189,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(377, 184);
             Controls.Add(groupBox1);
-            Controls.Add(button2);
+            Controls.Add(btnCancel);
             Controls.Add(btnSave);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;

@@ -376,7 +376,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		/// <summary>点击"开始执行"按钮。</summary>
 		private void StartRenameFile_Click(object sender, EventArgs e)
 		{
-			if (!Validate())
+			if (!ValidateInput())
 				return;
 			mThread = new Thread(new ThreadStart(Rename));
 			mThread.Start();
@@ -431,7 +431,7 @@ namespace Spirit.Funcs.RenameByExcelFile.Folders
 		}
 
 		/// <summary>检测输入变量。</summary>
-		private bool Validate()
+		private bool ValidateInput()
 		{
 			// Excel 相关检测。
 			string excelFile = txtExcelFile.Text.Trim();
