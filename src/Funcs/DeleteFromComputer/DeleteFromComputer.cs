@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Resources;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -22,15 +21,15 @@ namespace Spirit.Funcs.DeleteFromComputer
 {
 	public class FrmRun : Form
 	{
-		private Thread thread_0;
+		private Thread thread;
 
-		private DataTable dataTable_0;
+		private DataTable mainTable;
 
-		private ListView listView_0;
+		private ListView mainListView;
 
 		private DataTable newDataTable;
 
-		private IContainer icontainer_0;
+		private IContainer components;
 
 		private ProgressBar progressBar1;
 
@@ -40,45 +39,41 @@ namespace Spirit.Funcs.DeleteFromComputer
 
 		public DataTable NewDataTable
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return newDataTable;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				newDataTable = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FrmRun(DataTable dataTable, ListView listView)
 		{
-			listView_0 = listView;
-			dataTable_0 = dataTable;
+			mainListView = listView;
+			mainTable = dataTable;
 			InitializeComponent();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Delete()
 		{
 			try
 			{
-				RenameType renameType = RenameHelper.GetRenameType(dataTable_0);
+				RenameType renameType = RenameHelper.GetRenameType(mainTable);
 				foreach (DataRow dataRow in rows)
 				{
-					string text = (string)dataRow[Row.Path];
+					string path = (string)dataRow[Row.Path];
 					if (renameType == RenameType.File)
 					{
-						if (File.Exists(text))
+						if (File.Exists(path))
 						{
-							File.Delete(text);
+							File.Delete(path);
 						}
 					}
-					else if (Directory.Exists(text))
+					else if (Directory.Exists(path))
 					{
-						Directory.Delete(text, recursive: true);
+						Directory.Delete(path, recursive: true);
 					}
 					deleted++;
 					BeginInvoke(new MethodInvoker(delegate { progressBar1.Value++; }));
@@ -95,49 +90,45 @@ namespace Spirit.Funcs.DeleteFromComputer
 			BeginInvoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmRun_Load(object sender, EventArgs e)
 		{
 			base.Cursor = Cursors.Default;
 			rows = new List<DataRow>();
-			foreach (int selectedIndex in listView_0.SelectedIndices)
+			foreach (int selectedIndex in mainListView.SelectedIndices)
 			{
-				rows.Add((DataRow)listView_0.Items[selectedIndex].Tag);
+				rows.Add((DataRow)mainListView.Items[selectedIndex].Tag);
 			}
 			progressBar1.Value = 0;
 			progressBar1.Minimum = 0;
 			progressBar1.Maximum = rows.Count;
 			base.FormClosing += FrmRun_FormClosing;
-			thread_0 = new Thread(Delete);
-			thread_0.Start();
+			thread = new Thread(Delete);
+			thread.Start();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (thread_0 != null && thread_0.IsAlive)
+			if (thread != null && thread.IsAlive)
 			{
-				thread_0.Abort();
-				thread_0.Join();
+				thread.Abort();
+				thread.Join();
 			}
 			for (int i = 0; i < deleted; i++)
 			{
-				dataTable_0.Rows.Remove(rows[i]);
+				mainTable.Rows.Remove(rows[i]);
 			}
-			listView_0.VirtualListSize = dataTable_0.Rows.Count;
+			mainListView.VirtualListSize = mainTable.Rows.Count;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && icontainer_0 != null)
+			if (disposing && components != null)
 			{
-				icontainer_0.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			progressBar1 = new ProgressBar();
@@ -164,7 +155,6 @@ namespace Spirit.Funcs.DeleteFromComputer
 	}
 	public class Lord : FuncsLord
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Lord()
 		{
 			base.ButtonText = (base.MenuItemText = (base.ImageKey = "删除文件或文件夹"));
@@ -174,7 +164,6 @@ namespace Spirit.Funcs.DeleteFromComputer
 			Suffix = string.Empty;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
 		{
 			if (MessageBox.Show((RenameHelper.GetRenameType(dataTable) == RenameType.File) ? "确定要删除选中的文件吗?" : "确定要删除选中的文件夹?", "删除文件或文件夹", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
