@@ -1,21 +1,19 @@
 using Spirit.Utils.Common;
 using System.Windows.Forms;
 using System.Data;
-using System.Runtime.CompilerServices;
 
 
 namespace Spirit.Funcs.ChatGroups
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
-            var strEmpty = "交流群聊";
+            var name = "交流群聊";
 
-            ButtonText = strEmpty;
-            MenuItemText = strEmpty;
-            ImageKey = strEmpty;
+            ButtonText = name;
+            MenuItemText = name;
+            ImageKey = name;
             ShortCut = "Ctrl+J";
 
             IsTool = true;
@@ -24,7 +22,6 @@ namespace Spirit.Funcs.ChatGroups
             Suffix = string.Empty; 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, System.Windows.Forms.ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             General.ShowChatGroupMessageBox();             
