@@ -8,10 +8,10 @@ namespace Spirit.Funcs.CopyToClipboard
     {
         public Lord()
         {
-            string string_ = StringTable.Get(5964);
-            this.ButtonText = string_;
-            this.MenuItemText = string_;
-            this.ImageKey = string_;
+            string name = StringTable.Get(5964);
+            this.ButtonText = name;
+            this.MenuItemText = name;
+            this.ImageKey = name;
             this.ShortCut = StringTable.Get(19434);
             this.IsTool = true;
             this.RenameModel = RenameModel.Both;
@@ -22,10 +22,9 @@ namespace Spirit.Funcs.CopyToClipboard
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             StringCollection stringCollection = new StringCollection();
-            foreach (int num in listView.SelectedIndices)
+            foreach (int index in listView.SelectedIndices)
             {
-                string item = (string)dataTable.Rows[num][StringTable.Get(2410)];
-                stringCollection.Add(item);
+                stringCollection.Add((string)dataTable.Rows[index][StringTable.Get(2410)]);
             }
             Clipboard.SetFileDropList(stringCollection);
         }
