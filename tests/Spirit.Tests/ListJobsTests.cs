@@ -191,7 +191,7 @@ namespace Spirit.Tests
                 {
                     Driver.Get<ToolStripTextBox>(frm, "tstxtKeywords").Text = "REPORT";
                     typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Driver.Get<ToolStripTextBox>(frm, "tstxtKeywords").Control, new object[] { new KeyEventArgs(Keys.Return) });
-                    Driver.Get<Thread>(frm, "ts2").Join();
+                    Driver.Get<Thread>(frm, "searchThread").Join();
                     Thread.Sleep(500);
                     Application.DoEvents();
                     ListView results = Driver.Get<ListView>(frm, "listView1");

@@ -19,7 +19,7 @@ namespace Spirit.Funcs.FilesSearching
 		public event ListChangedDelegate ListChanged;
 
 		private DataTable dataTable;
-		private DataTable dataTableSep;
+		private DataTable mainTable;
 		private string keywords;
 		private System.Windows.Forms.ListView listView1;
 		private IContainer components;
@@ -45,7 +45,7 @@ namespace Spirit.Funcs.FilesSearching
 		private ToolStripTextBox tstxtKeywords;
 		private Panel panel2;
 		private IconImageProvider lvwImageProvider;
-		private Thread ts2;
+		private Thread searchThread;
 		private ToolStripButton tsAddToReplaceList;
 		private ToolStripButton tsReplaceList;
 		private ToolStripButton tsDeleteFromReplaceList;
@@ -62,7 +62,7 @@ namespace Spirit.Funcs.FilesSearching
 			dataTable = new DataTable();
 			dataTable.Columns.Add(VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL, typeof(string));
 			dataTable.Columns.Add(VariableCollection.FILE_NAME, typeof(string));
-			dataTable.Columns.Add(VariableCollection.FODLER_PATH, typeof(string));
+			dataTable.Columns.Add(VariableCollection.FOLDER_PATH, typeof(string));
 		}
 
 		private FrmMain(DataTable dataTable)
@@ -71,7 +71,7 @@ namespace Spirit.Funcs.FilesSearching
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.dataTableSep = dataTable;
+			this.mainTable = dataTable;
 			InitDataTable();
 			InitListView();
 			lvwImageProvider = new IconImageProvider(listView1.SmallImageList);
@@ -87,7 +87,7 @@ namespace Spirit.Funcs.FilesSearching
 				frmMain = new FrmMain(dataTable);
 			if (frmMain.IsDisposed)
 				frmMain = new FrmMain(dataTable);
-			frmMain.dataTableSep = dataTable;
+			frmMain.mainTable = dataTable;
 
 			return frmMain;
 		}
@@ -109,7 +109,7 @@ namespace Spirit.Funcs.FilesSearching
 			listView1.View = View.Details;
 			listView1.Columns.Clear();
 			listView1.Columns.Add(new ColumnHeader() { Name = VariableCollection.FILE_NAME, Text = "File Name", Width = 500 });
-			listView1.Columns.Add(new ColumnHeader() { Name = VariableCollection.FODLER_PATH, Text = "Folder Path", Width = 500 });
+			listView1.Columns.Add(new ColumnHeader() { Name = VariableCollection.FOLDER_PATH, Text = "Folder Path", Width = 500 });
 			listView1.VirtualMode = true;
 			listView1.ColumnClick += delegate(object sender, ColumnClickEventArgs e)
 			{
@@ -161,8 +161,8 @@ namespace Spirit.Funcs.FilesSearching
 				listView1.Invalidate();
 				tslblMessage.Text = "";
 
-				ts2 = new Thread(new ThreadStart(MySearch));
-				ts2.Start();
+				searchThread = new Thread(new ThreadStart(MySearch));
+				searchThread.Start();
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace Spirit.Funcs.FilesSearching
 									DataRow row = dataTable.NewRow();
 									row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = filePath;
 									row[VariableCollection.FILE_NAME] = fileName;
-									row[VariableCollection.FODLER_PATH] = Path.GetDirectoryName(filePath);
+									row[VariableCollection.FOLDER_PATH] = Path.GetDirectoryName(filePath);
 									dataTable.Rows.Add(row);
 								}
 							}
@@ -230,7 +230,7 @@ namespace Spirit.Funcs.FilesSearching
 										DataRow row = dataTable.NewRow();
 										row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = filePath;
 										row[VariableCollection.FILE_NAME] = fileName;
-										row[VariableCollection.FODLER_PATH] = Path.GetDirectoryName(filePath);
+										row[VariableCollection.FOLDER_PATH] = Path.GetDirectoryName(filePath);
 										dataTable.Rows.Add(row);
 									}
 								}
@@ -245,21 +245,21 @@ namespace Spirit.Funcs.FilesSearching
 								if ((fi.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
 								{
 									string fileName = Path.GetFileName(filePath).ToLower();
-									bool isMatch = false;
+									bool missesKeyword = false;
 									foreach (string fuzzyKeyword in fuzzyKeywords)
 									{
 										if (!fileName.Contains(fuzzyKeyword))
 										{
-											isMatch = true;
+											missesKeyword = true;
 											break;
 										}
 									}
-									if (!isMatch)
+									if (!missesKeyword)
 									{
 										DataRow row = dataTable.NewRow();
 										row[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = filePath;
 										row[VariableCollection.FILE_NAME] = fileName;
-										row[VariableCollection.FODLER_PATH] = Path.GetDirectoryName(filePath);
+										row[VariableCollection.FOLDER_PATH] = Path.GetDirectoryName(filePath);
 										dataTable.Rows.Add(row);
 									}
 								}
@@ -328,9 +328,9 @@ namespace Spirit.Funcs.FilesSearching
 
 		private void FrmSearchingFiles_Closing(object sender, FormClosingEventArgs e)
 		{
-			if (ts2 != null)
-				if (ts2.IsAlive)
-					ts2.Abort();
+			if (searchThread != null)
+				if (searchThread.IsAlive)
+					searchThread.Abort();
 		}
 
 		private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
@@ -381,7 +381,7 @@ namespace Spirit.Funcs.FilesSearching
 			tslblMessage.Text = dataTable.Rows.Count.ToString() + ".";
 		}
 
-		private void listView1_MouseDown(object sender, MouseEventArgs e)
+		private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			try
 			{
@@ -425,7 +425,7 @@ namespace Spirit.Funcs.FilesSearching
 
 				List<string> lFullPathName = new List<string>();
 
-				foreach (DataRow r in dataTableSep.Rows)
+				foreach (DataRow r in mainTable.Rows)
 				{
 					string fullFilePathName = r[VariableCollection.FULL_FILE_PATH_NAME].ToString();
 					lFullPathName.Add(fullFilePathName);
@@ -445,7 +445,7 @@ namespace Spirit.Funcs.FilesSearching
 					{
 						string fileName = Path.GetFileName(fullFilePathName);
 
-						DataRow row2 = dataTableSep.NewRow();
+						DataRow row2 = mainTable.NewRow();
 						row2[VariableCollection.FULL_FILE_PATH_NAME] = fullFilePathName.ToLower();
 						row2[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = fullFilePathName;
 						row2[VariableCollection.FILE_NAME] = fileName;
@@ -453,7 +453,7 @@ namespace Spirit.Funcs.FilesSearching
 						row2[VariableCollection.NEW_NAME_PREVIEW] = "";
 
 						lFullPathName.Add(fullFilePathName.ToLower());
-						dataTableSep.Rows.Add(row2);
+						mainTable.Rows.Add(row2);
 					}
 				}
 
@@ -483,7 +483,7 @@ namespace Spirit.Funcs.FilesSearching
 				}
 
 				List<string> lFullPathName = new List<string>();
-				dataTableSep.Rows.Clear();
+				mainTable.Rows.Clear();
 
 				foreach (int i in listView1.SelectedIndices)
 				{
@@ -499,7 +499,7 @@ namespace Spirit.Funcs.FilesSearching
 					{
 						string fileName = Path.GetFileName(fullFilePathName);
 
-						DataRow row2 = dataTableSep.NewRow();
+						DataRow row2 = mainTable.NewRow();
 						row2[VariableCollection.FULL_FILE_PATH_NAME] = fullFilePathName.ToLower();
 						row2[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = fullFilePathName;
 						row2[VariableCollection.FILE_NAME] = fileName;
@@ -507,7 +507,7 @@ namespace Spirit.Funcs.FilesSearching
 						row2[VariableCollection.NEW_NAME_PREVIEW] = "";
 
 						lFullPathName.Add(fullFilePathName.ToLower());
-						dataTableSep.Rows.Add(row2);
+						mainTable.Rows.Add(row2);
 
 						ListChanged?.Invoke();
 					}
@@ -530,7 +530,7 @@ namespace Spirit.Funcs.FilesSearching
 					MessageBox.Show("ListTable is empty.", Variables.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
-				if (dataTableSep.Rows.Count == 0)
+				if (mainTable.Rows.Count == 0)
 				{
 					MessageBox.Show("MainTable is empty.", Variables.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
@@ -545,12 +545,12 @@ namespace Spirit.Funcs.FilesSearching
 				{
 					string fullFilePathName = ((DataRow)listView1.Items[i].Tag)[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL].ToString().ToLower().Trim();
 
-					foreach (DataRow row in dataTableSep.Rows)
+					foreach (DataRow row in mainTable.Rows)
 					{
 						string s = row[VariableCollection.FULL_FILE_PATH_NAME].ToString();
 						if (fullFilePathName == s)
 						{
-							dataTableSep.Rows.Remove(row);
+							mainTable.Rows.Remove(row);
 							break;
 						}
 					}
@@ -884,7 +884,7 @@ namespace Spirit.Funcs.FilesSearching
 			this.listView1.TabIndex = 8;
 			this.listView1.UseCompatibleStateImageBehavior = false;
 			this.listView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView1_KeyDown);
-			this.listView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDown);
+			this.listView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDoubleClick);
 			// 
 			// FrmSearchingFiles
 			// 

@@ -9,10 +9,10 @@ namespace Spirit.Funcs.FilesSearching
 		private DataTable _dataTable;
 		public Lord()
 		{
-			string @string = StringTable.Get(6248);
-			ButtonText = @string;
-			MenuItemText = @string;
-			ImageKey = @string;
+			string name = StringTable.Get(6248);
+			ButtonText = name;
+			MenuItemText = name;
+			ImageKey = name;
 			ShortCut = StringTable.Get(19100);
 			IsTool = true;
 			base.RenameModel = Spirit.Funcs.RenameModel.Both;

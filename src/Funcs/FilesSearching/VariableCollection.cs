@@ -10,7 +10,7 @@ namespace Spirit.Funcs.FilesSearching
 		public const string FILE_NAME = "ColumnFileName";
 		public const string NEW_NAME = "ColumnFileNameTrim";
 		public const string NEW_NAME_PREVIEW = "ColumnState";
-		public const string FODLER_PATH = "FolderPath";
+		public const string FOLDER_PATH = "FolderPath";
 	}
 
 	/// <summary>
