@@ -173,44 +173,44 @@ namespace Spirit.Funcs.FilesSearching
         /// <summary>
         /// 通过文件树添加信息
         /// </summary>
-        private void AddTreePath(string[] rs)
+        private void AddTreePath(string[] paths)
         {
-            foreach (string path in rs)
+            foreach (string path in paths)
             {
                 if (path.Trim() == "")
                 {
                     continue;
                 }
-                string Path = path;
-                string State = "否";
+                string folder = path;
+                string subDirs = "否";
                 if (path.EndsWith("\\A"))
                 {
-                    State = "是";
-                    Path = path.Substring(0, path.Length - 2).Trim();
+                    subDirs = "是";
+                    folder = path.Substring(0, path.Length - 2).Trim();
                 }
                 try
                 {
-                    DirectoryInfo df = new DirectoryInfo(Path);
+                    DirectoryInfo df = new DirectoryInfo(folder);
                     if (df.Exists && (df.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
                     {
                         continue;
                     }
                     ListViewItem lvi = new ListViewItem();
-                    lvi.Tag = Path.Trim().ToLower();
+                    lvi.Tag = folder.Trim().ToLower();
                     lvi.UseItemStyleForSubItems = false;
                     // 图标
                     lvi.ImageIndex = 0;
                     // 路径
-                    lvi.Text = Path;
+                    lvi.Text = folder;
                     // 是否被遍历子目录
-                    ListViewItem.ListViewSubItem State1 = new ListViewItem.ListViewSubItem { Name = "State", Text = State };
-                    State1.ForeColor = (State == "否") ? Color.Red : Color.Blue;
-                    lvi.SubItems.Add(State1);
+                    ListViewItem.ListViewSubItem subDirsItem = new ListViewItem.ListViewSubItem { Name = "State", Text = subDirs };
+                    subDirsItem.ForeColor = (subDirs == "否") ? Color.Red : Color.Blue;
+                    lvi.SubItems.Add(subDirsItem);
                     // 是否存在
-                    string IsExists = (Directory.Exists(Path)) ? "存在" : "不存在";
-                    ListViewItem.ListViewSubItem State2 = new ListViewItem.ListViewSubItem { Name = "IsExists", Text = IsExists };
-                    State2.ForeColor = (Directory.Exists(Path)) ? Color.Blue : Color.Red;
-                    lvi.SubItems.Add(State2);
+                    string existsText = (Directory.Exists(folder)) ? "存在" : "不存在";
+                    ListViewItem.ListViewSubItem existsItem = new ListViewItem.ListViewSubItem { Name = "IsExists", Text = existsText };
+                    existsItem.ForeColor = (Directory.Exists(folder)) ? Color.Blue : Color.Red;
+                    lvi.SubItems.Add(existsItem);
                     // 最后添加节点
                     this.lvwMain.Items.Add(lvi);
                 }
@@ -243,12 +243,12 @@ namespace Spirit.Funcs.FilesSearching
             Cfg.Paths.Clear();
             foreach (ListViewItem lvi in this.lvwMain.Items)
             {
-                string P = lvi.Text;
+                string line = lvi.Text;
                 if (lvi.SubItems["State"].Text == "是")
                 {
-                    P += "\\A";
+                    line += "\\A";
                 }
-                Cfg.Paths.Add(P.Trim());
+                Cfg.Paths.Add(line.Trim());
             }
             // 保存配置
             CfgsHelper.Save(Cfg, null);
@@ -272,16 +272,16 @@ namespace Spirit.Funcs.FilesSearching
             {
                 this.Cursor = Cursors.WaitCursor;
                 // 目录存在检测
-                string T = fbd.SelectedPath;
+                string path = fbd.SelectedPath;
                 foreach (ListViewItem lvi in this.lvwMain.Items)
                 {
-                    if (lvi.Text.ToLower() == T.ToLower())
+                    if (lvi.Text.ToLower() == path.ToLower())
                     {
                         MessageBox.Show("这路径已经存在，不能重复添加！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
-                this.AddTreePath(new string[] {(T + "\\A")});
+                this.AddTreePath(new string[] {(path + "\\A")});
                 // 保存配置
                 this.SaveCfgsMain();
             }
@@ -489,8 +489,8 @@ namespace Spirit.Funcs.FilesSearching
             {
                 return;
             }
-            string T = this.lvwMain.SelectedItems[0].Text;
-            Process.Start("explorer.exe", " \"" + T + "\"");
+            string path = this.lvwMain.SelectedItems[0].Text;
+            Process.Start("explorer.exe", " \"" + path + "\"");
         }
         
         /// <summary>
