@@ -35,13 +35,13 @@ public class DSOFileRegistry
 			System.Diagnostics.Process process = new System.Diagnostics.Process();
 			process.StartInfo.FileName = "regsvr32";
 			string path = "System\\DSOFile-1.0.dll";
-			string text = Path.Combine(System.Windows.Forms.Application.StartupPath, path);
-			if (!File.Exists(text))
+			string dllPath = Path.Combine(System.Windows.Forms.Application.StartupPath, path);
+			if (!File.Exists(dllPath))
 			{
 				MessageBox.Show("文件不存在，请检查程序的完整性！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
 			}
-			process.StartInfo.Arguments = "-s \"" + text + "\"";
+			process.StartInfo.Arguments = "-s \"" + dllPath + "\"";
 			process.Start();
 			process.WaitForExit();
 			bool registered = process.ExitCode == 0;

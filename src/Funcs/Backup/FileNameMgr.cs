@@ -26,7 +26,7 @@ public class FileNameMgr
 		{
 			if (oleDocumentProperties != null)
 			{
-				((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(false);
+				oleDocumentProperties.Close(false);
 				Marshal.ReleaseComObject(oleDocumentProperties);
 			}
 		}
@@ -39,7 +39,7 @@ public class FileNameMgr
 		string result = "";
 		try
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
+			oleDocumentProperties.Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
 			for (int i = 0; i < oleDocumentProperties.CustomProperties.Count; i++)
 			{
 				try
@@ -61,7 +61,7 @@ public class FileNameMgr
 		}
 		finally
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(false);
+			oleDocumentProperties.Close(false);
 			Marshal.ReleaseComObject(oleDocumentProperties);
 		}
 		return result;
@@ -72,7 +72,7 @@ public class FileNameMgr
 		DSOFile.OleDocumentProperties oleDocumentProperties = (DSOFile.OleDocumentProperties)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("C1425E09-0788-44C9-A9EE-A8B4ADDDE99B")));
 		try
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
+			oleDocumentProperties.Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
 			DSOFile.CustomProperty customProperty = null;
 			DSOFile.CustomProperties customProperties = oleDocumentProperties.CustomProperties;
 			foreach (DSOFile.CustomProperty item in customProperties)
@@ -85,14 +85,14 @@ public class FileNameMgr
 			}
 			customProperty?.Remove();
 			oleDocumentProperties.Save();
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(true);
+			oleDocumentProperties.Close(true);
 		}
 		catch
 		{
 		}
 		finally
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(true);
+			oleDocumentProperties.Close(true);
 			Marshal.ReleaseComObject(oleDocumentProperties);
 		}
 	}
@@ -102,14 +102,14 @@ public class FileNameMgr
 		DSOFile.OleDocumentProperties oleDocumentProperties = (DSOFile.OleDocumentProperties)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("C1425E09-0788-44C9-A9EE-A8B4ADDDE99B")));
 		try
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
+			oleDocumentProperties.Open(path, false, DSOFile.dsoFileOpenOptions.dsoOptionOpenReadOnlyIfNoWriteAccess);
 			object value = System.IO.Path.GetFileName(path);
 			oleDocumentProperties.CustomProperties.Add(KEY, ref value);
 			oleDocumentProperties.Save();
 		}
 		finally
 		{
-			((DSOFile._OleDocumentProperties)oleDocumentProperties).Close(true);
+			oleDocumentProperties.Close(true);
 			Marshal.ReleaseComObject(oleDocumentProperties);
 		}
 	}

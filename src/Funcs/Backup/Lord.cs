@@ -8,7 +8,7 @@ public class Lord : FuncsLord
 {
 	public Lord()
 	{
-		ButtonText = (MenuItemText = (ImageKey = "备份还原"));
+		ButtonText = MenuItemText = ImageKey = "备份还原";
 		ShortCut = "Ctrl+B";
 		IsTool = true;
 		RenameModel = RenameModel.Both;

@@ -34,7 +34,7 @@ public class FrmAddFiles : Form
 		};
 	}
 
-	private void FrmBackup_Load(object sender, EventArgs e)
+	private void FrmAddFiles_Load(object sender, EventArgs e)
 	{
 		thread = new Thread(Process);
 		thread.Start();
@@ -44,10 +44,9 @@ public class FrmAddFiles : Form
 	{
 		Thread.Sleep(100);
 		List<string> list = new List<string>();
-		foreach (object row in dataTable.Rows)
+		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
-			string item = (string)((System.Data.DataRow)row)["路径2"];
-			list.Add(item);
+			list.Add((string)row["路径2"]);
 		}
 		Invoke((MethodInvoker)delegate
 		{
@@ -55,26 +54,25 @@ public class FrmAddFiles : Form
 			progressBar.Minimum = 0;
 			progressBar.Maximum = _fileNames.Length;
 		});
-		string[] fileNames = _fileNames;
-		foreach (string text in fileNames)
+		foreach (string path in _fileNames)
 		{
-			if ((new FileInfo(text).Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+			if ((new FileInfo(path).Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
 			{
 				System.Data.DataRow dataRow = null;
 				try
 				{
-					if (list.Contains(text.ToLower().Trim()))
+					if (list.Contains(path.ToLower().Trim()))
 					{
 						continue;
 					}
 					dataRow = dataTable.NewRow();
-					dataRow["路径1"] = text.Trim();
-					dataRow["路径2"] = text.ToLower().Trim();
-					dataRow["原始"] = Path.GetFileName(text);
-					dataRow["路径"] = text;
+					dataRow["路径1"] = path.Trim();
+					dataRow["路径2"] = path.ToLower().Trim();
+					dataRow["原始"] = Path.GetFileName(path);
+					dataRow["路径"] = path;
 					dataRow["备注"] = "";
-					dataRow["备份"] = FileNameMgr.GetBackupName(text);
-					list.Add(text.ToLower());
+					dataRow["备份"] = FileNameMgr.GetBackupName(path);
+					list.Add(path.ToLower());
 					continue;
 				}
 				catch (Exception ex)
@@ -124,7 +122,7 @@ public class FrmAddFiles : Form
 		base.ShowInTaskbar = false;
 		base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = "正在添加……";
-		base.Load += new System.EventHandler(FrmBackup_Load);
+		base.Load += new System.EventHandler(FrmAddFiles_Load);
 		base.ResumeLayout(false);
 	}
 }

@@ -76,16 +76,16 @@ public class FrmBackup : Form
 		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
 			row["备注"] = "";
-			string empty = string.Empty;
-			string text = (string)row["路径1"];
+			string backupName = string.Empty;
+			string path = (string)row["路径1"];
 			try
 			{
-				empty = FileNameMgr.GetBackupName(text);
-				if (empty != Path.GetFileName(text))
+				backupName = FileNameMgr.GetBackupName(path);
+				if (backupName != Path.GetFileName(path))
 				{
-					FileNameMgr.DeleteBackupName(text);
-					FileNameMgr.SetBackupName(text);
-					empty = FileNameMgr.GetBackupName(text);
+					FileNameMgr.DeleteBackupName(path);
+					FileNameMgr.SetBackupName(path);
+					backupName = FileNameMgr.GetBackupName(path);
 				}
 			}
 			catch (Exception ex)
@@ -96,20 +96,20 @@ public class FrmBackup : Form
 			{
 				BeginInvoke((MethodInvoker)delegate { barProcess.Value++; });
 			}
-			row["备份"] = empty;
-			if (!File.Exists(text))
+			row["备份"] = backupName;
+			if (!File.Exists(path))
 			{
 				row["备注"] = "文件不存在！";
 			}
 		}
 		Success = 0;
 		Failure = 0;
-		foreach (System.Data.DataRow row2 in dataTable.Rows)
+		foreach (System.Data.DataRow row in dataTable.Rows)
 		{
-			string path = (string)row2["路径1"];
-			string text2 = Path.GetFileName(path);
-			string text3 = (string)row2["备份"];
-			if (text2 == text3)
+			string path = (string)row["路径1"];
+			string fileName = Path.GetFileName(path);
+			string backupName = (string)row["备份"];
+			if (fileName == backupName)
 			{
 				Success++;
 			}

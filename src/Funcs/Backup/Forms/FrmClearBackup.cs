@@ -30,7 +30,7 @@ public class FrmClearBackup : Form
 		};
 	}
 
-	private void FrmBackup_Load(object sender, EventArgs e)
+	private void FrmClearBackup_Load(object sender, EventArgs e)
 	{
 		thread = new Thread(Process);
 		thread.Start();
@@ -94,7 +94,7 @@ public class FrmClearBackup : Form
 		base.ShowInTaskbar = false;
 		base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = "正在清除……";
-		base.Load += new System.EventHandler(FrmBackup_Load);
+		base.Load += new System.EventHandler(FrmClearBackup_Load);
 		base.ResumeLayout(false);
 	}
 }
