@@ -159,16 +159,14 @@ namespace Spirit.Funcs.DuplicateNameCheck
 
 				List<string> renameAfter = new List<string>();
 
-				foreach (object obj in dataTable.Rows) {
-					DataRow dataRow = (DataRow)obj;
+				foreach (DataRow dataRow in dataTable.Rows) {
 					dataRow["ColumnState"] = "";
 					string target = Path.Combine(Path.GetDirectoryName((string)dataRow["ColumnPathFile"]), (string)dataRow[columnName]).ToLower();
 
 					renameAfter.Add(target);
 				}
 
-				foreach (object obj2 in dataTable.Rows) {
-					DataRow row = (DataRow)obj2;
+				foreach (DataRow row in dataTable.Rows) {
 					int count = 0;
 
 					string targetPath = Path.Combine(Path.GetDirectoryName((string)row["ColumnPathFile"]), (string)row[columnName]).ToLower();
@@ -185,12 +183,12 @@ namespace Spirit.Funcs.DuplicateNameCheck
 				}
 
 				listView.Invalidate();
-				int num = dataTable.Select("ColumnState='重名'").Length;
+				int repeated = dataTable.Select("ColumnState='重名'").Length;
 
-				if (num == 0) {
+				if (repeated == 0) {
 					MessageBox.Show("1、有[重名]标签，就是重名的写入重名的文件。\r\n2、没有[重名]标签，表示没有计算到重名的。\r\n3、请留意是否选择了正确的规则和路算，不同规则，不同路算结果可能也不一样。\r\n4、本功能主要是用来检查重名的现在或重命名后，知道重名的增加了可修改为不重名。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				} else {
-					MessageBox.Show("本次检查到了[" + num.ToString() + "]个重名检查，请留意修改规则或检查原因。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show("本次检查到了[" + repeated.ToString() + "]个重名检查，请留意修改规则或检查原因。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 
 				listView.Refresh();
@@ -228,7 +226,7 @@ namespace Spirit.Funcs.Execute
 				progressBar.Minimum = 0;
 				progressBar.Value = 0;
 			});
-			int num = 0;
+			int done = 0;
 			Computer computer = new Computer();
 			for (int i = 0; i < sourceTable.Rows.Count; i++) {
 				sourceTable.Rows[i]["OldSort"] = i;
@@ -236,11 +234,10 @@ namespace Spirit.Funcs.Execute
 			sourceTable.DefaultView.Sort = Order;
 			DataTable dataTable = sourceTable.DefaultView.ToTable();
 			Spirit.Funcs.NamesRepeatedSetting.ConfigInfo cfg = CfgsHelper.Get(new Spirit.Funcs.NamesRepeatedSetting.ConfigInfo(), null);
-			foreach (object obj in dataTable.Rows) {
-				DataRow dataRow = (DataRow)obj;
+			foreach (DataRow dataRow in dataTable.Rows) {
 				try {
-					num++;
-					Invoke((MethodInvoker)delegate { progressBar.Value = num; });
+					done++;
+					Invoke((MethodInvoker)delegate { progressBar.Value = done; });
 					string oldPath = ((string)dataRow["ColumnPathFile"]).Trim();
 					string oldName = ((string)dataRow["ColumnFileName"]).Trim();
 					string newFileName = ((string)dataRow["ColumnFileNameTrim"]).Trim();
