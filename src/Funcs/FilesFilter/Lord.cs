@@ -58,17 +58,17 @@ namespace Spirit.Funcs.FilesFilter
             config = frm.Config;
             Spirit.Utils.Common.CfgsHelper.Save(config, null);
 
-            var newDataTble = dataTable.Clone();
+            var newDataTable = dataTable.Clone();
             foreach (DataRow dr in dataTable.Rows)
             {
                 var suffix = Path.GetExtension(dr["ColumnFileName"].ToString()).ToLower().Trim();
                 if (config.Extenstions.Contains(suffix))
                 {
-                    newDataTble.ImportRow(dr);
+                    newDataTable.ImportRow(dr);
                 }
             }
 
-            dataTable = newDataTble;
+            dataTable = newDataTable;
             labelStatus.Text = dataTable.Rows.Count.ToString() + "项";
             listView.VirtualListSize = dataTable.Rows.Count;
         }
