@@ -157,7 +157,7 @@ namespace Spirit.Funcs.DeleteFromComputer
 	{
 		public Lord()
 		{
-			base.ButtonText = (base.MenuItemText = (base.ImageKey = "删除文件或文件夹"));
+			base.ButtonText = base.MenuItemText = base.ImageKey = "删除文件或文件夹";
 			ShortCut = string.Empty;
 			base.IsTool = true;
 			base.RenameModel = RenameModel.Both;
