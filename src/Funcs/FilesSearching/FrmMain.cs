@@ -450,7 +450,7 @@ namespace Spirit.Funcs.FilesSearching
 						row2[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = fullFilePathName;
 						row2[VariableCollection.FILE_NAME] = fileName;
 						row2[VariableCollection.NEW_NAME] = Common.Trim(fileName);
-						row2[VariableCollection.NEW_NAME_PREVIEW] = "";
+						row2[VariableCollection.STATE] = "";
 
 						lFullPathName.Add(fullFilePathName.ToLower());
 						mainTable.Rows.Add(row2);
@@ -504,7 +504,7 @@ namespace Spirit.Funcs.FilesSearching
 						row2[VariableCollection.FULL_FILE_PATH_NAME_ORIGINAL] = fullFilePathName;
 						row2[VariableCollection.FILE_NAME] = fileName;
 						row2[VariableCollection.NEW_NAME] = Common.Trim(fileName);
-						row2[VariableCollection.NEW_NAME_PREVIEW] = "";
+						row2[VariableCollection.STATE] = "";
 
 						lFullPathName.Add(fullFilePathName.ToLower());
 						mainTable.Rows.Add(row2);

@@ -9,7 +9,7 @@ namespace Spirit.Funcs.FilesSearching
 		public const string FULL_FILE_PATH_NAME_ORIGINAL = "ColumnPathFile";
 		public const string FILE_NAME = "ColumnFileName";
 		public const string NEW_NAME = "ColumnFileNameTrim";
-		public const string NEW_NAME_PREVIEW = "ColumnState";
+		public const string STATE = "ColumnState";
 		public const string FOLDER_PATH = "FolderPath";
 	}
 
