@@ -161,12 +161,12 @@ namespace Spirit.Funcs.FilesSearching
 				listView1.Invalidate();
 				tslblMessage.Text = "";
 
-				searchThread = new Thread(new ThreadStart(MySearch));
+				searchThread = new Thread(new ThreadStart(SearchFiles));
 				searchThread.Start();
 			}
 		}
 
-		private void MySearch()
+		private void SearchFiles()
 		{
 			string keywordsTemp;
 
