@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Threading;
@@ -25,12 +24,10 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
 
         public DataTable NewDataTable
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return newDataTable;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
                 newDataTable = value;
@@ -39,12 +36,10 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
 
         public int Success
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return success;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
                 success = value;
@@ -53,19 +48,16 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
 
         public int Failure
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return failure;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
                 failure = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmMain(DataTable dataTable)
         {
             this.sourceTable = dataTable;
@@ -74,7 +66,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             this.InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmMain_Load(object sender, EventArgs e)
         {
             base.AcceptButton = this.buttonOk;
@@ -82,7 +73,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             this.InitializeSettings();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeSettings()
         {
             base.FormClosing += new FormClosingEventHandler(this.FrmMain_FormClosing);
@@ -92,7 +82,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             this.checkBoxDeleteFile.Checked = configInfo.DeleteFile;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.workThread != null && this.workThread.IsAlive && this.workThread != Thread.CurrentThread)
@@ -102,7 +91,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static ConfigInfo LoadConfig()
         {
             string str = "";
@@ -125,7 +113,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ButtonOk_Click(object sender, EventArgs e)
         {
             if (!this.SaveConfig())
@@ -136,7 +123,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             this.workThread.Start();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Run()
         {
             try
@@ -246,7 +232,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             BeginInvoke((MethodInvoker)delegate { this.DialogResult = DialogResult.OK; });
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool SaveConfig()
         {
             ConfigInfo value = new ConfigInfo
@@ -259,7 +244,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
@@ -269,7 +253,6 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.progressBar = new ProgressBar();

@@ -6,7 +6,6 @@ namespace Spirit.Funcs.FolderSplitting
 {
     public class Lord : FuncsLord
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Lord()
         {
             string s = StringTable.Get(36728);
@@ -19,7 +18,6 @@ namespace Spirit.Funcs.FolderSplitting
             DataRequired = false;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             new FrmMain().ShowDialog();

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Spirit.Funcs.SaveAsBAT
 {
     public class ConfigInfo
@@ -8,19 +6,16 @@ namespace Spirit.Funcs.SaveAsBAT
 
         public bool WithFullPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return withFullPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 withFullPath = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigInfo()
         {
             WithFullPath = true;

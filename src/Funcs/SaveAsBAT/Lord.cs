@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data;
 using Spirit;
@@ -10,7 +9,6 @@ namespace Spirit.Funcs.SaveAsBAT
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string caption = StringTable.Get(6344);
@@ -23,7 +21,6 @@ namespace Spirit.Funcs.SaveAsBAT
             Suffix = string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             if (Spirit.Utils.Common.General.IsEmptyListView(listView)) return;

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -94,12 +93,10 @@ namespace Spirit.Funcs.RenameByTxtFile
 		private Panel panel1;
 
 		private PictureBox pictureBox2;
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FrmMain()
 		{
 			this.InitializeComponent();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmMain_Load(object sender, EventArgs e)
 		{
 			this.txtLogFileName.ReadOnly = true;
@@ -127,7 +124,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.btnSaveAs.Click += new EventHandler(this.btnSaveAs_Click);
 			this.btnRun.Click += new EventHandler(this.btnRun_Click);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnClear_Click(object sender, EventArgs e)
 		{
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -138,7 +134,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				this.txtLogFileName.Text = saveFileDialog.FileName;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnRun_Click(object sender, EventArgs e)
 		{
 			if (!this.SaveConfig(false))
@@ -148,7 +143,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.thread = new Thread(new ThreadStart(this.Run));
 			this.thread.Start();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnSaveAs_Click(object sender, EventArgs e)
 		{
 			string text = this.txtLogFileName.Text;
@@ -159,7 +153,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			}
 			General.ShellOpen(text);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnNewNamesFileName_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -169,7 +162,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				this.txtNewNamesFileName.Text = openFileDialog.FileName;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnOldNamesFileName_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -179,7 +171,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				this.txtOldNamesFileName.Text = openFileDialog.FileName;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnDefaultPath_Click(object sender, EventArgs e)
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
@@ -193,7 +184,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				this.txtDefaultPath.Text = folderBrowserDialog.SelectedPath;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnSettings_Click(object sender, EventArgs e)
 		{
 			if (!this.SaveConfig(true))
@@ -288,7 +278,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				base.Cursor = Cursors.Default;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Encoding getEncoding()
 		{
 			Encoding encoding = Encoding.UTF8;
@@ -302,7 +291,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			}
 			return encoding;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static List<string> GetNameListFromFile(string path, Encoding enc)
 		{
 			List<string> list = new List<string>();
@@ -316,7 +304,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			}
 			return list;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadConfig()
 		{
 			ConfigInfo configInfo = this.GetConfigInfo();
@@ -328,12 +315,10 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.rbGBK.Checked = configInfo.GBK;
 			this.rbUTF8.Checked = configInfo.UTF8;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ConfigInfo GetConfigInfo()
 		{
 			return CfgsHelper.Get(new ConfigInfo());
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (this.thread != null && this.thread.IsAlive)
@@ -342,7 +327,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				this.thread.Join();
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool SaveConfig(bool noLog = false)
 		{
 			try
@@ -403,7 +387,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				return false;
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Run()
 		{
 			try
@@ -543,7 +526,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 				});
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -552,7 +534,6 @@ namespace Spirit.Funcs.RenameByTxtFile
 			}
 			base.Dispose(disposing);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FrmMain));

@@ -13,12 +13,10 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
 		/// </summary>
 		public string FileName
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return fileName;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				fileName = value;
@@ -31,19 +29,16 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
 		/// </summary>
 		public int ColumnIndex
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return columnIndex;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				columnIndex = value;
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ConfigInfo()
 		{
 			FileName = "";

@@ -31,7 +31,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 
 		Label label5;
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void InitializeComponent()
 		{
 			OKb = new Button();

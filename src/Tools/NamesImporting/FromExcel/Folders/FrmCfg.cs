@@ -15,12 +15,10 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		List<string> names;
 		public List<string> Names
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return names;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			private set
 			{
 				names = value;
@@ -29,7 +27,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 
 		public ConfigInfo Config
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return config;
@@ -38,14 +35,12 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 
 		ConfigInfo config;
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public FrmCfg(ConfigInfo configInfo)
 		{
 			config = configInfo;
 			InitializeComponent();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void FrmCfg_Load(object sender, EventArgs e)
 		{
 			TxTColumnIndex.TextAlign = HorizontalAlignment.Center;
@@ -58,7 +53,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			TxTColumnIndex.Text = config.ColumnIndex.ToString();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void BrowseB_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -93,7 +87,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			TxtFileName.Text = openFileDialog.FileName;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void OKb_Click(object sender, EventArgs e)
 		{
 			ConfigInfo configInfo = new ConfigInfo();
@@ -120,12 +113,10 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			DialogResult = DialogResult.OK;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void CancelB_Click(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.Cancel;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)

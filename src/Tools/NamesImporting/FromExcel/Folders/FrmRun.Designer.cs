@@ -10,7 +10,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 
 		ProgressBar progressBar1;
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void InitializeComponent()
 		{
 			progressBar1 = new ProgressBar();

@@ -24,19 +24,16 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 		/// </summary>
 		public DataTable NewDataTable
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return newDataTable;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				newDataTable = value;
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public FrmRun(DataTable dataTable, ConfigInfo configInfo)
 		{
 			config = configInfo;
@@ -44,7 +41,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			InitializeComponent();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void ImportNames()
 		{
 			DialogResult dialogResult = DialogResult.OK;
@@ -87,7 +83,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			BeginInvoke(new MethodInvoker(delegate { DialogResult = dialogResult; }));
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void FrmRun_Load(object sender, EventArgs e)
 		{
 			FormClosing += new FormClosingEventHandler(FrmRun_FormClosing);
@@ -95,7 +90,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			BeginInvoke((MethodInvoker)delegate { importThread.Start(); });
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (importThread != null && importThread.IsAlive && importThread != Thread.CurrentThread)
@@ -105,7 +99,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
