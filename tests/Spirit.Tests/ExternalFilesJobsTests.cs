@@ -147,13 +147,13 @@ namespace Spirit.Tests
             bool refused = false, kept = false;
             onDialog<Funcs.RenameByFileName.FrmMain>(f =>
             {
-                Driver.Get<TextBox>(f, "textBox_Four").Text = "{D}-{B}";
-                Driver.Get<TextBox>(f, "textBox_Umpteen").Text = "{B}";
-                Driver.Get<TextBox>(f, "textBox_Tribe").Text = "{C}";
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = "";
+                Driver.Get<TextBox>(f, "textBox_Folder1").Text = "{D}-{B}";
+                Driver.Get<TextBox>(f, "textBox_Folder2").Text = "{B}";
+                Driver.Get<TextBox>(f, "textBox_Folder3").Text = "{C}";
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 refused = Driver.Get<Thread>(f, "thr") == null;
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = "/proc/version";
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "/proc/version";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 while (Driver.Get<Thread>(f, "thr").IsAlive)
                 {
@@ -161,7 +161,7 @@ namespace Spirit.Tests
                     Thread.Sleep(20);
                 }
                 kept = files(root).SequenceEqual(new[] { "乙/二/b.doc", "甲/一/a.txt" });
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = Path.Combine(root, "log.txt");
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = Path.Combine(root, "log.txt");
                 Driver.Get<Button>(f, "button_OK").PerformClick();
                 endThenClose(f, "thr");
             });

@@ -22,7 +22,7 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private Label label_Four;
 
-		private TextBox textBox_Four;
+		private TextBox textBox_Folder1;
 
 		private Button button_OK;
 
@@ -50,17 +50,17 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private Button button_Exit;
 
-		private TextBox textBox_Umpteen;
+		private TextBox textBox_Folder2;
 
 		private Label label_Leader;
 
-		private TextBox textBox_Tribe;
+		private TextBox textBox_Folder3;
 
 		private Label label_Loser;
 
 		private ProgressBar pgBar;
 
-		private TextBox textBox_Zero;
+		private TextBox textBox_LogFileName;
 
 		private Label label_Result;
 
@@ -84,10 +84,10 @@ namespace Spirit.Funcs.RenameByFileName
 			base.CancelButton = button_Exit;
 			ConfigInfo configInfo = CfgsHelper.Get(new ConfigInfo());
 
-			textBox_Four.Text = configInfo.Folder1;
-			textBox_Umpteen.Text = configInfo.Folder2;
-			textBox_Tribe.Text = configInfo.Folder3;
-			textBox_Zero.Text = configInfo.LogFileName;
+			textBox_Folder1.Text = configInfo.Folder1;
+			textBox_Folder2.Text = configInfo.Folder2;
+			textBox_Folder3.Text = configInfo.Folder3;
+			textBox_LogFileName.Text = configInfo.LogFileName;
 		}
 
 		private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -101,33 +101,33 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private void button_OK_Click(object sender, EventArgs e)
 		{
-			if (textBox_Four.Text.Trim() == "")
+			if (textBox_Folder1.Text.Trim() == "")
 			{
 				MessageBox.Show("请输入当前文件夹！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			if (textBox_Umpteen.Text.Trim() == "")
+			if (textBox_Folder2.Text.Trim() == "")
 			{
 				MessageBox.Show("请输入上级文件夹！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			if (textBox_Tribe.Text.Trim() == "")
+			if (textBox_Folder3.Text.Trim() == "")
 			{
 				MessageBox.Show("请输入上上级文件夹！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			string text = textBox_Zero.Text.Trim();
-			if (text == "" || !Directory.Exists(Path.GetDirectoryName(text)))
+			string logFileName = textBox_LogFileName.Text.Trim();
+			if (logFileName == "" || !Directory.Exists(Path.GetDirectoryName(logFileName)))
 			{
 				MessageBox.Show("请输入日志文件存放路径！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
 			ConfigInfo model = new ConfigInfo
 			{
-				Folder1 = textBox_Four.Text.Trim(),
-				Folder2 = textBox_Umpteen.Text.Trim(),
-				Folder3 = textBox_Tribe.Text.Trim(),
-				LogFileName = textBox_Zero.Text.Trim()
+				Folder1 = textBox_Folder1.Text.Trim(),
+				Folder2 = textBox_Folder2.Text.Trim(),
+				Folder3 = textBox_Folder3.Text.Trim(),
+				LogFileName = textBox_LogFileName.Text.Trim()
 			};
 			CfgsHelper.Save(model);
 			thr = new Thread(doRename);
@@ -136,7 +136,7 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private void doRename()
 		{
-			string text = null, text2 = null, text3 = null, text4 = null;
+			string folder1 = null, folder2 = null, folder3 = null, logFileName = null;
 			Invoke((MethodInvoker)delegate
 			{
 				foreach (Control control in base.Controls)
@@ -148,34 +148,34 @@ namespace Spirit.Funcs.RenameByFileName
 				pgBar.Minimum = 0;
 				pgBar.Maximum = dt.Rows.Count;
 				pgBar.Value = 0;
-				text = textBox_Four.Text.Trim();
-				text2 = textBox_Umpteen.Text.Trim();
-				text3 = textBox_Tribe.Text.Trim();
-				text4 = textBox_Zero.Text.Trim();
+				folder1 = textBox_Folder1.Text.Trim();
+				folder2 = textBox_Folder2.Text.Trim();
+				folder3 = textBox_Folder3.Text.Trim();
+				logFileName = textBox_LogFileName.Text.Trim();
 			});
 			try
 			{
-				if (File.Exists(text4))
+				if (File.Exists(logFileName))
 				{
-					File.Delete(text4);
+					File.Delete(logFileName);
 				}
 				foreach (DataRow row in dt.Rows)
 				{
-					string text5 = (string)row[General.FileName];
-					string text6 = Path.GetFileNameWithoutExtension(text5);
-					string extension = Path.GetExtension(text5);
-					DirectoryInfo directoryInfo = new DirectoryInfo(Path.GetDirectoryName(new FileInfo(text5).FullName));
+					string filePath = (string)row[General.FileName];
+					string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filePath);
+					string extension = Path.GetExtension(filePath);
+					DirectoryInfo directoryInfo = new DirectoryInfo(Path.GetDirectoryName(new FileInfo(filePath).FullName));
 					DirectoryInfo parent = directoryInfo.Parent;
-					DirectoryInfo directoryInfo2 = null;
+					DirectoryInfo grandparent = null;
 					if (parent != null)
 					{
-						directoryInfo2 = parent.Parent;
+						grandparent = parent.Parent;
 					}
-					string text7 = GetLevelFolderName(text5, 1);
-					string text8 = GetLevelFolderName(text5, 2);
-					string text9 = GetLevelFolderName(text5, 3);
+					string folderNameA = GetLevelFolderName(filePath, 1);
+					string folderNameB = GetLevelFolderName(filePath, 2);
+					string folderNameC = GetLevelFolderName(filePath, 3);
 					Invoke((MethodInvoker)delegate { pgBar.Value++; });
-					if (text != "" && text != "{A}")
+					if (folder1 != "" && folder1 != "{A}")
 					{
 						if (directoryInfo == null)
 						{
@@ -183,13 +183,13 @@ namespace Spirit.Funcs.RenameByFileName
 						}
 						if (!directoryInfo.Exists)
 						{
-							LogManager.Write(text4, "Error", "原文件夹：" + directoryInfo.FullName + "路径不存在", FileMode.Append);
+							LogManager.Write(logFileName, "Error", "原文件夹：" + directoryInfo.FullName + "路径不存在", FileMode.Append);
 							continue;
 						}
-						string newFileName = GetNewFileName(text, text7, text8, text9, text6, extension);
-						ReName(directoryInfo.FullName, newFileName, text4);
+						string newFolderName1 = GetNewFileName(folder1, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
+						ReName(directoryInfo.FullName, newFolderName1, logFileName);
 					}
-					if (text2 != "" && text2 != "{B}")
+					if (folder2 != "" && folder2 != "{B}")
 					{
 						if (parent == null)
 						{
@@ -197,32 +197,32 @@ namespace Spirit.Funcs.RenameByFileName
 						}
 						if (!parent.Exists)
 						{
-							LogManager.Write(text4, "Error", "原文件夹：" + parent.FullName + "路径不存在", FileMode.Append);
+							LogManager.Write(logFileName, "Error", "原文件夹：" + parent.FullName + "路径不存在", FileMode.Append);
 							continue;
 						}
-						string newFileName2 = GetNewFileName(text2, text7, text8, text9, text6, extension);
-						ReName(parent.FullName, newFileName2, text4);
+						string newFolderName2 = GetNewFileName(folder2, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
+						ReName(parent.FullName, newFolderName2, logFileName);
 					}
-					if (!(text3 != "") || !(text3 != "{C}") || directoryInfo2 == null)
+					if (!(folder3 != "") || !(folder3 != "{C}") || grandparent == null)
 					{
 						continue;
 					}
-					if (!directoryInfo2.Exists)
+					if (!grandparent.Exists)
 					{
-						LogManager.Write(text4, "Error", "原文件夹：" + directoryInfo2.FullName + "路径不存在", FileMode.Append);
+						LogManager.Write(logFileName, "Error", "原文件夹：" + grandparent.FullName + "路径不存在", FileMode.Append);
 						continue;
 					}
-					string newFileName3 = GetNewFileName(text3, text7, text8, text9, text6, extension);
-					ReName(directoryInfo2.FullName, newFileName3, text4);
+					string newFolderName3 = GetNewFileName(folder3, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
+					ReName(grandparent.FullName, newFolderName3, logFileName);
 				}
 				Invoke((MethodInvoker)delegate { MessageBox.Show("处理完毕！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
 			}
 			catch (ThreadAbortException)
 			{
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 			}
 			finally
 			{
@@ -273,7 +273,7 @@ namespace Spirit.Funcs.RenameByFileName
 				.Replace("{E}", e1);
 		}
 
-		private void button_One_Click(object sender, EventArgs e)
+		private void button_Browse_Click(object sender, EventArgs e)
 		{
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = "文本文档（*.txt）|*.txt";
@@ -281,20 +281,20 @@ namespace Spirit.Funcs.RenameByFileName
 			saveFileDialog.RestoreDirectory = true;
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				textBox_Zero.Text = saveFileDialog.FileName;
+				textBox_LogFileName.Text = saveFileDialog.FileName;
 			}
 		}
 
-		private void button_Zero_Click(object sender, EventArgs e)
+		private void button_Open_Click(object sender, EventArgs e)
 		{
-			string text = textBox_Zero.Text;
-			if (!File.Exists(text))
+			string logFileName = textBox_LogFileName.Text;
+			if (!File.Exists(logFileName))
 			{
 				MessageBox.Show("请输入正确的日志文件-1！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else
 			{
-				General.ShellOpen(text);
+				General.ShellOpen(logFileName);
 			}
 		}
 
@@ -311,7 +311,7 @@ namespace Spirit.Funcs.RenameByFileName
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Spirit.Funcs.RenameByFileName.FrmMain));
             this.label_Four = new System.Windows.Forms.Label();
-            this.textBox_Four = new System.Windows.Forms.TextBox();
+            this.textBox_Folder1 = new System.Windows.Forms.TextBox();
             this.button_OK = new System.Windows.Forms.Button();
             this.label_One = new System.Windows.Forms.Label();
             this.label_Nine = new System.Windows.Forms.Label();
@@ -325,12 +325,12 @@ namespace Spirit.Funcs.RenameByFileName
             this.label_Ten = new System.Windows.Forms.Label();
             this.pictureBox_Rule = new System.Windows.Forms.PictureBox();
             this.button_Exit = new System.Windows.Forms.Button();
-            this.textBox_Umpteen = new System.Windows.Forms.TextBox();
+            this.textBox_Folder2 = new System.Windows.Forms.TextBox();
             this.label_Leader = new System.Windows.Forms.Label();
-            this.textBox_Tribe = new System.Windows.Forms.TextBox();
+            this.textBox_Folder3 = new System.Windows.Forms.TextBox();
             this.label_Loser = new System.Windows.Forms.Label();
             this.pgBar = new System.Windows.Forms.ProgressBar();
-            this.textBox_Zero = new System.Windows.Forms.TextBox();
+            this.textBox_LogFileName = new System.Windows.Forms.TextBox();
             this.label_Result = new System.Windows.Forms.Label();
             this.button_Zero = new System.Windows.Forms.Button();
             this.button_One = new System.Windows.Forms.Button();
@@ -349,11 +349,11 @@ namespace Spirit.Funcs.RenameByFileName
             // 
             // textBox_Four
             // 
-            this.textBox_Four.Location = new System.Drawing.Point(111, 18);
-            this.textBox_Four.Name = "textBox_Four";
-            this.textBox_Four.Size = new System.Drawing.Size(532, 21);
-            this.textBox_Four.TabIndex = 1;
-            this.textBox_Four.Text = "{A}";
+            this.textBox_Folder1.Location = new System.Drawing.Point(111, 18);
+            this.textBox_Folder1.Name = "textBox_Four";
+            this.textBox_Folder1.Size = new System.Drawing.Size(532, 21);
+            this.textBox_Folder1.TabIndex = 1;
+            this.textBox_Folder1.Text = "{A}";
             // 
             // button_OK
             // 
@@ -487,11 +487,11 @@ namespace Spirit.Funcs.RenameByFileName
             // 
             // textBox_Umpteen
             // 
-            this.textBox_Umpteen.Location = new System.Drawing.Point(111, 55);
-            this.textBox_Umpteen.Name = "textBox_Umpteen";
-            this.textBox_Umpteen.Size = new System.Drawing.Size(532, 21);
-            this.textBox_Umpteen.TabIndex = 18;
-            this.textBox_Umpteen.Text = "{B}";
+            this.textBox_Folder2.Location = new System.Drawing.Point(111, 55);
+            this.textBox_Folder2.Name = "textBox_Umpteen";
+            this.textBox_Folder2.Size = new System.Drawing.Size(532, 21);
+            this.textBox_Folder2.TabIndex = 18;
+            this.textBox_Folder2.Text = "{B}";
             // 
             // label_Leader
             // 
@@ -504,11 +504,11 @@ namespace Spirit.Funcs.RenameByFileName
             // 
             // textBox_Tribe
             // 
-            this.textBox_Tribe.Location = new System.Drawing.Point(111, 92);
-            this.textBox_Tribe.Name = "textBox_Tribe";
-            this.textBox_Tribe.Size = new System.Drawing.Size(532, 21);
-            this.textBox_Tribe.TabIndex = 20;
-            this.textBox_Tribe.Text = "{C}";
+            this.textBox_Folder3.Location = new System.Drawing.Point(111, 92);
+            this.textBox_Folder3.Name = "textBox_Tribe";
+            this.textBox_Folder3.Size = new System.Drawing.Size(532, 21);
+            this.textBox_Folder3.TabIndex = 20;
+            this.textBox_Folder3.Text = "{C}";
             // 
             // label_Loser
             // 
@@ -528,10 +528,10 @@ namespace Spirit.Funcs.RenameByFileName
             // 
             // textBox_Zero
             // 
-            this.textBox_Zero.Location = new System.Drawing.Point(111, 129);
-            this.textBox_Zero.Name = "textBox_Zero";
-            this.textBox_Zero.Size = new System.Drawing.Size(451, 21);
-            this.textBox_Zero.TabIndex = 24;
+            this.textBox_LogFileName.Location = new System.Drawing.Point(111, 129);
+            this.textBox_LogFileName.Name = "textBox_Zero";
+            this.textBox_LogFileName.Size = new System.Drawing.Size(451, 21);
+            this.textBox_LogFileName.TabIndex = 24;
             // 
             // label_Result
             // 
@@ -550,7 +550,7 @@ namespace Spirit.Funcs.RenameByFileName
             this.button_Zero.TabIndex = 25;
             this.button_Zero.Text = "浏览";
             this.button_Zero.UseVisualStyleBackColor = true;
-            this.button_Zero.Click += new System.EventHandler(this.button_One_Click);
+            this.button_Zero.Click += new System.EventHandler(this.button_Browse_Click);
             // 
             // button_One
             // 
@@ -560,7 +560,7 @@ namespace Spirit.Funcs.RenameByFileName
             this.button_One.TabIndex = 26;
             this.button_One.Text = "打开";
             this.button_One.UseVisualStyleBackColor = true;
-            this.button_One.Click += new System.EventHandler(this.button_Zero_Click);
+            this.button_One.Click += new System.EventHandler(this.button_Open_Click);
             // 
             // label_Tip
             // 
@@ -580,12 +580,12 @@ namespace Spirit.Funcs.RenameByFileName
             this.Controls.Add(this.label_Tip);
             this.Controls.Add(this.button_One);
             this.Controls.Add(this.button_Zero);
-            this.Controls.Add(this.textBox_Zero);
+            this.Controls.Add(this.textBox_LogFileName);
             this.Controls.Add(this.label_Result);
             this.Controls.Add(this.pgBar);
-            this.Controls.Add(this.textBox_Tribe);
+            this.Controls.Add(this.textBox_Folder3);
             this.Controls.Add(this.label_Loser);
-            this.Controls.Add(this.textBox_Umpteen);
+            this.Controls.Add(this.textBox_Folder2);
             this.Controls.Add(this.label_Leader);
             this.Controls.Add(this.button_Exit);
             this.Controls.Add(this.pictureBox_Rule);
@@ -600,7 +600,7 @@ namespace Spirit.Funcs.RenameByFileName
             this.Controls.Add(this.label_Nine);
             this.Controls.Add(this.label_One);
             this.Controls.Add(this.button_OK);
-            this.Controls.Add(this.textBox_Four);
+            this.Controls.Add(this.textBox_Folder1);
             this.Controls.Add(this.label_Four);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
