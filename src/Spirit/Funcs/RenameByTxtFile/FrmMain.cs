@@ -120,11 +120,11 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.btnDefaultPath.Click += new EventHandler(this.btnDefaultPath_Click);
 			this.btnOldNamesFileName.Click += new EventHandler(this.btnOldNamesFileName_Click);
 			this.btnNewNamesFileName.Click += new EventHandler(this.btnNewNamesFileName_Click);
-			this.button1.Click += new EventHandler(this.btnClear_Click);
-			this.btnSaveAs.Click += new EventHandler(this.btnSaveAs_Click);
+			this.button1.Click += new EventHandler(this.btnLogFileName_Click);
+			this.btnSaveAs.Click += new EventHandler(this.btnViewLog_Click);
 			this.btnRun.Click += new EventHandler(this.btnRun_Click);
 		}
-		private void btnClear_Click(object sender, EventArgs e)
+		private void btnLogFileName_Click(object sender, EventArgs e)
 		{
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = StringTable.Get(29920);
@@ -143,15 +143,15 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.thread = new Thread(new ThreadStart(this.Run));
 			this.thread.Start();
 		}
-		private void btnSaveAs_Click(object sender, EventArgs e)
+		private void btnViewLog_Click(object sender, EventArgs e)
 		{
-			string text = this.txtLogFileName.Text;
-			if (!File.Exists(text))
+			string logFileName = this.txtLogFileName.Text;
+			if (!File.Exists(logFileName))
 			{
 				MessageBox.Show(StringTable.Get(29958), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			General.ShellOpen(text);
+			General.ShellOpen(logFileName);
 		}
 		private void btnNewNamesFileName_Click(object sender, EventArgs e)
 		{
@@ -174,10 +174,10 @@ namespace Spirit.Funcs.RenameByTxtFile
 		private void btnDefaultPath_Click(object sender, EventArgs e)
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-			string text = this.txtDefaultPath.Text.Trim();
-			if (Directory.Exists(text))
+			string path = this.txtDefaultPath.Text.Trim();
+			if (Directory.Exists(path))
 			{
-				folderBrowserDialog.SelectedPath = text;
+				folderBrowserDialog.SelectedPath = path;
 			}
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -209,53 +209,53 @@ namespace Spirit.Funcs.RenameByTxtFile
 					((Control)obj).Enabled = false;
 				}
 				base.Cursor = Cursors.WaitCursor;
-				string text = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
+				string defaultPath = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
 				{
 					'\\'
 				});
-				string text2 = this.txtOldNamesFileName.Text.Trim();
-				string text3 = this.txtNewNamesFileName.Text.Trim();
-				Encoding encoding = this.getEncoding();
-				List<string> list = FrmMain.GetNameListFromFile(text2, encoding);
-				List<string> list2 = FrmMain.GetNameListFromFile(text3, encoding);
-				if (list.Count == 0)
+				string oldNamesFileName = this.txtOldNamesFileName.Text.Trim();
+				string newNamesFileName = this.txtNewNamesFileName.Text.Trim();
+				Encoding encoding = this.GetEncoding();
+				List<string> oldNames = FrmMain.GetNameListFromFile(oldNamesFileName, encoding);
+				List<string> newNames = FrmMain.GetNameListFromFile(newNamesFileName, encoding);
+				if (oldNames.Count == 0)
 				{
 					MessageBox.Show(StringTable.Get(30010), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					this.txtOldNamesFileName.Focus();
 				}
 				else
 				{
-					if (list2.Count != 0)
+					if (newNames.Count != 0)
 					{
-						if (list.Count != list2.Count)
+						if (oldNames.Count != newNames.Count)
 						{
-							MessageBox.Show(StringTable.Get(30130) + list.Count.ToString() + StringTable.Get(30210) + list2.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(StringTable.Get(30130) + oldNames.Count.ToString() + StringTable.Get(30210) + newNames.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
 						}
 						StringBuilder stringBuilder = new StringBuilder();
 						string format = StringTable.Get(19518);
-						for (int i = 0; i < list.Count; i++)
+						for (int i = 0; i < oldNames.Count; i++)
 						{
-							string text4 = list[i];
-							string text5 = list2[i];
-							text4 = text4.TrimStart(new char[]
+							string oldName = oldNames[i];
+							string newName = newNames[i];
+							oldName = oldName.TrimStart(new char[]
 							{
 								'\\'
 							});
-							if (!text4.Contains(StringTable.Get(30244)))
+							if (!oldName.Contains(StringTable.Get(30244)))
 							{
-								text4 = Path.Combine(text, text4);
+								oldName = Path.Combine(defaultPath, oldName);
 							}
-							string text6;
+							string line;
 							if (frmSettings.WithFullPath)
 							{
-								text6 = string.Format(format, text4, text5);
+								line = string.Format(format, oldName, newName);
 							}
 							else
 							{
-								text6 = string.Format(format, Path.GetFileName(text4), text5);
+								line = string.Format(format, Path.GetFileName(oldName), newName);
 							}
-							stringBuilder.AppendLine(text6);
+							stringBuilder.AppendLine(line);
 						}
 						File.WriteAllText(saveFileDialog.FileName, stringBuilder.ToString(), Encoding.GetEncoding(StringTable.Get(854)));
 						MessageBox.Show(StringTable.Get(30250), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -278,7 +278,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 				base.Cursor = Cursors.Default;
 			}
 		}
-		public Encoding getEncoding()
+		public Encoding GetEncoding()
 		{
 			Encoding encoding = Encoding.UTF8;
 			if (this.rbGBK.Checked)
@@ -294,12 +294,12 @@ namespace Spirit.Funcs.RenameByTxtFile
 		private static List<string> GetNameListFromFile(string path, Encoding enc)
 		{
 			List<string> list = new List<string>();
-			foreach (string text in File.ReadAllLines(path, enc))
+			foreach (string line in File.ReadAllLines(path, enc))
 			{
-				string text2 = text.Trim();
-				if (!(text2 == ""))
+				string name = line.Trim();
+				if (!(name == ""))
 				{
-					list.Add(text2);
+					list.Add(name);
 				}
 			}
 			return list;
@@ -331,34 +331,34 @@ namespace Spirit.Funcs.RenameByTxtFile
 		{
 			try
 			{
-				string text = this.txtOldNamesFileName.Text.Trim();
-				if (!File.Exists(text))
+				string oldNamesFileName = this.txtOldNamesFileName.Text.Trim();
+				if (!File.Exists(oldNamesFileName))
 				{
 					throw new Exception(StringTable.Get(30270));
 				}
-				string text2 = this.txtNewNamesFileName.Text.Trim();
-				if (!File.Exists(text2))
+				string newNamesFileName = this.txtNewNamesFileName.Text.Trim();
+				if (!File.Exists(newNamesFileName))
 				{
 					throw new Exception(StringTable.Get(30296));
 				}
-				if (text.ToLower() == text2.ToLower())
+				if (oldNamesFileName.ToLower() == newNamesFileName.ToLower())
 				{
 					throw new Exception(StringTable.Get(30322));
 				}
-				string text3 = this.txtDefaultPath.Text.Trim();
-				if (text3 != "" && !Directory.Exists(text3))
+				string defaultPath = this.txtDefaultPath.Text.Trim();
+				if (defaultPath != "" && !Directory.Exists(defaultPath))
 				{
 					throw new Exception(StringTable.Get(30366));
 				}
-				string text4 = "";
+				string logFileName = "";
 				if (!noLog)
 				{
-					text4 = this.txtLogFileName.Text.Trim();
-					if (text4 == "")
+					logFileName = this.txtLogFileName.Text.Trim();
+					if (logFileName == "")
 					{
 						throw new Exception(StringTable.Get(30390));
 					}
-					string directoryName = Path.GetDirectoryName(text4);
+					string directoryName = Path.GetDirectoryName(logFileName);
 					if (!Directory.Exists(directoryName))
 					{
 						throw new Exception(StringTable.Get(30416) + directoryName);
@@ -366,14 +366,14 @@ namespace Spirit.Funcs.RenameByTxtFile
 				}
 				else
 				{
-					text4 = this.GetConfigInfo().LogFileName;
+					logFileName = this.GetConfigInfo().LogFileName;
 				}
 				ConfigInfo obj = new ConfigInfo
 				{
-					DefaultPath = text3,
-					OldNamesFileName = text,
-					NewNamesFileName = text2,
-					LogFileName = text4,
+					DefaultPath = defaultPath,
+					OldNamesFileName = oldNamesFileName,
+					NewNamesFileName = newNamesFileName,
+					LogFileName = logFileName,
 					GB2312 = this.rbGB2312.Checked,
 					GBK = this.rbGBK.Checked,
 					UTF8 = this.rbUTF8.Checked
@@ -391,7 +391,7 @@ namespace Spirit.Funcs.RenameByTxtFile
 		{
 			try
 			{
-				string text = null, text2 = null, text3 = null, text4 = null;
+				string logFileName = null, defaultPath = null, newNamesFileName = null, oldNamesFileName = null;
 				Encoding encoding = null;
 				Invoke((MethodInvoker)delegate
 				{
@@ -401,25 +401,25 @@ namespace Spirit.Funcs.RenameByTxtFile
 					}
 					this.progressBar1.Enabled = true;
 					base.Cursor = Cursors.WaitCursor;
-					text = this.txtLogFileName.Text.Trim();
+					logFileName = this.txtLogFileName.Text.Trim();
 				});
-				if (File.Exists(text))
+				if (File.Exists(logFileName))
 				{
-					File.Delete(text);
+					File.Delete(logFileName);
 				}
 				Invoke((MethodInvoker)delegate
 				{
-					text2 = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
+					defaultPath = this.txtDefaultPath.Text.Trim().TrimStart(new char[]
 					{
 						'\\'
 					});
-					text3 = this.txtNewNamesFileName.Text.Trim();
-					text4 = this.txtOldNamesFileName.Text.Trim();
-					encoding = this.getEncoding();
+					newNamesFileName = this.txtNewNamesFileName.Text.Trim();
+					oldNamesFileName = this.txtOldNamesFileName.Text.Trim();
+					encoding = this.GetEncoding();
 				});
-				List<string> list = FrmMain.GetNameListFromFile(text4, encoding);
-				List<string> list2 = FrmMain.GetNameListFromFile(text3, encoding);
-				if (list.Count == 0)
+				List<string> oldNames = FrmMain.GetNameListFromFile(oldNamesFileName, encoding);
+				List<string> newNames = FrmMain.GetNameListFromFile(newNamesFileName, encoding);
+				if (oldNames.Count == 0)
 				{
 					Invoke((MethodInvoker)delegate
 					{
@@ -429,75 +429,75 @@ namespace Spirit.Funcs.RenameByTxtFile
 				}
 				else
 				{
-					if (list2.Count != 0)
+					if (newNames.Count != 0)
 					{
-						if (list.Count != list2.Count)
+						if (oldNames.Count != newNames.Count)
 						{
-							Invoke((MethodInvoker)delegate { MessageBox.Show(StringTable.Get(30130) + list.Count.ToString() + StringTable.Get(30210) + list2.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+							Invoke((MethodInvoker)delegate { MessageBox.Show(StringTable.Get(30130) + oldNames.Count.ToString() + StringTable.Get(30210) + newNames.Count.ToString() + StringTable.Get(3972), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 							return;
 						}
 						Invoke((MethodInvoker)delegate
 						{
 							this.progressBar1.Minimum = 0;
-							this.progressBar1.Maximum = list.Count;
+							this.progressBar1.Maximum = oldNames.Count;
 							this.progressBar1.Value = 0;
 						});
 						Computer computer = new Computer();
-						int num = 0;
-						int num2 = 0;
-						for (int i = 0; i < list.Count; i++)
+						int succeeded = 0;
+						int failed = 0;
+						for (int i = 0; i < oldNames.Count; i++)
 						{
 							Invoke((MethodInvoker)delegate { this.progressBar1.Value++; });
-							string text5 = list[i];
-							string text6 = list2[i];
-							text5 = text5.TrimStart(new char[]
+							string oldName = oldNames[i];
+							string newName = newNames[i];
+							oldName = oldName.TrimStart(new char[]
 							{
 								'\\'
 							});
-							if (!text5.Contains(StringTable.Get(30244)))
+							if (!oldName.Contains(StringTable.Get(30244)))
 							{
-								text5 = Path.Combine(text2, text5);
+								oldName = Path.Combine(defaultPath, oldName);
 							}
 							try
 							{
-								if (!File.Exists(text5) && !Directory.Exists(text5))
+								if (!File.Exists(oldName) && !Directory.Exists(oldName))
 								{
-									LogMgr.Record(text, StringTable.Get(30448), StringTable.Get(30456), text5, text6);
-									num2++;
+									LogMgr.Record(logFileName, StringTable.Get(30448), StringTable.Get(30456), oldName, newName);
+									failed++;
 								}
-								else if (Spirit.Utils.Common.General.IsDirectory(text5))
+								else if (Spirit.Utils.Common.General.IsDirectory(oldName))
 								{
-									if (!Directory.Exists(text5))
+									if (!Directory.Exists(oldName))
 									{
-										LogMgr.Record(text, StringTable.Get(30448), StringTable.Get(30476), text5, text6);
-										num2++;
+										LogMgr.Record(logFileName, StringTable.Get(30448), StringTable.Get(30476), oldName, newName);
+										failed++;
 									}
 									else
 									{
-										computer.FileSystem.RenameDirectory(text5, text6);
-										LogMgr.Record(text, StringTable.Get(30490), StringTable.Get(14180), text5, text6);
-										num++;
+										computer.FileSystem.RenameDirectory(oldName, newName);
+										LogMgr.Record(logFileName, StringTable.Get(30490), StringTable.Get(14180), oldName, newName);
+										succeeded++;
 									}
 								}
-								else if (!File.Exists(text5))
+								else if (!File.Exists(oldName))
 								{
-									LogMgr.Record(text, StringTable.Get(30448), StringTable.Get(30498), text5, text6);
-									num2++;
+									LogMgr.Record(logFileName, StringTable.Get(30448), StringTable.Get(30498), oldName, newName);
+									failed++;
 								}
 								else
 								{
-									computer.FileSystem.RenameFile(text5, text6);
-									LogMgr.Record(text, StringTable.Get(30490), StringTable.Get(14180), text5, text6);
-									num++;
+									computer.FileSystem.RenameFile(oldName, newName);
+									LogMgr.Record(logFileName, StringTable.Get(30490), StringTable.Get(14180), oldName, newName);
+									succeeded++;
 								}
 							}
 							catch (Exception ex)
 							{
-								LogMgr.Record(text, StringTable.Get(30448), ex.Message, text5, text6);
-								num2++;
+								LogMgr.Record(logFileName, StringTable.Get(30448), ex.Message, oldName, newName);
+								failed++;
 							}
 						}
-						Invoke((MethodInvoker)delegate { MessageBox.Show(string.Format(StringTable.Get(30512), num, num2), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
+						Invoke((MethodInvoker)delegate { MessageBox.Show(string.Format(StringTable.Get(30512), succeeded, failed), StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
 						return;
 					}
 					Invoke((MethodInvoker)delegate
@@ -510,9 +510,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 			catch (ThreadAbortException)
 			{
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+				Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
 			}
 			finally
 			{
