@@ -154,41 +154,41 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
                     try
                     {
                         Invoke((MethodInvoker)delegate { this.progressBar.Value++; });
-                        string text = (string)dataRow[StringTable.Get(2410)];
-                        if (File.Exists(text))
+                        string filePath = (string)dataRow[StringTable.Get(2410)];
+                        if (File.Exists(filePath))
                         {
-                            string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text);
-                            string text2 = Path.GetExtension(text).TrimStart(new char[]
+                            string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filePath);
+                            string extension = Path.GetExtension(filePath).TrimStart(new char[]
                             {
                                 '.'
                             });
-                            string directoryName = Path.GetDirectoryName(text);
-                            string text3 = folderName;
-                            text3 = text3.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
-                            string pattern = fileName.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), text2);
+                            string directoryName = Path.GetDirectoryName(filePath);
+                            string newFolderName = folderName;
+                            newFolderName = newFolderName.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), extension);
+                            string pattern = fileName.Replace(StringTable.Get(32490), fileNameWithoutExtension).Replace(StringTable.Get(32506), extension);
                             if (pattern != "")
                             {
-                                text3 = Regex.Replace(fileNameWithoutExtension, pattern, text3);
+                                newFolderName = Regex.Replace(fileNameWithoutExtension, pattern, newFolderName);
                             }
-                            string text4 = Path.Combine(directoryName, text3);
-                            if (!Directory.Exists(text4))
+                            string folderPath = Path.Combine(directoryName, newFolderName);
+                            if (!Directory.Exists(folderPath))
                             {
-                                Directory.CreateDirectory(text4);
+                                Directory.CreateDirectory(folderPath);
                             }
                             if (deleteFile)
                             {
-                                File.Delete(text);
+                                File.Delete(filePath);
                             }
                             else
                             {
-                                string text5 = Path.Combine(text4, Path.GetFileName(text));
-                                if (File.Exists(text5))
+                                string newFilePath = Path.Combine(folderPath, Path.GetFileName(filePath));
+                                if (File.Exists(newFilePath))
                                 {
-                                    File.Delete(text5);
+                                    File.Delete(newFilePath);
                                 }
-                                File.Move(text, text5);
-                                dataRow[StringTable.Get(2410)] = text5;
-                                dataRow[StringTable.Get(14094)] = text5.ToLower();
+                                File.Move(filePath, newFilePath);
+                                dataRow[StringTable.Get(2410)] = newFilePath;
+                                dataRow[StringTable.Get(14094)] = newFilePath.ToLower();
                             }
                             dataRow[StringTable.Get(7380)] = StringTable.Get(30490);
                             this.NewDataTable.ImportRow(dataRow);
@@ -212,9 +212,9 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             catch (ThreadAbortException)
             {
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Invoke((MethodInvoker)delegate { MessageBox.Show(ex2.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
+                Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message, StringTable.Get(398), MessageBoxButtons.OK, MessageBoxIcon.Exclamation); });
                 return;
             }
             finally

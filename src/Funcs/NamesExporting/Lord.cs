@@ -89,7 +89,7 @@ namespace Spirit.Funcs.NamesExporting
                     Tag = namesExportingType
                 };
 
-                toolStripMenuItem.Click += ToolStripMenuItem_Click;
+                toolStripMenuItem.Click += FileItem_Click;
 
                 if (toolStripItem is ToolStripDropDownButton)
                 {
@@ -102,7 +102,7 @@ namespace Spirit.Funcs.NamesExporting
             }
         }
 
-        private void ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void FileItem_Click(object sender, EventArgs e)
         {            
             if (General.IsEmptyListView(listView))
             {
@@ -140,7 +140,7 @@ namespace Spirit.Funcs.NamesExporting
                     Tag = namesExportingType
                 };
 
-                toolStripMenuItem.Click += ToolStripMenuItem_Click1;                
+                toolStripMenuItem.Click += FolderItem_Click;                
 
                 if (toolStripItem is ToolStripDropDownButton)
                 {
@@ -153,7 +153,7 @@ namespace Spirit.Funcs.NamesExporting
             }
         }
 
-        private void ToolStripMenuItem_Click1(object sender, EventArgs e)
+        private void FolderItem_Click(object sender, EventArgs e)
         {
             if (General.IsEmptyListView(listView))
             {

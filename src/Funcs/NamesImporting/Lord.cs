@@ -37,15 +37,15 @@ namespace Spirit.Funcs.NamesImporting
                 Image = ImagesFactory.GetMenuItemImage(ImageKey)
             };
 
-            ToolStripMenuItem item1 = new ToolStripMenuItem();
-            item1.Text = "文本型(&T)...";                
-            item1.Click += Item1_Click;
-            toolStripMenuItem.DropDownItems.Add(item1);
+            ToolStripMenuItem textItem = new ToolStripMenuItem();
+            textItem.Text = "文本型(&T)...";                
+            textItem.Click += TextItem_Click;
+            toolStripMenuItem.DropDownItems.Add(textItem);
 
-            ToolStripMenuItem item2 = new ToolStripMenuItem();
-            item2.Text = "Excel型(&E)...";                
-            item2.Click += Item2_Click;
-            toolStripMenuItem.DropDownItems.Add(item2);
+            ToolStripMenuItem excelItem = new ToolStripMenuItem();
+            excelItem.Text = "Excel型(&E)...";                
+            excelItem.Click += ExcelItem_Click;
+            toolStripMenuItem.DropDownItems.Add(excelItem);
 
             return toolStripMenuItem;            
         }
@@ -60,25 +60,25 @@ namespace Spirit.Funcs.NamesImporting
                 Image = ImagesFactory.GetImage(ButtonText)
             };
 
-            ToolStripMenuItem item1 = new ToolStripMenuItem()
+            ToolStripMenuItem textItem = new ToolStripMenuItem()
             {
                 Text = "文本型(&T)..."
             };
-            item1.Click += Item1_Click;
+            textItem.Click += TextItem_Click;
 
-            ToolStripMenuItem item2 = new ToolStripMenuItem()
+            ToolStripMenuItem excelItem = new ToolStripMenuItem()
             {
                 Text = "Excel型(&E)..."
             };            
-            item2.Click += Item2_Click;
+            excelItem.Click += ExcelItem_Click;
 
-            toolStripDropDownButton.DropDownItems.Add(item1);
-            toolStripDropDownButton.DropDownItems.Add(item2);
+            toolStripDropDownButton.DropDownItems.Add(textItem);
+            toolStripDropDownButton.DropDownItems.Add(excelItem);
 
             return toolStripDropDownButton;
         }
 
-        private void Item2_Click(object sender, EventArgs e)
+        private void ExcelItem_Click(object sender, EventArgs e)
         {
             if (renameType == RenameType.File)
             {
@@ -106,7 +106,7 @@ namespace Spirit.Funcs.NamesImporting
             listView.Invalidate();
         }
 
-        private void Item1_Click(object sender, EventArgs e)
+        private void TextItem_Click(object sender, EventArgs e)
         {
 
             if (renameType == RenameType.File)

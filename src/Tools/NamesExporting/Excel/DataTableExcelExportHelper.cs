@@ -28,12 +28,12 @@ namespace Spirit.Tools.NamesExporting.Excel
             {
                 DataRow dataRow = table.Rows[i - 1];
 
-                IRow dataRow1 = sh.CreateRow(i);
+                IRow sheetRow = sh.CreateRow(i);
 
                 foreach (DataColumn dataColumn in table.Columns)
                 {
                     int columnIndex = dataColumn.Ordinal;
-                    var cell = dataRow1.CreateCell(columnIndex);
+                    var cell = sheetRow.CreateCell(columnIndex);
                     if (dataRow[columnIndex] != null && dataRow[columnIndex] != DBNull.Value)
                     {
                         cell.SetCellValue((string)dataRow[columnIndex]);
@@ -50,11 +50,11 @@ namespace Spirit.Tools.NamesExporting.Excel
             //填写workbook的文档信息（可选填）
             DocumentSummaryInformation dsi = PropertySetFactory.CreateDocumentSummaryInformation();
             dsi.Company = "";
-            SummaryInformation dsi1 = PropertySetFactory.CreateSummaryInformation();
-            dsi1.Title = Path.GetFileName(fileName);
-            dsi1.Author = "";
-            dsi1.ApplicationName = "Excel导出工具 Export By Spirit";
-            workbook.SummaryInformation = dsi1;
+            SummaryInformation si = PropertySetFactory.CreateSummaryInformation();
+            si.Title = Path.GetFileName(fileName);
+            si.Author = "";
+            si.ApplicationName = "Excel导出工具 Export By Spirit";
+            workbook.SummaryInformation = si;
 
             ISheet sh = string.IsNullOrEmpty(table.TableName)
                               ? workbook.CreateSheet("Sheet1")

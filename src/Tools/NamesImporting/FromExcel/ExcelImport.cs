@@ -77,10 +77,10 @@ namespace Spirit.Tools.NamesImporting.FromExcel
         /// <param name="row">行。</param>
         private static string SerializeRow(IRow row, int index)
         {
-            string myString = "";
+            string cellText = "";
             if (row == null)
             {
-                return myString;
+                return cellText;
             }
             if (row.GetCell(index) != null)
             {
@@ -88,14 +88,14 @@ namespace Spirit.Tools.NamesImporting.FromExcel
                 {
                     //公式类型的单元格先用SetCellType设置为string类型，再用StringCellValue获取
                     row.GetCell(index).SetCellType(CellType.String);
-                    myString = row.GetCell(index).StringCellValue;
+                    cellText = row.GetCell(index).StringCellValue;
                 }
                 else
                 {
-                    myString = row.GetCell(index).ToString();
+                    cellText = row.GetCell(index).ToString();
                 }
             }
-            return myString;
+            return cellText;
         }
     }
 }

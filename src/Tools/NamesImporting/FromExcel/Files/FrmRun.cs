@@ -12,7 +12,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
 {
     public partial class FrmRun : Form
     {
-        Thread myThread;
+        Thread importThread;
         DataTable dt;
         ConfigInfo configInfo;
 
@@ -26,7 +26,7 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
             this.dt = dataTable;
         }
 
-        private void WorkRun()
+        private void ImportNames()
         {
             System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.OK;
             try
@@ -45,12 +45,12 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
                 var list = new List<string>();
                 foreach (DataRow dataRow in newDataTable.Rows)
                 {
-                    string utf8String = (string)dataRow["第n列"];
-                    if (utf8String == "")
+                    string name = (string)dataRow["第n列"];
+                    if (name == "")
                         continue;
 
 
-                    list.Add(utf8String);
+                    list.Add(name);
                 }
 
                 Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(list, ref dt); });
@@ -75,18 +75,18 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Files
         {
             this.FormClosing += FrmRun_FormClosing;
 
-            this.myThread = new Thread(WorkRun);
-            BeginInvoke((MethodInvoker)delegate { this.myThread.Start(); });
+            this.importThread = new Thread(ImportNames);
+            BeginInvoke((MethodInvoker)delegate { this.importThread.Start(); });
         }
 
         private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (myThread != null)
+            if (importThread != null)
             {
-                if (myThread.IsAlive && myThread != Thread.CurrentThread)
+                if (importThread.IsAlive && importThread != Thread.CurrentThread)
                 {
-                    myThread.Abort();
-                    myThread.Join();
+                    importThread.Abort();
+                    importThread.Join();
                 }
             }
         }
