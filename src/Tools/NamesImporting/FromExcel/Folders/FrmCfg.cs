@@ -101,14 +101,14 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 				MessageBox.Show("文件类型不正确，只支持.xls", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			int num;
-			if (!int.TryParse(TxTColumnIndex.Text.Trim(), out num) || num <= 0)
+			int columnIndex;
+			if (!int.TryParse(TxTColumnIndex.Text.Trim(), out columnIndex) || columnIndex <= 0)
 			{
 				MessageBox.Show("列序号必须为大于0的整数。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				TxTColumnIndex.Focus();
 				return;
 			}
-			configInfo.ColumnIndex = num;
+			configInfo.ColumnIndex = columnIndex;
 			config = configInfo;
 			DialogResult = DialogResult.OK;
 		}

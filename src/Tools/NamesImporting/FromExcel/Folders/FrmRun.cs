@@ -49,7 +49,6 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 				Invoke((MethodInvoker)delegate
 				{
 					Cursor = Cursors.WaitCursor;
-					Cursor = Cursors.WaitCursor;
 					foreach (object control in Controls)
 					{
 						((Control)control).Enabled = false;
@@ -58,12 +57,12 @@ namespace Spirit.Tools.NamesImporting.FromExcel.Folders
 				});
 				DataTable table = ExcelImport.GetDataTable(config.FileName, config.ColumnIndex);
 				List<string> list = new List<string>();
-				foreach (object row in table.Rows)
+				foreach (DataRow row in table.Rows)
 				{
-					string text = (string)((DataRow)row)["第n列"];
-					if (!(text == ""))
+					string name = (string)row["第n列"];
+					if (!(name == ""))
 					{
-						list.Add(text);
+						list.Add(name);
 					}
 				}
 				Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(list, ref dataTable); });
