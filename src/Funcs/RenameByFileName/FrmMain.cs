@@ -267,10 +267,10 @@ namespace Spirit.Funcs.RenameByFileName
 			return array[array.Length - level];
 		}
 
-		private static string GetNewFileName(string fn, string a1, string b1, string c1, string d1, string e1)
+		private static string GetNewFileName(string pattern, string folderNameA, string folderNameB, string folderNameC, string fileNameWithoutExtension, string extension)
 		{
-			return fn.Replace("{A}", a1).Replace("{B}", b1).Replace("{C}", c1).Replace("{D}", d1)
-				.Replace("{E}", e1);
+			return pattern.Replace("{A}", folderNameA).Replace("{B}", folderNameB).Replace("{C}", folderNameC).Replace("{D}", fileNameWithoutExtension)
+				.Replace("{E}", extension);
 		}
 
 		private void button_Browse_Click(object sender, EventArgs e)

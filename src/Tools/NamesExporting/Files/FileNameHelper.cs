@@ -11,7 +11,7 @@ namespace Spirit.Tools.NamesExporting.Files
             var list = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                string fullFileName = (string)dr["ColumnPathFile"];
+                string filePath = (string)dr["ColumnPathFile"];
                 string fileName = (string)dr["ColumnFileName"];
                 switch (fileNameType)
                 {
@@ -19,7 +19,7 @@ namespace Spirit.Tools.NamesExporting.Files
                         list.Add(Path.GetFileNameWithoutExtension(fileName));
                         break;
                     case NamesExportingType.FileFullPath:
-                        list.Add(fullFileName);
+                        list.Add(filePath);
                         break;
                     default:
                         list.Add(fileName);

@@ -10,7 +10,7 @@ namespace Spirit.Tools.NamesExporting.Folders
             var list = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                string fullFileName = (string)dr["ColumnPathFile"];
+                string folderPath = (string)dr["ColumnPathFile"];
                 string folderName = (string)dr["ColumnFileName"];
                 string adaptedPath = "";
                 switch (folderNameType)
@@ -19,7 +19,7 @@ namespace Spirit.Tools.NamesExporting.Folders
                         adaptedPath = folderName;
                         break;
                     case NamesExportingType.FolderFullPath:
-                        adaptedPath = fullFileName;
+                        adaptedPath = folderPath;
                         break;
                 }
                 list.Add(adaptedPath);

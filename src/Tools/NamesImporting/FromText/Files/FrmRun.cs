@@ -80,30 +80,30 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
                     this.NewDataTable.ImportRow(r);
                 }
 
-                System.Text.Encoding myEncoding = System.Text.Encoding.UTF8;
+                System.Text.Encoding encoding = System.Text.Encoding.UTF8;
                 if (this.mConfig.GB2312)
                 {
-                    myEncoding = System.Text.Encoding.GetEncoding("gb2312");
+                    encoding = System.Text.Encoding.GetEncoding("gb2312");
                 }
                 else if (this.mConfig.GBK)
                 {
-                    myEncoding = System.Text.Encoding.GetEncoding("gbk");
+                    encoding = System.Text.Encoding.GetEncoding("gbk");
                 }
-                string[] fileLines = System.IO.File.ReadAllLines(this.mConfig.FileName, myEncoding);
-                List<string> myList = new List<string>();
-                foreach (string myLine in fileLines)
+                string[] fileLines = System.IO.File.ReadAllLines(this.mConfig.FileName, encoding);
+                List<string> names = new List<string>();
+                foreach (string line in fileLines)
                 {
-                    string li = myLine.Trim();
-                    if (li == "")
+                    string name = line.Trim();
+                    if (name == "")
                     {
                         continue;
                     }
-                    myList.Add(li);
+                    names.Add(name);
                 }
 
                 //========== 导入名称 ==========
 
-                Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(myList, ref this.mDataTable); });
+                Invoke((MethodInvoker)delegate { NamesImportingHelper.Import(names, ref this.mDataTable); });
             }
             catch (System.Threading.ThreadAbortException)
             {
