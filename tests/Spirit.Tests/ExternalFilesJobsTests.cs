@@ -185,10 +185,10 @@ namespace Spirit.Tests
             bool refused = false;
             onDialog<Tools.NamesImporting.FromText.Files.FrmCfg>(f =>
             {
-                Driver.Get<TextBox>(f, "txt_第n列").Text = Path.Combine(root, "none.txt");
+                Driver.Get<TextBox>(f, "txt_文件").Text = Path.Combine(root, "none.txt");
                 Driver.Get<Button>(f, "btn_确定").PerformClick();
                 refused = f.DialogResult == DialogResult.None;
-                Driver.Get<TextBox>(f, "txt_第n列").Text = names;
+                Driver.Get<TextBox>(f, "txt_文件").Text = names;
                 Driver.Get<RadioButton>(f, "rBtn_GB2312").Checked = true;
                 Driver.Get<Button>(f, "btn_确定").PerformClick();
             });

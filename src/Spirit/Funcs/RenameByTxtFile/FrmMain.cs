@@ -72,9 +72,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 
 		private Label label17;
 
-		private Button button1;
+		private Button btnLogFileName;
 
-		private Button btnSaveAs;
+		private Button btnViewLog;
 
 		private TextBox txtLogFileName;
 
@@ -120,8 +120,8 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.btnDefaultPath.Click += new EventHandler(this.btnDefaultPath_Click);
 			this.btnOldNamesFileName.Click += new EventHandler(this.btnOldNamesFileName_Click);
 			this.btnNewNamesFileName.Click += new EventHandler(this.btnNewNamesFileName_Click);
-			this.button1.Click += new EventHandler(this.btnLogFileName_Click);
-			this.btnSaveAs.Click += new EventHandler(this.btnViewLog_Click);
+			this.btnLogFileName.Click += new EventHandler(this.btnLogFileName_Click);
+			this.btnViewLog.Click += new EventHandler(this.btnViewLog_Click);
 			this.btnRun.Click += new EventHandler(this.btnRun_Click);
 		}
 		private void btnLogFileName_Click(object sender, EventArgs e)
@@ -544,9 +544,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.rbGB2312 = new RadioButton();
 			this.rbGBK = new RadioButton();
 			this.rbUTF8 = new RadioButton();
-			this.btnSaveAs = new Button();
+			this.btnViewLog = new Button();
 			this.label20 = new Label();
-			this.button1 = new Button();
+			this.btnLogFileName = new Button();
 			this.txtLogFileName = new TextBox();
 			this.label17 = new Label();
 			this.btnNewNamesFileName = new Button();
@@ -595,9 +595,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.tabPage1.Controls.Add(this.rbGB2312);
 			this.tabPage1.Controls.Add(this.rbGBK);
 			this.tabPage1.Controls.Add(this.rbUTF8);
-			this.tabPage1.Controls.Add(this.btnSaveAs);
+			this.tabPage1.Controls.Add(this.btnViewLog);
 			this.tabPage1.Controls.Add(this.label20);
-			this.tabPage1.Controls.Add(this.button1);
+			this.tabPage1.Controls.Add(this.btnLogFileName);
 			this.tabPage1.Controls.Add(this.txtLogFileName);
 			this.tabPage1.Controls.Add(this.label17);
 			this.tabPage1.Controls.Add(this.btnNewNamesFileName);
@@ -657,12 +657,12 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.rbUTF8.TabStop = true;
 			this.rbUTF8.Text = StringTable.Get(4194);
 			this.rbUTF8.UseVisualStyleBackColor = true;
-			this.btnSaveAs.Location = new Point(525, 337);
-			this.btnSaveAs.Name = StringTable.Get(30680);
-			this.btnSaveAs.Size = new Size(75, 23);
-			this.btnSaveAs.TabIndex = 11;
-			this.btnSaveAs.Text = StringTable.Get(30704);
-			this.btnSaveAs.UseVisualStyleBackColor = true;
+			this.btnViewLog.Location = new Point(525, 337);
+			this.btnViewLog.Name = StringTable.Get(30680);
+			this.btnViewLog.Size = new Size(75, 23);
+			this.btnViewLog.TabIndex = 11;
+			this.btnViewLog.Text = StringTable.Get(30704);
+			this.btnViewLog.UseVisualStyleBackColor = true;
 			this.label20.AutoSize = true;
 			this.label20.Font = new Font(StringTable.Get(3702), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			this.label20.ForeColor = SystemColors.ControlDarkDark;
@@ -671,12 +671,12 @@ namespace Spirit.Funcs.RenameByTxtFile
 			this.label20.Size = new Size(488, 17);
 			this.label20.TabIndex = 82;
 			this.label20.Text = StringTable.Get(30716);
-			this.button1.Location = new Point(606, 195);
-			this.button1.Name = StringTable.Get(30800);
-			this.button1.Size = new Size(75, 23);
-			this.button1.TabIndex = 7;
-			this.button1.Text = StringTable.Get(4594);
-			this.button1.UseVisualStyleBackColor = true;
+			this.btnLogFileName.Location = new Point(606, 195);
+			this.btnLogFileName.Name = StringTable.Get(30800);
+			this.btnLogFileName.Size = new Size(75, 23);
+			this.btnLogFileName.TabIndex = 7;
+			this.btnLogFileName.Text = StringTable.Get(4594);
+			this.btnLogFileName.UseVisualStyleBackColor = true;
 			this.txtLogFileName.Location = new Point(112, 197);
 			this.txtLogFileName.Name = StringTable.Get(30832);
 			this.txtLogFileName.Size = new Size(488, 21);

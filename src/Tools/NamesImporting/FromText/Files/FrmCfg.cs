@@ -30,7 +30,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
         private Label lbl_说明3;
         private Button btn_取消;
         private Label lbl_文件;
-        private TextBox txt_第n列;
+        private TextBox txt_文件;
         private Button btn_浏览;
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             this.btn_浏览.Click += new EventHandler(btn_浏览_Click);
 
             // 设置界面信息。
-            this.txt_第n列.Text = mConfig.FileName;
+            this.txt_文件.Text = mConfig.FileName;
             this.rBtn_GB2312.Checked = mConfig.GB2312;
             this.rBtn_UTF8.Checked = mConfig.UTF8;
             this.rBtn_GBK.Checked = mConfig.GBK;
@@ -92,7 +92,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             dialog.Filter = "文本文件|*.txt";
 
             // 获取文件路径。
-            string filePath = this.txt_第n列.Text.Trim();
+            string filePath = this.txt_文件.Text.Trim();
             if (filePath != "")
             {
                 try
@@ -126,7 +126,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             }
 
             // 获取文本文件名称。
-            this.txt_第n列.Text = dialog.FileName;
+            this.txt_文件.Text = dialog.FileName;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
         {
             // 创建配置信息。
             ConfigInfo configInfo = new ConfigInfo();
-            configInfo.FileName = this.txt_第n列.Text.Trim();
+            configInfo.FileName = this.txt_文件.Text.Trim();
 
             // 判断文件存在性。
             if (!System.IO.File.Exists(configInfo.FileName))
@@ -209,7 +209,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             this.lbl_说明1 = new Label();
             this.btn_取消 = new Button();
             this.lbl_文件 = new Label();
-            this.txt_第n列 = new TextBox();
+            this.txt_文件 = new TextBox();
             this.btn_浏览 = new Button();
             this.pnl_说明.SuspendLayout();
             this.SuspendLayout();
@@ -334,10 +334,10 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             // 
             // txt_第n列
             // 
-            this.txt_第n列.Location = new Point(78, 149);
-            this.txt_第n列.Name = "txt_第n列";
-            this.txt_第n列.Size = new Size(399, 21);
-            this.txt_第n列.TabIndex = 12;
+            this.txt_文件.Location = new Point(78, 149);
+            this.txt_文件.Name = "txt_第n列";
+            this.txt_文件.Size = new Size(399, 21);
+            this.txt_文件.TabIndex = 12;
             // 
             // btn_浏览
             // 
@@ -354,7 +354,7 @@ namespace Spirit.Tools.NamesImporting.FromText.Files
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(570, 300);
             this.Controls.Add(this.btn_浏览);
-            this.Controls.Add(this.txt_第n列);
+            this.Controls.Add(this.txt_文件);
             this.Controls.Add(this.lbl_文件);
             this.Controls.Add(this.btn_取消);
             this.Controls.Add(this.pnl_说明);
