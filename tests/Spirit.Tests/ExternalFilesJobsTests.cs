@@ -152,10 +152,10 @@ namespace Spirit.Tests
                 Driver.Get<TextBox>(f, "textBox_Folder3").Text = "{C}";
                 Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                refused = Driver.Get<Thread>(f, "thr") == null;
+                refused = Driver.Get<Thread>(f, "renameThread") == null;
                 Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "/proc/version";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                while (Driver.Get<Thread>(f, "thr").IsAlive)
+                while (Driver.Get<Thread>(f, "renameThread").IsAlive)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
@@ -163,7 +163,7 @@ namespace Spirit.Tests
                 kept = files(root).SequenceEqual(new[] { "乙/二/b.doc", "甲/一/a.txt" });
                 Driver.Get<TextBox>(f, "textBox_LogFileName").Text = Path.Combine(root, "log.txt");
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                endThenClose(f, "thr");
+                endThenClose(f, "renameThread");
             });
 
             Driver.ThreadChecked(() => run(create("文件名称转文件夹名称"), table));

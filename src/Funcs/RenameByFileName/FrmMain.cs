@@ -14,7 +14,7 @@ namespace Spirit.Funcs.RenameByFileName
 	{
 		private DataTable dt = null;
 
-		private Thread thr = null;
+		private Thread renameThread = null;
 
 		private Computer my = new Computer();
 
@@ -92,10 +92,10 @@ namespace Spirit.Funcs.RenameByFileName
 
 		private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (thr != null && thr.IsAlive)
+			if (renameThread != null && renameThread.IsAlive)
 			{
-				thr.Abort();
-				thr.Join();
+				renameThread.Abort();
+				renameThread.Join();
 			}
 		}
 
@@ -130,11 +130,11 @@ namespace Spirit.Funcs.RenameByFileName
 				LogFileName = textBox_LogFileName.Text.Trim()
 			};
 			CfgsHelper.Save(model);
-			thr = new Thread(doRename);
-			thr.Start();
+			renameThread = new Thread(DoRename);
+			renameThread.Start();
 		}
 
-		private void doRename()
+		private void DoRename()
 		{
 			string folder1 = null, folder2 = null, folder3 = null, logFileName = null;
 			Invoke((MethodInvoker)delegate
@@ -187,7 +187,7 @@ namespace Spirit.Funcs.RenameByFileName
 							continue;
 						}
 						string newFolderName1 = GetNewFileName(folder1, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
-						ReName(directoryInfo.FullName, newFolderName1, logFileName);
+						RenameFolder(directoryInfo.FullName, newFolderName1, logFileName);
 					}
 					if (folder2 != "" && folder2 != "{B}")
 					{
@@ -201,7 +201,7 @@ namespace Spirit.Funcs.RenameByFileName
 							continue;
 						}
 						string newFolderName2 = GetNewFileName(folder2, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
-						ReName(parent.FullName, newFolderName2, logFileName);
+						RenameFolder(parent.FullName, newFolderName2, logFileName);
 					}
 					if (!(folder3 != "") || !(folder3 != "{C}") || grandparent == null)
 					{
@@ -213,7 +213,7 @@ namespace Spirit.Funcs.RenameByFileName
 						continue;
 					}
 					string newFolderName3 = GetNewFileName(folder3, folderNameA, folderNameB, folderNameC, fileNameWithoutExtension, extension);
-					ReName(grandparent.FullName, newFolderName3, logFileName);
+					RenameFolder(grandparent.FullName, newFolderName3, logFileName);
 				}
 				Invoke((MethodInvoker)delegate { MessageBox.Show("处理完毕！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); });
 			}
@@ -237,7 +237,7 @@ namespace Spirit.Funcs.RenameByFileName
 			}
 		}
 
-		private void ReName(string oldFolder, string newFolder, string logFile)
+		private void RenameFolder(string oldFolder, string newFolder, string logFile)
 		{
 			try
 			{

@@ -131,7 +131,7 @@ namespace Spirit.Funcs.RenameByTxtFile.BAT
         private System.Windows.Forms.Label label_WithFullPath_Remind;
         private System.Windows.Forms.Label label_WithFullPath_Cause;
 
-        // 构造函数初始化
+        // 初始化窗体控件
         private void InitializeComponent()
         {
             this.button_OK = new System.Windows.Forms.Button();
