@@ -221,10 +221,10 @@ namespace Spirit.Funcs.CreatingFoldersByFileNames
             {
                 BeginInvoke((MethodInvoker)delegate
                 {
-                    foreach (object obj2 in base.Controls)
+                    foreach (object obj in base.Controls)
                     {
-                        Control control2 = (Control)obj2;
-                        control2.Enabled = true;
+                        Control control = (Control)obj;
+                        control.Enabled = true;
                     }
                     base.Cursor = Cursors.Default;
                 });

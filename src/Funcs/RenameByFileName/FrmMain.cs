@@ -228,9 +228,9 @@ namespace Spirit.Funcs.RenameByFileName
 			{
 				BeginInvoke((MethodInvoker)delegate
 				{
-					foreach (Control control2 in base.Controls)
+					foreach (Control control in base.Controls)
 					{
-						control2.Enabled = true;
+						control.Enabled = true;
 					}
 					base.Cursor = Cursors.Default;
 				});

@@ -271,9 +271,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 			}
 			finally
 			{
-				foreach (object obj2 in this.Controls)
+				foreach (object obj in this.Controls)
 				{
-					((Control)obj2).Enabled = true;
+					((Control)obj).Enabled = true;
 				}
 				base.Cursor = Cursors.Default;
 			}
@@ -518,9 +518,9 @@ namespace Spirit.Funcs.RenameByTxtFile
 			{
 				BeginInvoke((MethodInvoker)delegate
 				{
-					foreach (object obj2 in this.Controls)
+					foreach (object obj in this.Controls)
 					{
-						((Control)obj2).Enabled = true;
+						((Control)obj).Enabled = true;
 					}
 					base.Cursor = Cursors.Default;
 				});
