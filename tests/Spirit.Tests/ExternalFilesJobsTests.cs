@@ -147,23 +147,23 @@ namespace Spirit.Tests
             bool refused = false, kept = false;
             onDialog<Funcs.RenameByFileName.FrmMain>(f =>
             {
-                Driver.Get<TextBox>(f, "textBox_Four").Text = "{D}-{B}";
-                Driver.Get<TextBox>(f, "textBox_Umpteen").Text = "{B}";
-                Driver.Get<TextBox>(f, "textBox_Tribe").Text = "{C}";
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = "";
+                Driver.Get<TextBox>(f, "textBox_Folder1").Text = "{D}-{B}";
+                Driver.Get<TextBox>(f, "textBox_Folder2").Text = "{B}";
+                Driver.Get<TextBox>(f, "textBox_Folder3").Text = "{C}";
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                refused = Driver.Get<Thread>(f, "thr") == null;
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = "/proc/version";
+                refused = Driver.Get<Thread>(f, "renameThread") == null;
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = "/proc/version";
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                while (Driver.Get<Thread>(f, "thr").IsAlive)
+                while (Driver.Get<Thread>(f, "renameThread").IsAlive)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
                 kept = files(root).SequenceEqual(new[] { "乙/二/b.doc", "甲/一/a.txt" });
-                Driver.Get<TextBox>(f, "textBox_Zero").Text = Path.Combine(root, "log.txt");
+                Driver.Get<TextBox>(f, "textBox_LogFileName").Text = Path.Combine(root, "log.txt");
                 Driver.Get<Button>(f, "button_OK").PerformClick();
-                endThenClose(f, "thr");
+                endThenClose(f, "renameThread");
             });
 
             Driver.ThreadChecked(() => run(create("文件名称转文件夹名称"), table));
@@ -185,10 +185,10 @@ namespace Spirit.Tests
             bool refused = false;
             onDialog<Tools.NamesImporting.FromText.Files.FrmCfg>(f =>
             {
-                Driver.Get<TextBox>(f, "txt_第n列").Text = Path.Combine(root, "none.txt");
+                Driver.Get<TextBox>(f, "txt_文件").Text = Path.Combine(root, "none.txt");
                 Driver.Get<Button>(f, "btn_确定").PerformClick();
                 refused = f.DialogResult == DialogResult.None;
-                Driver.Get<TextBox>(f, "txt_第n列").Text = names;
+                Driver.Get<TextBox>(f, "txt_文件").Text = names;
                 Driver.Get<RadioButton>(f, "rBtn_GB2312").Checked = true;
                 Driver.Get<Button>(f, "btn_确定").PerformClick();
             });
