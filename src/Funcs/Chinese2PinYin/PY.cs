@@ -1,6 +1,5 @@
 using Microsoft.International.Converters.PinYinConverter;
 using Spirit.Utils.Common;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 
 namespace Spirit.Funcs.Chinese2PinYin
@@ -12,7 +11,6 @@ namespace Spirit.Funcs.Chinese2PinYin
         /// <summary>
         /// 提取所有汉字拼音的首字母（英文）
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToFirstPinyin(string msg, bool islower = true)
         {
 
@@ -37,7 +35,6 @@ namespace Spirit.Funcs.Chinese2PinYin
         /// <summary>
         /// 提取所有汉字的拼音（不带声调）
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToPinyin(string msg, bool islower = true)
         {
             string result = string.Empty;
@@ -56,27 +53,23 @@ namespace Spirit.Funcs.Chinese2PinYin
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public PY(bool separateWithSpace)
         {
 
             this.separateWithSpace = separateWithSpace;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToAllLower(string str)
         {
             str = removeSpace(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
             return str.ToLower();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToAllUpper(string str)
         {
             str = removeSpace(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
             return str.ToUpper();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string removeSpace(string e)
         {
             if (this.separateWithSpace)
@@ -88,21 +81,18 @@ namespace Spirit.Funcs.Chinese2PinYin
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToCamelStyle(string str)
         {
             str = removeSpace(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithFirstSpellWithoutLASTTONE));
             return str;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToFirstUpper(string str)
         {
             str = removeSpace(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(myFirstUpper));
             return str;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToFirstLower(string str)
         {
             str = removeSpace(str);
@@ -110,7 +100,6 @@ namespace Spirit.Funcs.Chinese2PinYin
             return str;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string myFirstUpper(Match match)
         {
             ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
@@ -121,7 +110,6 @@ namespace Spirit.Funcs.Chinese2PinYin
             }
             return first[0].ToString().ToUpper();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string myFirstLower(Match match)
         {
             ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
@@ -132,7 +120,6 @@ namespace Spirit.Funcs.Chinese2PinYin
             }
             return first[0].ToString().ToLower();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string dealWithFirstSpellWithoutLASTTONE(Match e)
         {
             ChineseChar f = new ChineseChar(e.Value.ToCharArray()[0]);
@@ -153,7 +140,6 @@ namespace Spirit.Funcs.Chinese2PinYin
             }
             return t;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string dealWithAllFirstSpell(Match e)
         {
             ChineseChar i = new ChineseChar(e.Value.ToCharArray()[0]);

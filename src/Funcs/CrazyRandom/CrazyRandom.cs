@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Resources;
-using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Security.Permissions;
 using System.Windows.Forms;
@@ -33,32 +32,27 @@ namespace Spirit.Funcs.CrazyRandom
 
 		public bool DontShowItAgainNextTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return bool_0;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				bool_0 = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FrmMain()
 		{
 			InitializeComponent();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void button1_Click(object sender, EventArgs e)
 		{
 			DontShowItAgainNextTime = checkBox1.Checked;
 			base.DialogResult = DialogResult.OK;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmMain_Load(object sender, EventArgs e)
 		{
 			base.AcceptButton = button1;
@@ -66,7 +60,6 @@ namespace Spirit.Funcs.CrazyRandom
 			base.KeyDown += FrmMain_KeyDown;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && icontainer_0 != null)
@@ -76,7 +69,6 @@ namespace Spirit.Funcs.CrazyRandom
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			checkBox1 = new CheckBox();
@@ -134,7 +126,6 @@ namespace Spirit.Funcs.CrazyRandom
 			PerformLayout();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmMain_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Escape)
@@ -145,7 +136,6 @@ namespace Spirit.Funcs.CrazyRandom
 	}
 	public class Lord : FuncsLord
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Lord()
 		{
 			base.ButtonText = (base.MenuItemText = (base.ImageKey = "疯狂排序/随机排序"));
@@ -155,7 +145,6 @@ namespace Spirit.Funcs.CrazyRandom
 			Suffix = string.Empty;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ShowTip()
 		{
 			try
@@ -175,7 +164,6 @@ namespace Spirit.Funcs.CrazyRandom
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
 		{
 			if (General.IsEmptyListView(listView))

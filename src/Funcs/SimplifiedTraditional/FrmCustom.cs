@@ -1,7 +1,7 @@
 namespace Spirit.Funcs.SimplifiedTraditional{public class FrmCustom:System.Windows.Forms.Form
 {
 string customFilePath;
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public FrmCustom(){
+public FrmCustom(){
 InitializeComponent();
 customFilePath=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,(StringTable.Get(52212)));}
 System.ComponentModel.IContainer components;
@@ -14,7 +14,6 @@ System.Windows.Forms.Label label3;
 System.Windows.Forms.Label label4;
 System.Windows.Forms.GroupBox groupBox2;
 System.Windows.Forms.TextBox textBoxWords;
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 void FrmCustom_Load(object sender,System.EventArgs e)
 {
 var words=new System.Collections.Generic.HashSet<string>();
@@ -29,7 +28,6 @@ if(!string.IsNullOrEmpty(line)&&line.Trim()!=""){words.Add(line.Trim());}
 }
 textBoxWords.Lines=System.Linq.Enumerable.ToArray(words);
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 void ButtonOk_Click(object sender,System.EventArgs e)
 {
 var words=new System.Collections.Generic.HashSet<string>();
@@ -40,17 +38,14 @@ if(!string.IsNullOrEmpty(line)&&line.Trim()!=""){words.Add(line.Trim());}
 System.IO.File.WriteAllLines(customFilePath,System.Linq.Enumerable.ToArray(words),System.Text.Encoding.UTF8);
 DialogResult=System.Windows.Forms.DialogResult.OK;
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 void ButtonClear_Click(object sender,System.EventArgs e)
 {
 textBoxWords.Clear();
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 protected override void Dispose(bool disposing)
 {
 if(disposing&&components!=null){components.Dispose();}base.Dispose(disposing);
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 void InitializeComponent()
 {
 label1=new System.Windows.Forms.Label();label2=new System.Windows.Forms.Label();buttonOk=new System.Windows.Forms.Button();buttonClear=new System.Windows.Forms.Button();groupBox1=new System.Windows.Forms.GroupBox();

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Spirit;
 using Spirit.Funcs;
@@ -9,7 +8,6 @@ namespace Spirit.Funcs.SortByRandom
 {
     public class Lord : FuncsLord
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lord()
         {
             string caption = StringTable.Get(6550);
@@ -22,7 +20,6 @@ namespace Spirit.Funcs.SortByRandom
             DataRequired = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Execute(ListView listView, ToolStripStatusLabel labelStatus, ref DataTable dataTable)
         {
             using FrmMain frmMain = new FrmMain();
