@@ -18,9 +18,9 @@ namespace Spirit.Funcs.CrazyRandom
 {
 	public class FrmMain : Form
 	{
-		private bool bool_0;
+		private bool dontShowItAgainNextTime;
 
-		private IContainer icontainer_0;
+		private IContainer components;
 
 		private CheckBox checkBox1;
 
@@ -34,11 +34,11 @@ namespace Spirit.Funcs.CrazyRandom
 		{
 			get
 			{
-				return bool_0;
+				return dontShowItAgainNextTime;
 			}
 			set
 			{
-				bool_0 = value;
+				dontShowItAgainNextTime = value;
 			}
 		}
 
@@ -62,9 +62,9 @@ namespace Spirit.Funcs.CrazyRandom
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && icontainer_0 != null)
+			if (disposing && components != null)
 			{
-				icontainer_0.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -149,13 +149,13 @@ namespace Spirit.Funcs.CrazyRandom
 		{
 			try
 			{
-				string text = Path.Combine(Application.StartupPath, "可以使用的快捷键还有：F5（预览）、F6（执行操作）、Ctrl + Delete键（删除并排序）.txt");
-				if (!File.Exists(text))
+				string tipOffFile = Path.Combine(Application.StartupPath, "可以使用的快捷键还有：F5（预览）、F6（执行操作）、Ctrl + Delete键（删除并排序）.txt");
+				if (!File.Exists(tipOffFile))
 				{
 					using FrmMain frmMain = new FrmMain();
 					if (frmMain.ShowDialog() == DialogResult.OK && frmMain.DontShowItAgainNextTime)
 					{
-						File.WriteAllText(text, "");
+						File.WriteAllText(tipOffFile, "");
 					}
 				}
 			}
@@ -179,21 +179,21 @@ namespace Spirit.Funcs.CrazyRandom
 			try
 			{
 				Random random = new Random();
-				DataTable dataTable2 = dataTable.Clone();
+				DataTable remainingTable = dataTable.Clone();
 				foreach (DataRow row in dataTable.Rows)
 				{
-					dataTable2.ImportRow(row);
+					remainingTable.ImportRow(row);
 				}
-				DataTable dataTable3 = dataTable.Clone();
+				DataTable shuffledTable = dataTable.Clone();
 				int count = dataTable.Rows.Count;
 				for (int i = 0; i <= count - 1; i++)
 				{
-					int index = random.Next(0, dataTable2.Rows.Count);
-					DataRow dataRow = dataTable2.Rows[index];
-					dataTable3.ImportRow(dataRow);
-					dataTable2.Rows.Remove(dataRow);
+					int index = random.Next(0, remainingTable.Rows.Count);
+					DataRow dataRow = remainingTable.Rows[index];
+					shuffledTable.ImportRow(dataRow);
+					remainingTable.Rows.Remove(dataRow);
 				}
-				dataTable = dataTable3;
+				dataTable = shuffledTable;
 				listView.Refresh();
 				listView.Invalidate(invalidateChildren: true);
 				listView.Focus();
