@@ -61,7 +61,7 @@ namespace Spirit.Tools.RandomSort
         /// <summary>
         /// 窗体加载事件
         /// </summary>
-        private void FrmMain_Load(object e, EventArgs k)
+        private void FrmMain_Load(object sender, EventArgs e)
         {
             new TextBoxDragDrop(txtPath, false, null);
 
@@ -82,7 +82,7 @@ namespace Spirit.Tools.RandomSort
         /// <summary>
         /// 窗体关闭事件
         /// </summary>
-        private void FrmMain_FormClosing(object e, FormClosingEventArgs k)
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_thread == null || !_thread.IsAlive) return;
 
@@ -93,10 +93,10 @@ namespace Spirit.Tools.RandomSort
         /// <summary>
         /// Esc 事件
         /// </summary>
-        private void FrmMain_KeyDown(object e, KeyEventArgs k)
+        private void FrmMain_KeyDown(object sender, KeyEventArgs e)
         {
             //判断是否按下Esc键 
-            if (k.KeyCode == Keys.Escape) DialogResult = DialogResult.Cancel;
+            if (e.KeyCode == Keys.Escape) DialogResult = DialogResult.Cancel;
         }
 
         #endregion Form 事件
@@ -106,7 +106,7 @@ namespace Spirit.Tools.RandomSort
         /// <summary>
         /// 按钮单击事件
         /// </summary>
-        private void btn浏览_Click(object e, EventArgs k)
+        private void btn浏览_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dlg = new FolderBrowserDialog();
 
@@ -132,7 +132,7 @@ namespace Spirit.Tools.RandomSort
         /// <summary>
         /// 按钮单击事件
         /// </summary>
-        private void btn开始_Click(object e, EventArgs k)
+        private void btn开始_Click(object sender, EventArgs e)
         {
             try
             {
@@ -142,9 +142,9 @@ namespace Spirit.Tools.RandomSort
                 _thread = new Thread(StartThread);
                 _thread.Start(config);
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                MsgBoxs.ShowWarning(e2.Message);
+                MsgBoxs.ShowWarning(ex.Message);
             }
         }
 
@@ -177,9 +177,9 @@ namespace Spirit.Tools.RandomSort
             return config;
         }
 
-        private void StartThread(object e)
+        private void StartThread(object state)
         {
-            ConfigInfo config = (ConfigInfo)e;
+            ConfigInfo config = (ConfigInfo)state;
             try
             {
                 DateTime dateTime = DateTime.Now;
@@ -263,11 +263,11 @@ namespace Spirit.Tools.RandomSort
                 }
             }
             catch (ThreadAbortException) { }
-            catch (Exception e2)
+            catch (Exception ex)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    MsgBoxs.ShowWarning(e2.Message);
+                    MsgBoxs.ShowWarning(ex.Message);
                 }));
             }
         }
