@@ -24,7 +24,7 @@ namespace Spirit.Funcs.DateTimeSetting
             _processeddata = dataTable;
         }
 
-        private void rename()
+        private void SetTimes()
         {
             try
             {
@@ -68,12 +68,12 @@ namespace Spirit.Funcs.DateTimeSetting
 
         private void FrmRun_Load(object sender, EventArgs e)
         {
-            this.FormClosing += FrmWaiting_FormClosing;
-            _thread = new Thread(rename);
+            this.FormClosing += FrmRun_FormClosing;
+            _thread = new Thread(SetTimes);
             BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
         }
 
-        private void FrmWaiting_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmRun_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread)
             {
