@@ -307,7 +307,7 @@ namespace Spirit.Funcs.RandomNames
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "随机命名";
-            this.Load += new System.EventHandler(this.FrmRandom_Load);
+            this.Load += new System.EventHandler(this.FrmCfg_Load);
             this.Controls.SetChildIndex(this.btnOk, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.Controls.SetChildIndex(this.gbNewName, 0);

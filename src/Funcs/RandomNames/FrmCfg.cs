@@ -143,7 +143,7 @@ namespace Spirit.Funcs.RandomNames
             txtPattern.Enabled = rPattern.Checked;
         }
 
-        private void FrmRandom_Load(object sender, EventArgs e)
+        private void FrmCfg_Load(object sender, EventArgs e)
         {
             this.AcceptButton = btnOk;
             this.CancelButton = btnCancel;
