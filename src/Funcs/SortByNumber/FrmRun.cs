@@ -54,14 +54,14 @@ namespace Spirit.Funcs.SortByNumber
                 // 改用List排序
                 try
                 {
-                    DataTable newDataTable2 = NewDataTable.Clone();
+                    DataTable sortedTable = NewDataTable.Clone();
                     // 添加数据到List中
                     List<DataRow> sortList = new List<DataRow>();
                     foreach (DataRow row in NewDataTable.Rows)
                     {
                         sortList.Add(row);
                     }
-                    string columnName = GetSortColumn(newDataTable2);
+                    string columnName = GetSortColumn(sortedTable);
                     //冒泡排序（对DataRow集合进行排列）
                     if (configInfo.FrontToBackAsc)
                     {
@@ -82,9 +82,9 @@ namespace Spirit.Funcs.SortByNumber
 
                     foreach (DataRow item in sortList)
                     {
-                        newDataTable2.ImportRow(item);
+                        sortedTable.ImportRow(item);
                     }
-                    NewDataTable = newDataTable2;
+                    NewDataTable = sortedTable;
                 }
                 catch (ThreadAbortException)
                 {
