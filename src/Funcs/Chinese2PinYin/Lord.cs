@@ -13,10 +13,10 @@ namespace Spirit.Funcs.Chinese2PinYin
     {
         public Lord()
         {
-            string empty = "汉字转拼音";
-            this.ButtonText  = empty;
-            this.MenuItemText = empty;
-            this.ImageKey = empty;
+            string name = "汉字转拼音";
+            this.ButtonText  = name;
+            this.MenuItemText = name;
+            this.ImageKey = name;
             this.ShortCut = "";
 
 
