@@ -47,11 +47,11 @@ namespace Spirit.Funcs.Number2Chinese
 					NewDataTable.ImportRow(drTemp);
 				}
 				
-				List<string> newFileNameS = new List<string>();
+				List<string> existNames = new List<string>();
 				
 				foreach (DataRow drTemp in NewDataTable.Rows) {
 					string name = (string)drTemp[ Const.GetColumnName("E1903041435") ];
-					newFileNameS.Add(name.Trim().ToLower()	);
+					existNames.Add(name.Trim().ToLower()	);
 				}
 
 				try {
@@ -72,23 +72,23 @@ namespace Spirit.Funcs.Number2Chinese
 						
 						//更改编号名字:
 						string destFileName = (string)dr[columnName];
-						string numbFileName = destFileName;
-						string ExName = "";
+						string namePart = destFileName;
+						string extension = "";
 						if(RenameHelper.GetRenameType(this.NewDataTable) == Model.RenameType.File){
-							numbFileName = Path.GetFileNameWithoutExtension(destFileName);
-							ExName = Path.GetExtension(destFileName);
+							namePart = Path.GetFileNameWithoutExtension(destFileName);
+							extension = Path.GetExtension(destFileName);
 						}
 						
-						string newNumbFileName ;
+						string newNamePart ;
 						
 						if(configInfo.ChineseNumber){
-							newNumbFileName = NumberConverter.ToChineseNumber(numbFileName);//改字母
+							newNamePart = NumberConverter.ToChineseNumber(namePart);//转为中文数字
 						}
 						else{
-							newNumbFileName = NumberConverter.ToArabicNumber(numbFileName);//改数字
+							newNamePart = NumberConverter.ToArabicNumber(namePart);//转为阿拉伯数字
 						}
 
-						dr[columnName] = General.Trim(newNumbFileName + ExName);
+						dr[columnName] = General.Trim(newNamePart + extension);
 					}
 					
 				}
