@@ -248,7 +248,7 @@ namespace Spirit.Funcs.Number
             rbtnCustom.TabStop = true;
             rbtnCustom.Text = "自定义:";
             rbtnCustom.UseVisualStyleBackColor = true;
-            rbtnCustom.CheckedChanged += new EventHandler(union_CheckedChanged);
+            rbtnCustom.CheckedChanged += new EventHandler(rbtnStyle_CheckedChanged);
             // 
             // Label5
             // 
@@ -313,7 +313,7 @@ namespace Spirit.Funcs.Number
             rbtnNumAndNewName.TabStop = true;
             rbtnNumAndNewName.Text = "编号+";
             rbtnNumAndNewName.UseVisualStyleBackColor = true;
-            rbtnNumAndNewName.CheckedChanged += new EventHandler(union_CheckedChanged);
+            rbtnNumAndNewName.CheckedChanged += new EventHandler(rbtnStyle_CheckedChanged);
             // 
             // rbtnOldNameAndNum
             // 
@@ -326,7 +326,7 @@ namespace Spirit.Funcs.Number
             rbtnOldNameAndNum.TabStop = true;
             rbtnOldNameAndNum.Text = "原名+";
             rbtnOldNameAndNum.UseVisualStyleBackColor = true;
-            rbtnOldNameAndNum.CheckedChanged += new EventHandler(union_CheckedChanged);
+            rbtnOldNameAndNum.CheckedChanged += new EventHandler(rbtnStyle_CheckedChanged);
             // 
             // rbtnNumAndOldName
             // 
@@ -339,7 +339,7 @@ namespace Spirit.Funcs.Number
             rbtnNumAndOldName.TabStop = true;
             rbtnNumAndOldName.Text = "编号+";
             rbtnNumAndOldName.UseVisualStyleBackColor = true;
-            rbtnNumAndOldName.CheckedChanged += new EventHandler(union_CheckedChanged);
+            rbtnNumAndOldName.CheckedChanged += new EventHandler(rbtnStyle_CheckedChanged);
             // 
             // rbtnNewNameAndNum
             // 
@@ -352,7 +352,7 @@ namespace Spirit.Funcs.Number
             rbtnNewNameAndNum.TabStop = true;
             rbtnNewNameAndNum.Text = "文件名+";
             rbtnNewNameAndNum.UseVisualStyleBackColor = true;
-            rbtnNewNameAndNum.CheckedChanged += new EventHandler(union_CheckedChanged);
+            rbtnNewNameAndNum.CheckedChanged += new EventHandler(rbtnStyle_CheckedChanged);
             // 
             // FrmCfg
             // 

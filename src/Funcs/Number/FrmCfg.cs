@@ -160,7 +160,7 @@ namespace Spirit.Funcs.Number
             }
         }
 
-        private void union_CheckedChanged(object sender, System.EventArgs e)
+        private void rbtnStyle_CheckedChanged(object sender, System.EventArgs e)
         {
             setControlsState();
         }
