@@ -27,7 +27,7 @@ namespace Spirit.Funcs.Chinese2PinYin
             _table = dataTable;
         }
 
-        private void Funcs()
+        private void Run()
         {
             DialogResult dialogResult = DialogResult.OK;
             try
@@ -145,7 +145,7 @@ namespace Spirit.Funcs.Chinese2PinYin
         {
             this.FormClosing += OnFormClosing;
 
-            _subThread = new Thread(Funcs);
+            _subThread = new Thread(Run);
             BeginInvoke((MethodInvoker)delegate { _subThread.Start(); });
         }
 
