@@ -102,54 +102,54 @@ namespace Spirit.Funcs.Chinese2PinYin
 
         public string myFirstUpper(Match match)
         {
-            ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
+            ChineseChar chineseChar = new ChineseChar(match.Value.ToCharArray()[0]);
             string first = "";
-            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
             {
-                first = f.Pinyins[0].ToString();
+                first = chineseChar.Pinyins[0].ToString();
             }
             return first[0].ToString().ToUpper();
         }
         public string myFirstLower(Match match)
         {
-            ChineseChar f = new ChineseChar(match.Value.ToCharArray()[0]);
+            ChineseChar chineseChar = new ChineseChar(match.Value.ToCharArray()[0]);
             string first = "";
-            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
             {
-                first = f.Pinyins[0].ToString();
+                first = chineseChar.Pinyins[0].ToString();
             }
             return first[0].ToString().ToLower();
         }
-        private string dealWithFirstSpellWithoutLASTTONE(Match e)
+        private string dealWithFirstSpellWithoutLASTTONE(Match match)
         {
-            ChineseChar f = new ChineseChar(e.Value.ToCharArray()[0]);
-            string t = "";
-            if (f.Pinyins.Count > 0 && f.Pinyins[0].Length > 0)
+            ChineseChar chineseChar = new ChineseChar(match.Value.ToCharArray()[0]);
+            string result = "";
+            if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
             {
-                string g = f.Pinyins[0].ToString().ToUpper();
-                t += g.Substring(0, g.Length - 1);//返回的拼音带声调数字
+                string pinyin = chineseChar.Pinyins[0].ToString().ToUpper();
+                result += pinyin.Substring(0, pinyin.Length - 1);//返回的拼音带声调数字
             }
-            t = t.ToLower();
-            if (t.Length == 1)
+            result = result.ToLower();
+            if (result.Length == 1)
             {
-                t = t.ToUpper();
+                result = result.ToUpper();
             }
             else
             {
-                t = t[0].ToString().ToUpper() + t.Substring(1);
+                result = result[0].ToString().ToUpper() + result.Substring(1);
             }
-            return t;
+            return result;
         }
-        private string dealWithAllFirstSpell(Match e)
+        private string dealWithAllFirstSpell(Match match)
         {
-            ChineseChar i = new ChineseChar(e.Value.ToCharArray()[0]);
-            string a = "";
-            if (i.Pinyins.Count > 0 && i.Pinyins[0].Length > 0)
+            ChineseChar chineseChar = new ChineseChar(match.Value.ToCharArray()[0]);
+            string result = "";
+            if (chineseChar.Pinyins.Count > 0 && chineseChar.Pinyins[0].Length > 0)
             {
-                string d = i.Pinyins[0].ToString();
-                a += d.Substring(0, d.Length - 1);//返回的拼音带声调数字
+                string pinyin = chineseChar.Pinyins[0].ToString();
+                result += pinyin.Substring(0, pinyin.Length - 1);//返回的拼音带声调数字
             }
-            return a;
+            return result;
         }
 
 
