@@ -60,42 +60,42 @@ namespace Spirit.Funcs.Chinese2PinYin
         }
         public string ToAllLower(string str)
         {
-            str = removeSpace(str);
+            str = insertSpaces(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
             return str.ToLower();
         }
         public string ToAllUpper(string str)
         {
-            str = removeSpace(str);
+            str = insertSpaces(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithAllFirstSpell));
             return str.ToUpper();
         }
-        private string removeSpace(string e)
+        private string insertSpaces(string text)
         {
             if (this.separateWithSpace)
             {
-                e = Regex.Replace(e, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
-                e = Regex.Replace(e, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
+                text = Regex.Replace(text, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
+                text = Regex.Replace(text, @"([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])([\u3400-\u4dbf\u4e00-\u9fff\uf900-\ufaff])", @"$1 $2");
             }
-            return e;
+            return text;
         }
 
 
         public string ToCamelStyle(string str)
         {
-            str = removeSpace(str);
+            str = insertSpaces(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(dealWithFirstSpellWithoutLASTTONE));
             return str;
         }
         public string ToFirstUpper(string str)
         {
-            str = removeSpace(str);
+            str = insertSpaces(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(myFirstUpper));
             return str;
         }
         public string ToFirstLower(string str)
         {
-            str = removeSpace(str);
+            str = insertSpaces(str);
             str = Regex.Replace(str, @"([\u3400-\u4dbf]|[\u4e00-\u9fff]|[\uf900-\ufaff])", new MatchEvaluator(myFirstLower));
             return str;
         }
