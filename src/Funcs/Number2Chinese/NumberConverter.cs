@@ -4,9 +4,9 @@ using System.Text.RegularExpressions;
 namespace Spirit.Funcs.Number2Chinese
 {
 	class NumberConverter{
-		static public string ToArabicNumber(string e){
+		static public string ToArabicNumber(string text){
 			
-			return e.Trim()
+			return text.Trim()
 				.Replace("零","0")
 				.Replace("〇","0")
 				.Replace("一","1")
@@ -20,13 +20,13 @@ namespace Spirit.Funcs.Number2Chinese
 				.Replace("九","9");
 		}
 		
-		static public string ToChineseNumber(string e){
+		static public string ToChineseNumber(string text){
 			string pattern = @"\-?\d+(\.\d+)?";
-			return Regex.Replace(e,pattern,ConvertMatch);
+			return Regex.Replace(text,pattern,ConvertMatch);
 		}
 		
-		static string ConvertMatch(Match e){
-			String v = Regex.Replace(e.Value, @"^-?0*(?=\d)|(\.\d*?)0+$", "$1");
+		static string ConvertMatch(Match match){
+			String v = Regex.Replace(match.Value, @"^-?0*(?=\d)|(\.\d*?)0+$", "$1");
 			String vExp=String.Empty;
 			vExp=Regex.Replace(v, "\\d", m=>"〇一二三四五六七八九"[m.Value[0]-'0'].ToString());
 			vExp=vExp.Replace("〇元", "");
@@ -34,7 +34,7 @@ namespace Spirit.Funcs.Number2Chinese
 				if(vExp.IndexOf(".")==(vExp.Length-1)){
 					vExp=vExp.Substring(0,vExp.Length-1);
 				}
-				if(e.Value.StartsWith("-") && Regex.IsMatch(v, "[1-9]")){
+				if(match.Value.StartsWith("-") && Regex.IsMatch(v, "[1-9]")){
 					vExp="负"+vExp.TrimStart('-');
 				}
 			}
