@@ -7,7 +7,6 @@ using System.Threading;
 using System.IO;
 using System.Windows.Forms;
 using Spirit.Utils.Common;
-# pragma warning disable 105
 
 namespace Spirit.Funcs.Number2Chinese
 {
@@ -17,7 +16,7 @@ namespace Spirit.Funcs.Number2Chinese
 	public class FrmRun: Form
 	{
 		public DataTable NewDataTable { get; set; }
-		private Thread _Thread;
+		private Thread _thread;
 
 		
 		private DataTable dataTable;
@@ -119,13 +118,13 @@ namespace Spirit.Funcs.Number2Chinese
 		void Form_Load(object sender, EventArgs e) {
 			this.FormClosing += Form_FormClosing;
 			
-			_Thread = new Thread(Run);
-			BeginInvoke((MethodInvoker)delegate { _Thread.Start(); });
+			_thread = new Thread(Run);
+			BeginInvoke((MethodInvoker)delegate { _thread.Start(); });
 		}
 		void Form_FormClosing(object sender, FormClosingEventArgs e) {
-			if(_Thread != null && _Thread.IsAlive && _Thread != Thread.CurrentThread) {
-				_Thread.Abort();
-				_Thread.Join();
+			if(_thread != null && _thread.IsAlive && _thread != Thread.CurrentThread) {
+				_thread.Abort();
+				_thread.Join();
 			}
 		}
 		#endregion

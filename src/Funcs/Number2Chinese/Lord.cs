@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Spirit.Utils.Common;
-# pragma warning disable 105
 
 namespace Spirit.Funcs.Number2Chinese
 {
