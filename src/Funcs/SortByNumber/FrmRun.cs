@@ -51,7 +51,7 @@ namespace Spirit.Funcs.SortByNumber
                     NewDataTable.ImportRow(dataRow);
                 }
 
-                // 改用List排序
+                // 用List排序
                 try
                 {
                     DataTable sortedTable = NewDataTable.Clone();
