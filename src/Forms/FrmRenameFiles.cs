@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -20,17 +19,15 @@ namespace Spirit.Forms {
 
         // 实例
         private static FrmRenameFiles _instance;
-        public static FrmRenameFiles Instance { [MethodImpl(MethodImplOptions.NoInlining)] get { return _instance; } }
+        public static FrmRenameFiles Instance { get { return _instance; } }
 
         // 构造
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmRenameFiles() : base(RenameType.File) {
             // 赋值
             _instance = this;
         }
 
         // 检测更新（在线程中直接运行，不使用 task）
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void upgradeChecking() {
             // 创建检测更新线程
             _thread_update_check = new Thread(new ThreadStart(upgradeCheckingThreadStart));
@@ -39,7 +36,6 @@ namespace Spirit.Forms {
         }
 
         // 线程起始
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void upgradeCheckingThreadStart() {
             try {
                 // 线程等待（Thread.Sleep() 等待毫秒）
@@ -85,13 +81,11 @@ namespace Spirit.Forms {
         }
 
         // 设置列表图标图像
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void setListViewSmallImageList() {
             _imageProvider = new IconImageProvider(this.listView.SmallImageList);
         }
 
         // 创建数据表
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void createDataTable() {
             // 创建
             _dataTable = new DataTable();
@@ -108,7 +102,6 @@ namespace Spirit.Forms {
         }
 
         // 获取工具按钮名称
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override List<string> getToolButtonNames() {
             // 创建工具结果
             List<string> toolButtonNames = new List<string>();
@@ -137,7 +130,6 @@ namespace Spirit.Forms {
         }
 
         // 添加文件到列表
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void addToListView(string[] pathArr, bool autoClear = false) {
             // 清空
             if (autoClear) {
@@ -202,7 +194,6 @@ namespace Spirit.Forms {
         }
 
         // 构建列表视图项
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override ListViewItem buildListViewItem(DataRow dataRow) {
             // 列表项
             ListViewItem listViewItem = new ListViewItem((string)dataRow["ColumnFileName"]) {

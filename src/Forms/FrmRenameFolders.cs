@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -16,17 +15,15 @@ namespace Spirit.Forms {
     public class FrmRenameFolders : FrmRename {
         // 实例
         private static FrmRenameFolders _instance;
-        public static FrmRenameFolders Instance { [MethodImpl(MethodImplOptions.NoInlining)] get { return _instance; } }
+        public static FrmRenameFolders Instance { get { return _instance; } }
 
         // 构造
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmRenameFolders() : base(RenameType.Folder) {
             // 赋值
             _instance = this;
         }
 
         // 创建数据表
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void createDataTable() {
             // 创建
             _dataTable = new DataTable();
@@ -45,7 +42,6 @@ namespace Spirit.Forms {
         }
 
         // 获取工具按钮名称
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override List<string> getToolButtonNames() {
             // 创建工具结果
             List<string> toolButtonNames = new List<string>();
@@ -74,14 +70,12 @@ namespace Spirit.Forms {
         }
 
         // 设置列表图标图像
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void setListViewSmallImageList() {
             // 添加文件夹图像
             listView.SmallImageList.Images.Add(ImagesFactory.GetImage("16_Folder"));
         }
 
         // 添加文件夹到列表
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void addToListView(string[] pathArr, bool autoClear = false) {
             // 清空
             if (autoClear) {
@@ -147,7 +141,6 @@ namespace Spirit.Forms {
         }
 
         // 构建 ListViewItem
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override ListViewItem buildListViewItem(DataRow dataRow) {
             // 列表项
             ListViewItem listViewItem = new ListViewItem((string)dataRow["ColumnFileName"]) {

@@ -4,7 +4,6 @@ namespace Spirit.Funcs
 {
 	public class FuncsFactory
 	{
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static FuncsLord Create(string name, RenameType renameType)
 		{
 			switch (ComputeNameHash(name))

@@ -1,4 +1,4 @@
-// The obfuscator's string table: StringTable.Get(id) returns the literal the id stood for.
+// StringTable.Get(id) returns the text kept under that id.
 using System.Collections.Generic;
 
 namespace Spirit.Funcs

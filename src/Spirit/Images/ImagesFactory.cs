@@ -3,7 +3,7 @@ using System.Drawing;
 namespace Spirit.Images
 {
     /// <summary>
-    /// 图标资源（原图缺失：任何键都返回空白占位图）
+    /// 图标资源：任何键都返回空白图
     /// </summary>
     public static class ImagesFactory
     {
