@@ -43,10 +43,10 @@ namespace Spirit.Forms
             return new List<string>();
         }
 
-        static void initToolStripRender(ToolStrip e)
+        static void initToolStripRender(ToolStrip strip)
         {
-            e.RenderMode = ToolStripRenderMode.System;
-            e.Paint += (ss, ee) =>
+            strip.RenderMode = ToolStripRenderMode.System;
+            strip.Paint += (ss, ee) =>
             {
                 ToolStrip toolStrip = ss as ToolStrip;
                 if (toolStrip.RenderMode == ToolStripRenderMode.System)
@@ -57,7 +57,7 @@ namespace Spirit.Forms
             };
         }
 
-        private void Form_Load(object e, EventArgs k)
+        private void Form_Load(object sender, EventArgs e)
         {
             this.Shown += (ss, ee) =>
             {
@@ -115,9 +115,9 @@ namespace Spirit.Forms
 
             initializeListView();
 
-            foreach (string names in getToolButtonNames())
+            foreach (string name in getToolButtonNames())
             {
-                var func = FuncsFactory.Create(names, _renameType);
+                var func = FuncsFactory.Create(name, _renameType);
                 if (func != null)
                 {
                     ToolStripItem toolStripItem = func.GetToolButton();
@@ -152,20 +152,20 @@ namespace Spirit.Forms
 
         protected List<string> getContextMenuNames()
         {
-            string txtFilePath = Path.Combine(Application.StartupPath, "config/contextMenuButtonPath.xml");
+            string xmlFilePath = Path.Combine(Application.StartupPath, "config/contextMenuButtonPath.xml");
 
             if (this._renameType == RenameType.File)
             {
-                txtFilePath = Path.Combine(Application.StartupPath, "config/CFM.xml");
+                xmlFilePath = Path.Combine(Application.StartupPath, "config/CFM.xml");
             }
 
             List<string> list = new List<string>();
 
-            if (File.Exists(txtFilePath))
+            if (File.Exists(xmlFilePath))
             {
                 var xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                xmlDoc.Load(txtFilePath);
+                xmlDoc.Load(xmlFilePath);
 
                 foreach (var xmlNode in xmlDoc.SelectNodes("/root/item/name"))
                 {
@@ -343,13 +343,13 @@ namespace Spirit.Forms
             {
                 ListViewDragDrop.DragEnter(ee);
             };
-            this.listView.DragDrop += new DragEventHandler(listView1_DragDrop);
+            this.listView.DragDrop += new DragEventHandler(listView_DragDrop);
         }
 
-        private void OnRetrieveVirtualItem(object e, RetrieveVirtualItemEventArgs k) {
-            if (this._dataTable != null && this._dataTable.Rows.Count > 0 && this._dataTable.Rows.Count > k.ItemIndex)
+        private void OnRetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e) {
+            if (this._dataTable != null && this._dataTable.Rows.Count > 0 && this._dataTable.Rows.Count > e.ItemIndex)
             {
-                k.Item = this.buildListViewItem(_dataTable.Rows[k.ItemIndex]);
+                e.Item = this.buildListViewItem(_dataTable.Rows[e.ItemIndex]);
             }
             else
             {
@@ -357,7 +357,7 @@ namespace Spirit.Forms
                 listViewItem.Text = "";
                 listViewItem.SubItems.Add("");
                 listViewItem.SubItems.Add("");
-                k.Item = listViewItem;
+                e.Item = listViewItem;
             }
         }
 
@@ -374,16 +374,16 @@ namespace Spirit.Forms
             base.Dispose(disposing);
         }
 
-        private void OnListViewKeyDown(object e, KeyEventArgs k)
+        private void OnListViewKeyDown(object sender, KeyEventArgs e)
         {
-            if (k.KeyCode == Keys.A && k.Control)
+            if (e.KeyCode == Keys.A && e.Control)
             {
                 for (int i = 0; i < this.listView.Items.Count; i++)
                 {
                     this.listView.Items[i].Selected = true;
                 }
             }
-            if (k.KeyCode == Keys.Return && this.listView.SelectedIndices.Count > 0)
+            if (e.KeyCode == Keys.Return && this.listView.SelectedIndices.Count > 0)
             {
                 int index = this.listView.SelectedIndices[0];
                 Funcs.ManualRenaming.Lord.KeyboardEnterClick((DataRow)this.listView.Items[index].Tag);
@@ -391,7 +391,7 @@ namespace Spirit.Forms
             }
         }
 
-        private void OnExit(object e, FormClosingEventArgs k)
+        private void OnExit(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -411,14 +411,14 @@ namespace Spirit.Forms
             }
         }
 
-        private void OnColumnClick(object e, ColumnClickEventArgs k)
+        private void OnColumnClick(object sender, ColumnClickEventArgs e)
         {
-            DataListViewHelper.SortByColumn(this.listView, k, ref this._dataTable);
+            DataListViewHelper.SortByColumn(this.listView, e, ref this._dataTable);
         }
 
-        private void listView1_DragDrop(object e, DragEventArgs k)
+        private void listView_DragDrop(object sender, DragEventArgs e)
         {
-            ListViewDragDrop.DragDrop(this, k, this._dataTable, new ListViewDrapDropCompleted(addToListView));
+            ListViewDragDrop.DragDrop(this, e, this._dataTable, new ListViewDrapDropCompleted(addToListView));
         }
 
         private void InitializeComponent()
