@@ -19,7 +19,7 @@ namespace Spirit.Funcs
             ButtonText = String.Empty;
             MenuItemText = String.Empty;
             ImageKey = String.Empty;
-            Suffix = MessageConst.FuncsLord.ButHaveErr;
+            Suffix = MessageConst.FuncsLord.DialogMenuSuffix;
             DataRequired = true;
         }
 
@@ -153,8 +153,7 @@ namespace Spirit.Funcs
             }
 
             ToolStripButton button = new ToolStripButton();
-            string text = this.ButtonText ?? "";
-            button.Text = text;
+            button.Text = this.ButtonText ?? "";
             button.Tag = this;
             button.TextImageRelation = TextImageRelation.ImageAboveText;
             button.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;

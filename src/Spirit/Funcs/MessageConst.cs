@@ -7,7 +7,7 @@ namespace Spirit.Funcs
             /// <summary>
             /// 打开对话框的菜单后缀
             /// </summary>
-            public const string ButHaveErr = "...";
+            public const string DialogMenuSuffix = "...";
         }
     }
 }

@@ -20,9 +20,9 @@ namespace Spirit.Utils.Common
 			}
 			else
 			{
-				foreach (DataRow dataRow2 in dataTable.Rows)
+				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					dataRow2[columnName] = dataRow2[General.Original];
+					dataRow[columnName] = dataRow[General.Original];
 				}
 			}
 			listView.Invalidate();
@@ -43,24 +43,24 @@ namespace Spirit.Utils.Common
 				return;
 			}
 			ColumnHeader columnHeader = listView.Columns[e.Column];
-			string text = (columnHeader.Tag == null) ? "" : ((string)columnHeader.Tag);
-			if (text == "" || text == "DESC")
+			string order = (columnHeader.Tag == null) ? "" : ((string)columnHeader.Tag);
+			if (order == "" || order == "DESC")
 			{
-				text = "ASC";
+				order = "ASC";
 			}
 			else
 			{
-				text = "DESC";
+				order = "DESC";
 			}
-			columnHeader.Tag = text;
+			columnHeader.Tag = order;
 			string name = columnHeader.Name;
-			DataTable dataTable2 = dataTable.Clone();
-			foreach (DataRow row in dataTable.Select("", name + " " + text))
+			DataTable sorted = dataTable.Clone();
+			foreach (DataRow row in dataTable.Select("", name + " " + order))
 			{
-				dataTable2.ImportRow(row);
+				sorted.ImportRow(row);
 			}
-			dataTable2.AcceptChanges();
-			dataTable = dataTable2;
+			sorted.AcceptChanges();
+			dataTable = sorted;
 			listView.VirtualListSize = dataTable.Rows.Count;
 			listView.Invalidate();
 		}

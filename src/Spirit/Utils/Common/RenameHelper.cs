@@ -67,8 +67,7 @@ namespace Spirit.Utils.Common
         /// <returns>预览结果列的字段名</returns>
         public static string GetPreviewColumnName(DataTable dataTable)
         {
-            RenameType _type = GetRenameType(dataTable);
-            return GetPreviewColumnName(_type);
+            return GetPreviewColumnName(GetRenameType(dataTable));
         }
 
         /// <summary>
@@ -78,8 +77,7 @@ namespace Spirit.Utils.Common
         /// <returns>原始名称列的字段名</returns>
         public static string GetOriginalColumnName(DataTable dataTable)
         {
-            RenameType _type = GetRenameType(dataTable);
-            return GetOriginalColumnName(_type);
+            return GetOriginalColumnName(GetRenameType(dataTable));
         }
     }
 }
