@@ -69,9 +69,8 @@ namespace Spirit.Forms
             pluginMenu.Visible = true;
             pluginMenu.DropDownItems.Clear(); // 清空按钮
 
-            foreach (IRenameEcdove pluginObject in PluginsFactory.Create(_renameType))
+            foreach (IRenameEcdove plugin in PluginsFactory.Create(_renameType))
             {
-                var plugin = pluginObject;
                 string text = plugin.GetButtonText();
                 var toolStripMenuItem = new ToolStripMenuItem();
                 toolStripMenuItem.Text = text;

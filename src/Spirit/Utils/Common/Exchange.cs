@@ -29,9 +29,9 @@ namespace Spirit.Utils.Common
             {
                 string fileName = (string)row[RenameHelper.GetPreviewColumnName(dataTable)];
                 string onlyName = System.IO.Path.GetFileNameWithoutExtension(fileName);
-                string hz = System.IO.Path.GetExtension(fileName);
+                string extension = System.IO.Path.GetExtension(fileName);
                 onlyName = System.Text.RegularExpressions.Regex.Replace(onlyName, pattern, "$2$1");
-                row[RenameHelper.GetPreviewColumnName(dataTable)] = General.Trim(onlyName + hz);
+                row[RenameHelper.GetPreviewColumnName(dataTable)] = General.Trim(onlyName + extension);
             }
         }
     }

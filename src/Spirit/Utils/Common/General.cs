@@ -59,8 +59,8 @@ namespace Spirit.Utils.Common
             origin.AddRange(array);
             List<string> result = new List<string>();
             Random random = new Random();
-            int iArraySize1 = origin.Count;
-            for (int i = 0; i < iArraySize1; i++)
+            int count = origin.Count;
+            for (int i = 0; i < count; i++)
             {
                 int iRandNumber = random.Next(0, origin.Count);
                 result.Add(origin[iRandNumber]);

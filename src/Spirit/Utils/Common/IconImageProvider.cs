@@ -20,10 +20,10 @@ namespace Spirit.Utils.Common
 
         public int GetIconImageIndex(string fileName)
         {
-            string shortent = System.IO.Path.GetFileName(fileName).ToLower().Trim();
+            string shortName = System.IO.Path.GetFileName(fileName).ToLower().Trim();
             string ext = System.IO.Path.GetExtension(fileName).ToLower().Trim();
             int imgIndex = -1;
-            if (_imageIndices.TryGetValue(shortent, out imgIndex))
+            if (_imageIndices.TryGetValue(shortName, out imgIndex))
             {
                 return imgIndex;
             }
@@ -33,7 +33,7 @@ namespace Spirit.Utils.Common
                 imgIndex = _imageList.Images.Count - 1;
             }
 
-            _imageIndices.Add(shortent, imgIndex);
+            _imageIndices.Add(shortName, imgIndex);
             return imgIndex;
         }
     }

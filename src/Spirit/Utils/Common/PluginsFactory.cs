@@ -41,10 +41,10 @@ namespace Spirit.Utils.Common
 
                     string file = line.Trim();
                     if (!file.ToLower().EndsWith(".dll")) file += ".dll";
-                    string file1 = Path.Combine(_pluginsDir, file);
-                    if (File.Exists(file1) && !_fileNames.Exists(f => string.Equals(f, file1, StringComparison.OrdinalIgnoreCase)))
+                    string pluginFile = Path.Combine(_pluginsDir, file);
+                    if (File.Exists(pluginFile) && !_fileNames.Exists(f => string.Equals(f, pluginFile, StringComparison.OrdinalIgnoreCase)))
                     {
-                        _fileNames.Add(file1);
+                        _fileNames.Add(pluginFile);
                     }
                 }
             }
@@ -83,8 +83,7 @@ namespace Spirit.Utils.Common
                 {
                     if (typeof(IRenameEcdove).IsAssignableFrom(t) && !t.IsAbstract)
                     {
-                        IRenameEcdove plugins = (IRenameEcdove)Activator.CreateInstance(t);
-                        _plugins.Add(plugins);
+                        _plugins.Add((IRenameEcdove)Activator.CreateInstance(t));
                     }
                 }
             }
