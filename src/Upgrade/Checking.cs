@@ -14,12 +14,12 @@ namespace Spirit.Upgrade
             try
             {
                 NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
-                foreach (NetworkInterface interFace in interfaces)
+                foreach (NetworkInterface networkInterface in interfaces)
                 {
-                    if (interFace.NetworkInterfaceType == NetworkInterfaceType.Ethernet ||
-                        interFace.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                    if (networkInterface.NetworkInterfaceType == NetworkInterfaceType.Ethernet ||
+                        networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback)
                     {
-                        mac = interFace.GetPhysicalAddress().ToString();
+                        mac = networkInterface.GetPhysicalAddress().ToString();
                         break;
                     }
                 }

@@ -28,12 +28,12 @@ namespace Spirit.Utils.Common
 			listView.Invalidate();
 		}
 
-		public static void ClearList(ListView listView, DataTable dataTable, ToolStripStatusLabel TSL_MainTotal)
+		public static void ClearList(ListView listView, DataTable dataTable, ToolStripStatusLabel labelTotal)
 		{
 			dataTable.Rows.Clear();
 			listView.VirtualListSize = 0;
 			listView.Invalidate();
-			TSL_MainTotal.Text = "共 0 个文件(夹)";
+			labelTotal.Text = "共 0 个文件(夹)";
 		}
 
 		public static void SortByColumn(ListView listView, ColumnClickEventArgs e, ref DataTable dataTable)
