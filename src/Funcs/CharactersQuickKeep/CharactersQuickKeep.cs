@@ -63,7 +63,7 @@ namespace Spirit.Funcs.CharactersQuickKeep
                 List<string> list = new List<string>();
                 foreach (DataRow row in this.NewDataTable.Rows)
                 {
-                    string fileName = (string)row[Model.ResultColumn1.ColumnName];
+                    string fileName = (string)row[Model.ResultColumn.ColumnName];
                     list.Add(fileName.Trim().ToLower());
                 }
 
